@@ -18,7 +18,7 @@ using System.Data.Odbc;
 using Microsoft.VisualBasic;
 using System.Web.SessionState;
 
-public class Campaignsdelete : ELDERIX_CallcenterbraraVel, System.Web.SessionState.IRequiresSessionState {
+public class Campaignsdelete : XTR7_CallcentermaskeCY, System.Web.SessionState.IRequiresSessionState {
 
     public cCampaigns_delete Campaigns_delete;
     protected void Page_Load(object sender, EventArgs e) {
@@ -43,7 +43,7 @@ public class Campaignsdelete : ELDERIX_CallcenterbraraVel, System.Web.SessionSta
         get { return Context.ApplicationInstance; }
     }
     // class for Campaigns_delete
-    public class cCampaigns_delete : ELDERIX_CallcenterbraraVel.XTR7Page, IDisposable {
+    public class cCampaigns_delete : XTR7_CallcentermaskeCY.XTR7Page, IDisposable {
         private System.Collections.ArrayList RsWrk;
         private System.Data.Common.DbDataReader drWrk;
         private string sSqlWrk;
@@ -73,15 +73,15 @@ public class Campaignsdelete : ELDERIX_CallcenterbraraVel, System.Web.SessionSta
         public int lRecCnt = 0;
         public string[] arRecKeys;
         public string Message {
-            get { return Convert.ToString(ew_Session["CallcenterbraraVel_Message"]); }
+            get { return Convert.ToString(ew_Session["CallcentermaskeCY_Message"]); }
             set {
                 // Appends to the stored session message with a line break unless the same text is
                 // already stored, so repeated phrases are not shown twice.
-                if (ew_NotEmpty(ew_Session["CallcenterbraraVel_Message"])) {
-                    if (!ew_SameStr(ew_Session["CallcenterbraraVel_Message"], value))
-                        ew_Session["CallcenterbraraVel_Message"] = ew_Session["CallcenterbraraVel_Message"] + "<br>" + value;
+                if (ew_NotEmpty(ew_Session["CallcentermaskeCY_Message"])) {
+                    if (!ew_SameStr(ew_Session["CallcentermaskeCY_Message"], value))
+                        ew_Session["CallcentermaskeCY_Message"] = ew_Session["CallcentermaskeCY_Message"] + "<br>" + value;
                 } else {
-                    ew_Session["CallcenterbraraVel_Message"] = value;
+                    ew_Session["CallcentermaskeCY_Message"] = value;
                 }
             }
         }
@@ -92,7 +92,7 @@ public class Campaignsdelete : ELDERIX_CallcenterbraraVel, System.Web.SessionSta
             if (sMessage != "")
                 ew_Write("<p><span class=\"ewMessage\">" + sMessage + "</span></p>");
             // The message is cleared once shown so it appears on one page only.
-            ew_Session["CallcenterbraraVel_Message"] = "";
+            ew_Session["CallcentermaskeCY_Message"] = "";
         }
 
         public string PageUrl {
@@ -120,12 +120,12 @@ public class Campaignsdelete : ELDERIX_CallcenterbraraVel, System.Web.SessionSta
         public Campaignsdelete AspNetPage {
             get { return (Campaignsdelete)this.m_ParentPage; }
         }
-        public ELDERIX_CallcenterbraraVel.cCampaigns Campaigns {
+        public XTR7_CallcentermaskeCY.cCampaigns Campaigns {
             get { return this.ParentPage.Campaigns; }
             set { this.ParentPage.Campaigns = value; }
         }
 
-        public ELDERIX_CallcenterbraraVel.cAdmins Admins {
+        public XTR7_CallcentermaskeCY.cAdmins Admins {
             get { return this.ParentPage.Admins; }
             set { this.ParentPage.Admins = value; }
         }
@@ -151,31 +151,31 @@ public class Campaignsdelete : ELDERIX_CallcenterbraraVel, System.Web.SessionSta
         public string MultiUpdateUrl = "";
         // page object name
         protected string m_DebugMsg = "";
-        public cCampaigns_delete(ELDERIX_CallcenterbraraVel APage) {
+        public cCampaigns_delete(XTR7_CallcentermaskeCY APage) {
             m_ParentPage = APage;
             m_Page = this;
             m_PageID = "delete";
             m_PageObjName = "Campaigns_delete";
             m_PageObjTypeName = "cCampaigns_delete";
-            Language = new ELDERIX_CallcenterbraraVel.cLanguage(this); // init language
+            Language = new XTR7_CallcentermaskeCY.cLanguage(this); // init language
 
             // Table object (Campaigns)
             m_TableName = "Campaigns";
-            Campaigns = new ELDERIX_CallcenterbraraVel.cCampaigns(this);
+            Campaigns = new XTR7_CallcentermaskeCY.cCampaigns(this);
 
             // Table object (Admins)
-            Admins = new ELDERIX_CallcenterbraraVel.cAdmins(this);
-            Conn = new ELDERIX_CallcenterbraraVel.cConnection(); // initialize connection
+            Admins = new XTR7_CallcentermaskeCY.cAdmins(this);
+            Conn = new XTR7_CallcentermaskeCY.cConnection(); // initialize connection
         }
 
         // Page init
         public void Page_Init() {
             // user profile
-            UserProfile = new ELDERIX_CallcenterbraraVel.cUserProfile(this);
-            UserProfile.LoadProfile(Convert.ToString(ew_Session["CallcenterbraraVel_Status_UserProfile"]));
+            UserProfile = new XTR7_CallcentermaskeCY.cUserProfile(this);
+            UserProfile.LoadProfile(Convert.ToString(ew_Session["CallcentermaskeCY_Status_UserProfile"]));
 
             // initialize
-            Security = new ELDERIX_CallcenterbraraVel.cAdvancedSecurity(this);
+            Security = new XTR7_CallcentermaskeCY.cAdvancedSecurity(this);
             // An expired password goes to the password change page before the login check.
             if (Security.IsPasswordExpired())
                 this.Page_Terminate("changepwd.aspx");
@@ -488,7 +488,7 @@ public class Campaignsdelete : ELDERIX_CallcenterbraraVel, System.Web.SessionSta
             Campaigns.CampaignsAdmin.CellCssStyle = "width: 200px; white-space: nowrap;";
             Campaigns.CampaignsAdmin.CellCssClass = "";
             Campaigns.CampaignsAdmin.CellAttrs.Clear(); Campaigns.CampaignsAdmin.ViewAttrs.Clear(); Campaigns.CampaignsAdmin.EditAttrs.Clear();
-            if (Campaigns.RowType == ELDERIX_CallcenterbraraVel.EW_ROWTYPE_VIEW) { // View row
+            if (Campaigns.RowType == XTR7_CallcentermaskeCY.EW_ROWTYPE_VIEW) { // View row
 
                 // CampaignsID
                 Campaigns.CampaignsID.ViewValue = Campaigns.CampaignsID.CurrentValue;
@@ -589,7 +589,7 @@ public class Campaignsdelete : ELDERIX_CallcenterbraraVel, System.Web.SessionSta
                 Campaigns.CampaignsAdmin.TooltipValue = "";
             }
             // Row_Rendered is skipped for aggregate-init rows.
-            if (Campaigns.RowType != ELDERIX_CallcenterbraraVel.EW_ROWTYPE_AGGREGATEINIT)
+            if (Campaigns.RowType != XTR7_CallcentermaskeCY.EW_ROWTYPE_AGGREGATEINIT)
                 Campaigns.Row_Rendered();
         }
         // Write Audit Trail dummy

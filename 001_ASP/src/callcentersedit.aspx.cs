@@ -9,7 +9,7 @@ using System.Data.Common;
 using System.Data.Odbc;
 using System.Data.OleDb;
 
-public partial class Callcentersedit : ELDERIX_CallcentermaskeCY
+public partial class Callcentersedit : XTR7_CallcentermaskeCY
 {
 
 // Page object
@@ -35,7 +35,7 @@ protected void Page_Unload(object sender, EventArgs e)
 	if (Callcenters_edit != null) Callcenters_edit.Dispose();
 }
 
-public class cCallcenters_edit : ELDERIX_CallcentermaskeCY.XTR7Page, IDisposable {
+public class cCallcenters_edit : XTR7_CallcentermaskeCY.XTR7Page, IDisposable {
 
 	private ArrayList RsWrk;
 	private DbDataReader drWrk;
@@ -145,7 +145,7 @@ public class cCallcenters_edit : ELDERIX_CallcentermaskeCY.XTR7Page, IDisposable
 	public string sDbDetailFilter = "";
 
 	// Page class constructor
-	public cCallcenters_edit(ELDERIX_CallcentermaskeCY APage) { 
+	public cCallcenters_edit(XTR7_CallcentermaskeCY APage) { 
 		m_ParentPage = APage;
 		m_Page = this;
 		m_PageID = "edit";
@@ -153,15 +153,15 @@ public class cCallcenters_edit : ELDERIX_CallcentermaskeCY.XTR7Page, IDisposable
 		m_PageObjTypeName = "cCallcenters_edit";
 
 		// Language object
-		Language = new cLanguage((ELDERIX_CallcentermaskeCY.XTR7Page) this);
+		Language = new cLanguage((XTR7_CallcentermaskeCY.XTR7Page) this);
 
 		// Table object (Callcenters)
 		m_TableName = "Callcenters";
 
-		Callcenters = new cCallcenters((ELDERIX_CallcentermaskeCY.XTR7Page) this);
+		Callcenters = new cCallcenters((XTR7_CallcentermaskeCY.XTR7Page) this);
 
 		// Table object (Admins)
-		Admins = new cAdmins((ELDERIX_CallcentermaskeCY.XTR7Page) this);
+		Admins = new cAdmins((XTR7_CallcentermaskeCY.XTR7Page) this);
 
 		// Connect to database
 		Conn = new cConnection();
@@ -169,11 +169,11 @@ public class cCallcenters_edit : ELDERIX_CallcentermaskeCY.XTR7Page, IDisposable
 
 	// Page Init
 	public void Page_Init() { 
-		UserProfile = new cUserProfile((ELDERIX_CallcentermaskeCY.XTR7Page) this); // Initialize user profile
+		UserProfile = new cUserProfile((XTR7_CallcentermaskeCY.XTR7Page) this); // Initialize user profile
 		UserProfile.LoadProfile(Convert.ToString(ew_Session["CallcentermaskeCY_Status_UserProfile"]));
 
 		// Security
-		Security = new cAdvancedSecurity((ELDERIX_CallcentermaskeCY.XTR7Page) this);
+		Security = new cAdvancedSecurity((XTR7_CallcentermaskeCY.XTR7Page) this);
 
 		// Check if Password Expired
 		if (Security.IsPasswordExpired())

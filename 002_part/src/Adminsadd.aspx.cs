@@ -13,7 +13,7 @@ using System.Data.SqlClient;
 using System.Data.Odbc;
 using System.Collections.Specialized;
 
-public partial class Adminsadd : ELDERIX_CallcentermaskeCY {
+public partial class Adminsadd : XTR7_CallcentermaskeCY {
 
 	//
 	// Page class
@@ -168,7 +168,7 @@ public partial class Adminsadd : ELDERIX_CallcentermaskeCY {
 		//
 		// Constructor
 		//
-		public cAdmins_add(ELDERIX_CallcentermaskeCY APage) {
+		public cAdmins_add(XTR7_CallcentermaskeCY APage) {
 			m_ParentPage = APage;
 			m_Page = this;
 			m_PageID = "add";

@@ -8,7 +8,7 @@ using System.Web.Profile;
 using System.Web.SessionState;
 using Microsoft.VisualBasic;
 
-public class BlacklistFilesdelete :  ELDERIX_CallcentermaskeCY, IRequiresSessionState  
+public class BlacklistFilesdelete :  XTR7_CallcentermaskeCY, IRequiresSessionState  
 {
 	// <summary>
  // Page main
@@ -138,16 +138,16 @@ public class BlacklistFilesdelete :  ELDERIX_CallcentermaskeCY, IRequiresSession
 		}
 	}
  	
- 	public ELDERIX_CallcentermaskeCY.cBlacklistFiles BlacklistFiles
+ 	public XTR7_CallcentermaskeCY.cBlacklistFiles BlacklistFiles
  	{
- 		get { return ((ELDERIX_CallcentermaskeCY.XTR7Page)ParentPage).BlacklistFiles; }
- 		set { ((ELDERIX_CallcentermaskeCY.XTR7Page)ParentPage).BlacklistFiles = value; }
+ 		get { return ((XTR7_CallcentermaskeCY.XTR7Page)ParentPage).BlacklistFiles; }
+ 		set { ((XTR7_CallcentermaskeCY.XTR7Page)ParentPage).BlacklistFiles = value; }
  	}
  
- 	public ELDERIX_CallcentermaskeCY.cAdmins Admins
+ 	public XTR7_CallcentermaskeCY.cAdmins Admins
  	{
- 		get { return ((ELDERIX_CallcentermaskeCY.XTR7Page)ParentPage).Admins; }
- 		set { ((ELDERIX_CallcentermaskeCY.XTR7Page)ParentPage).Admins = value; }
+ 		get { return ((XTR7_CallcentermaskeCY.XTR7Page)ParentPage).Admins; }
+ 		set { ((XTR7_CallcentermaskeCY.XTR7Page)ParentPage).Admins = value; }
  	}
 
 	// Urls for export
@@ -174,7 +174,7 @@ public class BlacklistFilesdelete :  ELDERIX_CallcentermaskeCY, IRequiresSession
  	// <summary>
  	// Page class constructor
  	// </summary>
- 	public cBlacklistFiles_delete(ELDERIX_CallcentermaskeCY APage)
+ 	public cBlacklistFiles_delete(XTR7_CallcentermaskeCY APage)
  	{
  		m_ParentPage = APage;
  		m_Page = this;
@@ -184,8 +184,8 @@ public class BlacklistFilesdelete :  ELDERIX_CallcentermaskeCY, IRequiresSession
  		Language = new cLanguage(this);
  		m_TableName = "BlacklistFiles";
  		// Table Object
- 		BlacklistFiles = new ELDERIX_CallcentermaskeCY.cBlacklistFiles(this);
- 		Admins = new ELDERIX_CallcentermaskeCY.cAdmins(this);
+ 		BlacklistFiles = new XTR7_CallcentermaskeCY.cBlacklistFiles(this);
+ 		Admins = new XTR7_CallcentermaskeCY.cAdmins(this);
  		Conn = new cConnection();
  		
  	}

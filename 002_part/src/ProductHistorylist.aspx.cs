@@ -14,7 +14,7 @@ using System.Web.Profile;
 using System.Net.Mail;
 using Microsoft.VisualBasic;
 
-public partial class ProductHistorylist : ELDERIX_CallcentermaskeCY
+public partial class ProductHistorylist : XTR7_CallcentermaskeCY
 {
 
   public cProductHistory_list ProductHistory_list;
@@ -187,7 +187,7 @@ public partial class ProductHistorylist : ELDERIX_CallcentermaskeCY
         public string MultiUpdateUrl = "";
 
 			// Constructor
-			public cProductHistory_list(ELDERIX_CallcentermaskeCY APage) {
+			public cProductHistory_list(XTR7_CallcentermaskeCY APage) {
 				m_ParentPage = APage;
 				m_Page = this;
 				m_PageID = "list";

@@ -18,7 +18,7 @@ using System.Web.Routing;
 using System.Linq;
 using Microsoft.VisualBasic;
 
-public partial class QCAgentCallslist : ELDERIX_CallcenterbraraVel
+public partial class QCAgentCallslist : XTR7_CallcentermaskeCY
 {
 	public cQCAgentCalls_list QCAgentCalls_list;
 
@@ -107,17 +107,17 @@ public partial class QCAgentCallslist : ELDERIX_CallcenterbraraVel
 	// 
 		public string Message {
 			get {
-				return Convert.ToString(ew_Session["CallcenterbraraVel_Message"]);
+				return Convert.ToString(ew_Session["CallcentermaskeCY_Message"]);
 			}
 			set {
-				if (ew_NotEmpty(ew_Session["CallcenterbraraVel_Message"])) {
+				if (ew_NotEmpty(ew_Session["CallcentermaskeCY_Message"])) {
 					// A message identical to the whole text already stored is not added again. Any
 					// other message is appended after a <br>.
-					if (!ew_SameStr(ew_Session["CallcenterbraraVel_Message"], value)) { // Append message
-						ew_Session["CallcenterbraraVel_Message"] = ew_Session["CallcenterbraraVel_Message"] + "<br>" + value;
+					if (!ew_SameStr(ew_Session["CallcentermaskeCY_Message"], value)) { // Append message
+						ew_Session["CallcentermaskeCY_Message"] = ew_Session["CallcentermaskeCY_Message"] + "<br>" + value;
 					}
 				} else {
-					ew_Session["CallcenterbraraVel_Message"] = value;
+					ew_Session["CallcentermaskeCY_Message"] = value;
 				}
 			}
 		}
@@ -134,7 +134,7 @@ public partial class QCAgentCallslist : ELDERIX_CallcenterbraraVel
 			}
 			// The message is cleared once it has been shown, so it appears only once, even when
 			// Message_Showing has replaced it with "".
-			ew_Session["CallcenterbraraVel_Message"] = ""; // Clear message in Session
+			ew_Session["CallcentermaskeCY_Message"] = ""; // Clear message in Session
 		}
 
 	// 
@@ -232,7 +232,7 @@ public partial class QCAgentCallslist : ELDERIX_CallcenterbraraVel
 	// 
 	//  cQCAgentCalls_list class constructor
 	// 
-		public cQCAgentCalls_list(ELDERIX_CallcenterbraraVel APage)
+		public cQCAgentCalls_list(XTR7_CallcentermaskeCY APage)
 		{
 			m_ParentPage = APage;
 			m_Page = this;
@@ -278,7 +278,7 @@ public partial class QCAgentCallslist : ELDERIX_CallcenterbraraVel
 
 			// User profile
 			UserProfile = new cUserProfile(this);
-			UserProfile.LoadProfile(Convert.ToString(ew_Session["CallcenterbraraVel_Status_UserProfile"]));
+			UserProfile.LoadProfile(Convert.ToString(ew_Session["CallcentermaskeCY_Status_UserProfile"]));
 
 			// Security
 			Security = new cAdvancedSecurity(this);

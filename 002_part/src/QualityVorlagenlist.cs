@@ -11,7 +11,7 @@ using System.Web;
 /// <summary>
 /// Page class
 /// </summary>
-public partial class QualityVorlagenlist : ELDERIX_CallcentermaskeCY {
+public partial class QualityVorlagenlist : XTR7_CallcentermaskeCY {
 
 	// Page object
 	public cQualityVorlagen_list QualityVorlagen_list;
@@ -181,7 +181,7 @@ public class cQualityVorlagen_list: XTR7Page, IDisposable {
 	public string MultiUpdateUrl = "";
 	protected string m_DebugMsg = "";
 
-	public cQualityVorlagen_list(ELDERIX_CallcentermaskeCY APage) {
+	public cQualityVorlagen_list(XTR7_CallcentermaskeCY APage) {
 		m_ParentPage = APage;
 		m_Page = this;
 

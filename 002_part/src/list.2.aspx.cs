@@ -11,7 +11,7 @@ public partial class Productslist {
 	/// <summary>
 	/// Table class
 	/// </summary>
-	public class cProducts_list : ELDERIX_TelvareleCY.XTR7Page, IDisposable
+	public class cProducts_list : XTR7_CallcentermaskeCY.XTR7Page, IDisposable
 	{
 		ArrayList RsWrk;
 		System.Data.Common.DbDataReader drWrk;
@@ -86,15 +86,15 @@ public partial class Productslist {
 
 		// Message
 		public string Message {
-			get { return Convert.ToString(ew_Session["TelvareleCY_Message"]); }
+			get { return Convert.ToString(ew_Session["CallcentermaskeCY_Message"]); }
 			set {
-				if (ew_NotEmpty(ew_Session["TelvareleCY_Message"])) {
+				if (ew_NotEmpty(ew_Session["CallcentermaskeCY_Message"])) {
 					// An identical message is not added twice; a different one is appended after a
 					// line break.
-					if (!ew_SameStr(ew_Session["TelvareleCY_Message"], value)) // Append message
-						ew_Session["TelvareleCY_Message"] = ew_Session["TelvareleCY_Message"] + "<br>" + value;
+					if (!ew_SameStr(ew_Session["CallcentermaskeCY_Message"], value)) // Append message
+						ew_Session["CallcentermaskeCY_Message"] = ew_Session["CallcentermaskeCY_Message"] + "<br>" + value;
 				} else {
-					ew_Session["TelvareleCY_Message"] = value;
+					ew_Session["CallcentermaskeCY_Message"] = value;
 				}
 			}
 		}
@@ -108,7 +108,7 @@ public partial class Productslist {
 				ew_Write("<p><span class=\"ewMessage\">" + sMessage + "</span></p>");
 			}
 			// Cleared after display so a message is shown once even if the page is reloaded.
-			ew_Session["TelvareleCY_Message"] = ""; // Clear message in Session
+			ew_Session["CallcentermaskeCY_Message"] = ""; // Clear message in Session
 		}
 
 		// Page URL
@@ -163,7 +163,7 @@ public partial class Productslist {
 		//
 		// Page constructor
 		//
-		public cProducts_list(ELDERIX_TelvareleCY APage)
+		public cProducts_list(XTR7_CallcentermaskeCY APage)
 		{
 			m_ParentPage = APage;
 			m_Page = this;
@@ -209,7 +209,7 @@ public partial class Productslist {
 
 			// Initialize user profile
 			this.UserProfile = new cUserProfile(this);
-			this.UserProfile.LoadProfile(Convert.ToString(ew_Session["TelvareleCY_Status_UserProfile"]));
+			this.UserProfile.LoadProfile(Convert.ToString(ew_Session["CallcentermaskeCY_Status_UserProfile"]));
 
 			// Security
 			Security = new cAdvancedSecurity(this);

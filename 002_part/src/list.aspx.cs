@@ -3,7 +3,7 @@
 /// <summary>
 /// Page class for Products
 /// </summary>
-public partial class Productslist : ELDERIX_TelvareleCY
+public partial class Productslist : XTR7_CallcentermaskeCY
 {
 	public cProducts_list Products_list;
 

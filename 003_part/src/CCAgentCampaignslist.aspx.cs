@@ -11,7 +11,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using Microsoft.VisualBasic;
 
-public class CCAgentCampaignslist : ELDERIX_CallcentermaskeCY
+public class CCAgentCampaignslist : XTR7_CallcentermaskeCY
 {
     public cCCAgentCampaigns_list CCAgentCampaigns_list;
 
@@ -198,7 +198,7 @@ public class CCAgentCampaignslist : ELDERIX_CallcentermaskeCY
         public string MultiUpdateUrl = "";
 
         // Constructor
-        public cCCAgentCampaigns_list(ELDERIX_CallcentermaskeCY APage)
+        public cCCAgentCampaigns_list(XTR7_CallcentermaskeCY APage)
         {
 
             // Initialize

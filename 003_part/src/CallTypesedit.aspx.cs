@@ -15,7 +15,7 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-public partial class CallTypesedit : ELDERIX_CallcentermaskeCY
+public partial class CallTypesedit : XTR7_CallcentermaskeCY
 {
 	public cCallTypes_edit CallTypes_edit;
 
@@ -110,11 +110,11 @@ public partial class CallTypesedit : ELDERIX_CallcentermaskeCY
 		}
 		public CallTypesedit AspNetPage { get { return (CallTypesedit)ParentPage; } }
 
-		public ELDERIX_CallcentermaskeCY.cCallTypes CallTypes {
+		public XTR7_CallcentermaskeCY.cCallTypes CallTypes {
 			get { return ParentPage.CallTypes; }
 			set { ParentPage.CallTypes = value; }
 		}
-		public ELDERIX_CallcentermaskeCY.cAdmins Admins {
+		public XTR7_CallcentermaskeCY.cAdmins Admins {
 			get { return ParentPage.Admins; }
 			set { ParentPage.Admins = value; }
 		}
@@ -144,7 +144,7 @@ public partial class CallTypesedit : ELDERIX_CallcentermaskeCY
 		//
 		// Page class constructor
 		//
-		public cCallTypes_edit(ELDERIX_CallcentermaskeCY APage)
+		public cCallTypes_edit(XTR7_CallcentermaskeCY APage)
 		{
 
 			//
@@ -157,25 +157,25 @@ public partial class CallTypesedit : ELDERIX_CallcentermaskeCY
 			m_PageObjTypeName = "cCallTypes_edit";
 
 			// Language object
-			Language = new ELDERIX_CallcentermaskeCY.cLanguage(this);
+			Language = new XTR7_CallcentermaskeCY.cLanguage(this);
 			m_TableName = "CallTypes";
 
 			// CallTypes
-			CallTypes = new ELDERIX_CallcentermaskeCY.cCallTypes(this);
+			CallTypes = new XTR7_CallcentermaskeCY.cCallTypes(this);
 
 			// Admins
-			Admins = new ELDERIX_CallcentermaskeCY.cAdmins(this);
+			Admins = new XTR7_CallcentermaskeCY.cAdmins(this);
 			// Open Connection
 
-			Conn = new ELDERIX_CallcentermaskeCY.cConnection();
+			Conn = new XTR7_CallcentermaskeCY.cConnection();
 		}
 
 		// Page_Init
 		public void Page_Init()
 		{
-			UserProfile = new ELDERIX_CallcentermaskeCY.cUserProfile(this);
+			UserProfile = new XTR7_CallcentermaskeCY.cUserProfile(this);
 			UserProfile.LoadProfile(Convert.ToString(ew_Session["CallcentermaskeCY_Status_UserProfile"]));
-			Security = new ELDERIX_CallcentermaskeCY.cAdvancedSecurity(this);
+			Security = new XTR7_CallcentermaskeCY.cAdvancedSecurity(this);
 			// The password-expiry check runs before the login check, so an expired password goes
 			// to changepwd.aspx even if AutoLogin could have succeeded.
 			if (Security.IsPasswordExpired())
@@ -209,7 +209,7 @@ public partial class CallTypesedit : ELDERIX_CallcentermaskeCY
 			}
 
 			// Create form object
-			ObjForm = new ELDERIX_CallcentermaskeCY.cFormObj();
+			ObjForm = new XTR7_CallcentermaskeCY.cFormObj();
 			ParentPage.Page_Loading();
 			this.Page_Load();
 		}
@@ -406,7 +406,7 @@ public partial class CallTypesedit : ELDERIX_CallcentermaskeCY
 					CallTypes.CallTypesType.EditCustomAttributes = "";
 					// The edit value is HTML-encoded so a stored name cannot inject markup into
 					// the input field.
-					CallTypes.CallTypesType.EditValue = ELDERIX_CallcentermaskeCY.ew_HtmlEncode(CallTypes.CallTypesType.CurrentValue);
+					CallTypes.CallTypesType.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(CallTypes.CallTypesType.CurrentValue);
 
 					// CallTypesType
 
@@ -450,7 +450,7 @@ public partial class CallTypesedit : ELDERIX_CallcentermaskeCY
 				// Rejects the new type name if any other row already has it; the NOT key filter
 				// excludes the row being edited, so saving an unchanged name does not count as a
 				// duplicate. An empty name skips the check entirely.
-				sFilter = "([CallTypesType] = '" + ELDERIX_CallcentermaskeCY.ew_AdjustSql(CallTypes.CallTypesType.CurrentValue) + "')";
+				sFilter = "([CallTypesType] = '" + XTR7_CallcentermaskeCY.ew_AdjustSql(CallTypes.CallTypesType.CurrentValue) + "')";
 				sFilter += " AND NOT (" + sKeyFilter + ")";
 				CallTypes.CurrentFilter = sFilter;
 				sSql = CallTypes.SQL;
@@ -458,7 +458,7 @@ public partial class CallTypesedit : ELDERIX_CallcentermaskeCY
 					RsChk = Conn.GetDataReader(sSql);
 					if (RsChk.Read()) {
 						sChkErrMsg = Language.Phrase("DupIndex").Replace("%f", "CallTypesType");
-						sChkErrMsg = sChkErrMsg.Replace("%v", Convert.ToString(ELDERIX_CallcentermaskeCY.ew_HtmlEncode(CallTypes.CallTypesType.CurrentValue)));
+						sChkErrMsg = sChkErrMsg.Replace("%v", Convert.ToString(XTR7_CallcentermaskeCY.ew_HtmlEncode(CallTypes.CallTypesType.CurrentValue)));
 						Message = sChkErrMsg;
 						return EditRowRet;
 					}
@@ -543,7 +543,7 @@ public partial class CallTypesedit : ELDERIX_CallcentermaskeCY
 			string scrpt = HttpContext.Current.Request.ServerVariables["SCRIPT_NAME"];
 			string curUser = Convert.ToString(CurrentUserID());
 			string action = typ;
-			ELDERIX_CallcentermaskeCY.ew_WriteAuditTrail(usr, id, scrpt, curUser, action, table, ELDERIX_CallcentermaskeCY.ew_CurrentUserIP(), "", "", "");
+			XTR7_CallcentermaskeCY.ew_WriteAuditTrail(usr, id, scrpt, curUser, action, table, XTR7_CallcentermaskeCY.ew_CurrentUserIP(), "", "", "");
 		}
 
 		// Write Audit Trail (edit page)
@@ -573,7 +573,7 @@ public partial class CallTypesedit : ELDERIX_CallcentermaskeCY
 			string[] keys = new string[RsNew.Count];
 			RsNew.Keys.CopyTo(keys, 0);
 			foreach (string fldname in keys) {
-				ELDERIX_CallcentermaskeCY.cField fld = CallTypes.FieldByName(fldname);
+				XTR7_CallcentermaskeCY.cField fld = CallTypes.FieldByName(fldname);
 				// Fields of data types 8 and 9 are never written to the audit trail.
 				if (fld != null && fld.FldDataType != 8 && fld.FldDataType != 9) {
 					oldvalue = RsOld[fldname];
@@ -582,15 +582,15 @@ public partial class CallTypesedit : ELDERIX_CallcentermaskeCY
 					// DateTime values are compared after formatting both with format 8, so only
 					// differences that show in that format count as a change.
 					if (fld.FldDataType == 2) { // DateTime
-						modified = !ELDERIX_CallcentermaskeCY.ew_SameStr(ELDERIX_CallcentermaskeCY.ew_FormatDateTime(oldvalue, 8), ELDERIX_CallcentermaskeCY.ew_FormatDateTime(newvalue, 8)); // Compare YMD
+						modified = !XTR7_CallcentermaskeCY.ew_SameStr(XTR7_CallcentermaskeCY.ew_FormatDateTime(oldvalue, 8), XTR7_CallcentermaskeCY.ew_FormatDateTime(newvalue, 8)); // Compare YMD
 					} else {
-						modified = !ELDERIX_CallcentermaskeCY.ew_CompareValue(oldvalue, newvalue);
+						modified = !XTR7_CallcentermaskeCY.ew_CompareValue(oldvalue, newvalue);
 					}
 					// One audit entry is written per changed field, all sharing the same
 					// second-resolution id, so entries from a single save can be grouped;
 					// unchanged fields write nothing.
 					if (modified) {
-						ELDERIX_CallcentermaskeCY.ew_WriteAuditTrail(usr, id, scrpt, curUser, action, table, fldname, key, oldvalue, newvalue);
+						XTR7_CallcentermaskeCY.ew_WriteAuditTrail(usr, id, scrpt, curUser, action, table, fldname, key, oldvalue, newvalue);
 					}
 				}
 			}

@@ -10,7 +10,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Collections.Specialized;
-public partial class Campaignslist : ELDERIX_CallcenterbraraVel
+public partial class Campaignslist : XTR7_CallcentermaskeCY
 {
 	public cCampaigns_list Campaigns_list;
 
@@ -35,7 +35,7 @@ public partial class Campaignslist : ELDERIX_CallcenterbraraVel
 
 	#region Page class
 	// Page class
-	public class cCampaigns_list : ELDERIX_CallcenterbraraVel.XTR7Page, System.IDisposable
+	public class cCampaigns_list : XTR7_CallcentermaskeCY.XTR7Page, System.IDisposable
 	{
 		System.Collections.ArrayList	RsWrk;
 		System.Data.Common.DbDataReader drWrk;
@@ -108,16 +108,16 @@ public partial class Campaignslist : ELDERIX_CallcenterbraraVel
 		public string Message
 		{
 			get
-			{return Convert.ToString(ew_Session["CallcenterbraraVel_Message"]);
+			{return Convert.ToString(ew_Session["CallcentermaskeCY_Message"]);
 			}
 			set
-			{				if (ew_NotEmpty(ew_Session["CallcenterbraraVel_Message"])) 
+			{				if (ew_NotEmpty(ew_Session["CallcentermaskeCY_Message"])) 
 				{
-					if (!ew_SameStr(ew_Session["CallcenterbraraVel_Message"], value))
-						ew_Session["CallcenterbraraVel_Message"] += "<br>" + value;
+					if (!ew_SameStr(ew_Session["CallcentermaskeCY_Message"], value))
+						ew_Session["CallcentermaskeCY_Message"] += "<br>" + value;
 				}
 				else 
-					ew_Session["CallcenterbraraVel_Message"] = value;
+					ew_Session["CallcentermaskeCY_Message"] = value;
 			}
 		}
 
@@ -127,7 +127,7 @@ public partial class Campaignslist : ELDERIX_CallcenterbraraVel
 			Message_Showing(ref sMessage);
 			if (sMessage != "") // ew_Write message
 				ew_Write("<p><span class=\"ewMessage\">" + sMessage + "</span></p>");
-			ew_Session["CallcenterbraraVel_Message"] = ""; // Clear message in Session
+			ew_Session["CallcentermaskeCY_Message"] = ""; // Clear message in Session
 		}
 
 		public string PageUrl
@@ -182,7 +182,7 @@ public partial class Campaignslist : ELDERIX_CallcenterbraraVel
 		// 
 		//  Page class constructor
 		// 
-		public cCampaigns_list(ELDERIX_CallcenterbraraVel APage)
+		public cCampaigns_list(XTR7_CallcentermaskeCY APage)
 		{
 			m_ParentPage = APage;
 			m_Page = this;
@@ -223,7 +223,7 @@ public partial class Campaignslist : ELDERIX_CallcenterbraraVel
 		public void Page_Init()
 		{
 			UserProfile = new cUserProfile(this);
-			UserProfile.LoadProfile(Convert.ToString(ew_Session["CallcenterbraraVel_Status_UserProfile"]));
+			UserProfile.LoadProfile(Convert.ToString(ew_Session["CallcentermaskeCY_Status_UserProfile"]));
 
 			// Security
 			Security = new cAdvancedSecurity(this);

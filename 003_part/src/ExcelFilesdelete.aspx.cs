@@ -1,7 +1,7 @@
 using System;
 using System.Web;
 
-public partial class ExcelFilesdelete : ELDERIX_CallcentermaskeCY
+public partial class ExcelFilesdelete : XTR7_CallcentermaskeCY
 {
 	public cExcelFiles_delete ExcelFiles_delete;
 
@@ -21,7 +21,7 @@ public partial class ExcelFilesdelete : ELDERIX_CallcentermaskeCY
 	//
 	// Page class
 	//
-	public class cExcelFiles_delete : ELDERIX_CallcentermaskeCY.XTR7Page, IDisposable { // Class for ExcelFiles_delete
+	public class cExcelFiles_delete : XTR7_CallcentermaskeCY.XTR7Page, IDisposable { // Class for ExcelFiles_delete
 
 		private System.Collections.ArrayList RsWrk; // Recordsets array
 		private System.Data.Common.DbDataReader drWrk;
@@ -49,17 +49,17 @@ public partial class ExcelFilesdelete : ELDERIX_CallcentermaskeCY
 
 		public string Message {
 			get {
-				return Convert.ToString(ELDERIX_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"]);
+				return Convert.ToString(XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"]);
 			}
 			set {
-				if (ELDERIX_CallcentermaskeCY.ew_NotEmpty(ELDERIX_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"])) {
-					if (!ELDERIX_CallcentermaskeCY.ew_SameStr(ELDERIX_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"], value))
+				if (XTR7_CallcentermaskeCY.ew_NotEmpty(XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"])) {
+					if (!XTR7_CallcentermaskeCY.ew_SameStr(XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"], value))
 					{
-						ELDERIX_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"] = ELDERIX_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"] + "<br>" + value;
+						XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"] = XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"] + "<br>" + value;
 					}
 				}
 				else {
-					ELDERIX_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"] = value;
+					XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"] = value;
 				}
 			}
 		}
@@ -69,13 +69,13 @@ public partial class ExcelFilesdelete : ELDERIX_CallcentermaskeCY
 			var msg = Message;
 			Message_Showing(ref msg);
 			if (msg != "")
-				ELDERIX_CallcentermaskeCY.ew_Write("<p><span class=\"ewMessage\">" + msg + "</span></p>");
-			ELDERIX_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"] = ""; // Clear message
+				XTR7_CallcentermaskeCY.ew_Write("<p><span class=\"ewMessage\">" + msg + "</span></p>");
+			XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"] = ""; // Clear message
 		}
 
 		public string PageUrl {
 			get {
-				string u = ELDERIX_CallcentermaskeCY.ew_CurrentPage() + "?";
+				string u = XTR7_CallcentermaskeCY.ew_CurrentPage() + "?";
 				if (ExcelFiles.UseTokenInUrl)
 					u += "t=" + ExcelFiles.TableVar + "&"; // Add page token
 				return u;
@@ -87,8 +87,8 @@ public partial class ExcelFilesdelete : ELDERIX_CallcentermaskeCY
 				bool res = false;
 				if (this.ObjForm != null)
 					res = (ExcelFiles.TableVar == this.ObjForm.GetValue("t"));
-				if (ELDERIX_CallcentermaskeCY.ew_Get("t") != "")
-					res = (ExcelFiles.TableVar == ELDERIX_CallcentermaskeCY.ew_Get("t"));
+				if (XTR7_CallcentermaskeCY.ew_Get("t") != "")
+					res = (ExcelFiles.TableVar == XTR7_CallcentermaskeCY.ew_Get("t"));
 				return res;
 			} else {
 				return true;
@@ -99,7 +99,7 @@ public partial class ExcelFilesdelete : ELDERIX_CallcentermaskeCY
 			get { return (ExcelFilesdelete) m_ParentPage; }
 		}
 
-		public ELDERIX_CallcentermaskeCY.cExcelFiles ExcelFiles {
+		public XTR7_CallcentermaskeCY.cExcelFiles ExcelFiles {
 			get {
 				return ParentPage.ExcelFiles;
 			}
@@ -108,7 +108,7 @@ public partial class ExcelFilesdelete : ELDERIX_CallcentermaskeCY
 			}
 		}
 
-		public ELDERIX_CallcentermaskeCY.cAdmins Admins {
+		public XTR7_CallcentermaskeCY.cAdmins Admins {
 			get {
 				return ParentPage.Admins;
 			}
@@ -138,7 +138,7 @@ public partial class ExcelFilesdelete : ELDERIX_CallcentermaskeCY
 		public string MultiUpdateUrl = "";
 		protected string m_DebugMsg = "";
 
-		public cExcelFiles_delete(ELDERIX_CallcentermaskeCY APage) {
+		public cExcelFiles_delete(XTR7_CallcentermaskeCY APage) {
 			m_ParentPage = APage;
 			m_Page = this;
 			m_PageID = "delete";
@@ -146,17 +146,17 @@ public partial class ExcelFilesdelete : ELDERIX_CallcentermaskeCY
 			m_PageObjTypeName = "cExcelFiles_delete";
 
 			// Language object
-			Language = new ELDERIX_CallcentermaskeCY.cLanguage(this);
+			Language = new XTR7_CallcentermaskeCY.cLanguage(this);
 
 			// Table object (ExcelFiles)
 			m_TableName = "ExcelFiles";
-			ExcelFiles = new ELDERIX_CallcentermaskeCY.cExcelFiles(this);
+			ExcelFiles = new XTR7_CallcentermaskeCY.cExcelFiles(this);
 
 			// Table object (Admins)
-			Admins = new ELDERIX_CallcentermaskeCY.cAdmins(this);
+			Admins = new XTR7_CallcentermaskeCY.cAdmins(this);
 
 			// Connect to database
-			Conn = new ELDERIX_CallcentermaskeCY.cConnection();
+			Conn = new XTR7_CallcentermaskeCY.cConnection();
 		}
 
 		//
@@ -165,11 +165,11 @@ public partial class ExcelFilesdelete : ELDERIX_CallcentermaskeCY
 		public void Page_Init() {
 
 		  // User profile
-			UserProfile = new ELDERIX_CallcentermaskeCY.cUserProfile(this);
-			UserProfile.LoadProfile(Convert.ToString(ELDERIX_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Status_UserProfile"])); // Load user profile
+			UserProfile = new XTR7_CallcentermaskeCY.cUserProfile(this);
+			UserProfile.LoadProfile(Convert.ToString(XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Status_UserProfile"])); // Load user profile
 
 			// Security
-			Security = new ELDERIX_CallcentermaskeCY.cAdvancedSecurity(this);
+			Security = new XTR7_CallcentermaskeCY.cAdvancedSecurity(this);
 			if (Security.IsPasswordExpired())
 				Page_Terminate("changepwd.aspx");
 			if (!Security.IsLoggedIn()) Security.AutoLogin();
@@ -187,14 +187,14 @@ public partial class ExcelFilesdelete : ELDERIX_CallcentermaskeCY
 			Security.UserID_Loading();
 			if (Security.IsLoggedIn()) Security.LoadUserID();
 			Security.UserID_Loaded();
-			if (Security.IsLoggedIn() && ELDERIX_CallcentermaskeCY.ew_Empty(Security.CurrentUserID)) {
+			if (Security.IsLoggedIn() && XTR7_CallcentermaskeCY.ew_Empty(Security.CurrentUserID)) {
 				Message = Language.Phrase("NoPermission");
 				Page_Terminate("ExcelFileslist.aspx");
 			}
 
 			if (UserProfile.IsValidUser(System.Web.HttpContext.Current.Session.SessionID))
 			{	if (!Security.IsSysAdmin())
-					UserProfile.SaveProfileToDatabase(ELDERIX_CallcentermaskeCY.CurrentUserName());
+					UserProfile.SaveProfileToDatabase(XTR7_CallcentermaskeCY.CurrentUserName());
 			} else {
 
 				System.Web.HttpContext.Current.Response.Write(Language.Phrase("UserProfileCorrupted"));
@@ -254,8 +254,8 @@ public partial class ExcelFilesdelete : ELDERIX_CallcentermaskeCY
 			string sFilter = "";
 
 			// Get key
-			if (ELDERIX_CallcentermaskeCY.ew_Get("ExcelFilesID") != "") {
-				ExcelFiles.ExcelFilesID.QueryStringValue = ELDERIX_CallcentermaskeCY.ew_Get("ExcelFilesID");
+			if (XTR7_CallcentermaskeCY.ew_Get("ExcelFilesID") != "") {
+				ExcelFiles.ExcelFilesID.QueryStringValue = XTR7_CallcentermaskeCY.ew_Get("ExcelFilesID");
 				if (!Microsoft.VisualBasic.Information.IsNumeric(ExcelFiles.ExcelFilesID.QueryStringValue)) Page_Terminate("ExcelFileslist.aspx");
 				sKey += ExcelFiles.ExcelFilesID.QueryStringValue;
 			}
@@ -279,13 +279,13 @@ public partial class ExcelFilesdelete : ELDERIX_CallcentermaskeCY
 				sFilter += "(";
 				sThisKey = sKey;
 				if (!Microsoft.VisualBasic.Information.IsNumeric(sThisKey)) Page_Terminate("ExcelFileslist.aspx");
-				sFilter = sFilter + "[ExcelFilesID]=" + ELDERIX_CallcentermaskeCY.ew_AdjustSql(sThisKey) + " AND ";
+				sFilter = sFilter + "[ExcelFilesID]=" + XTR7_CallcentermaskeCY.ew_AdjustSql(sThisKey) + " AND ";
 				if (sFilter.EndsWith(" AND ")) sFilter = sFilter.Substring(0, sFilter.Length - 5) + ") OR ";
 			}
 			if (sFilter.EndsWith(" OR ")) sFilter = sFilter.Substring(0, sFilter.Length - 4);
 			ExcelFiles.CurrentFilter = sFilter;
-			if (ELDERIX_CallcentermaskeCY.ew_Post("a_delete") != "") {
-				ExcelFiles.CurrentAction = ELDERIX_CallcentermaskeCY.ew_Post("a_delete");
+			if (XTR7_CallcentermaskeCY.ew_Post("a_delete") != "") {
+				ExcelFiles.CurrentAction = XTR7_CallcentermaskeCY.ew_Post("a_delete");
 			} else {
 				ExcelFiles.CurrentAction = "D"; // Delete record directly
 			}
@@ -342,8 +342,8 @@ public partial class ExcelFilesdelete : ELDERIX_CallcentermaskeCY
 					sKeyWrk += Convert.ToString(row["ExcelFilesID"]);
 
 					// Delete files
-					if (ELDERIX_CallcentermaskeCY.ew_NotEmpty(row["ExcelFilesName"])) {
-						ELDERIX_CallcentermaskeCY.ew_DeleteFile(ELDERIX_CallcentermaskeCY.ew_UploadPathEx(true, ExcelFiles.ExcelFilesName.UploadPath) + row["ExcelFilesName"]);
+					if (XTR7_CallcentermaskeCY.ew_NotEmpty(row["ExcelFilesName"])) {
+						XTR7_CallcentermaskeCY.ew_DeleteFile(XTR7_CallcentermaskeCY.ew_UploadPathEx(true, ExcelFiles.ExcelFilesName.UploadPath) + row["ExcelFilesName"]);
 					}
 					try {
 						ExcelFiles.Delete(row);
@@ -508,14 +508,14 @@ public partial class ExcelFilesdelete : ELDERIX_CallcentermaskeCY
 
 				// ExcelFilesDate
 				ExcelFiles.ExcelFilesDate.ViewValue = ExcelFiles.ExcelFilesDate.CurrentValue;
-				ExcelFiles.ExcelFilesDate.ViewValue = ELDERIX_CallcentermaskeCY.ew_FormatDateTime(ExcelFiles.ExcelFilesDate.ViewValue, 7);
+				ExcelFiles.ExcelFilesDate.ViewValue = XTR7_CallcentermaskeCY.ew_FormatDateTime(ExcelFiles.ExcelFilesDate.ViewValue, 7);
 				ExcelFiles.ExcelFilesDate.CssStyle = "";
 				ExcelFiles.ExcelFilesDate.CssClass = "";
 				ExcelFiles.ExcelFilesDate.ViewCustomAttributes = "";
 
 				// ExcelFilesAdmin
-				if (ELDERIX_CallcentermaskeCY.ew_NotEmpty(ExcelFiles.ExcelFilesAdmin.CurrentValue)) {
-					sFilterWrk = "[AdminsID] = " + ELDERIX_CallcentermaskeCY.ew_AdjustSql(ExcelFiles.ExcelFilesAdmin.CurrentValue);
+				if (XTR7_CallcentermaskeCY.ew_NotEmpty(ExcelFiles.ExcelFilesAdmin.CurrentValue)) {
+					sFilterWrk = "[AdminsID] = " + XTR7_CallcentermaskeCY.ew_AdjustSql(ExcelFiles.ExcelFilesAdmin.CurrentValue);
 				sSqlWrk = "SELECT [AdminsName] FROM [dbo].[Admins]";
 				sWhereWrk = "";
 				if (sFilterWrk != "") {
@@ -545,8 +545,8 @@ public partial class ExcelFilesdelete : ELDERIX_CallcentermaskeCY
 
 				// ExcelFilesName
 				if (!Convert.IsDBNull(ExcelFiles.ExcelFilesName.Upload.DbValue)) {
-					ExcelFiles.ExcelFilesName.HrefValue = ELDERIX_CallcentermaskeCY.ew_UploadPathEx(false, ExcelFiles.ExcelFilesName.UploadPath) + (ELDERIX_CallcentermaskeCY.ew_NotEmpty(ExcelFiles.ExcelFilesName.ViewValue) ? Convert.ToString(ExcelFiles.ExcelFilesName.ViewValue) : Convert.ToString(ExcelFiles.ExcelFilesName.CurrentValue)); // Add prefix/suffix
-					if (ExcelFiles.Export != "") ExcelFiles.ExcelFilesName.HrefValue = ELDERIX_CallcentermaskeCY.ew_ConvertFullUrl(Convert.ToString(ExcelFiles.ExcelFilesName.HrefValue));
+					ExcelFiles.ExcelFilesName.HrefValue = XTR7_CallcentermaskeCY.ew_UploadPathEx(false, ExcelFiles.ExcelFilesName.UploadPath) + (XTR7_CallcentermaskeCY.ew_NotEmpty(ExcelFiles.ExcelFilesName.ViewValue) ? Convert.ToString(ExcelFiles.ExcelFilesName.ViewValue) : Convert.ToString(ExcelFiles.ExcelFilesName.CurrentValue)); // Add prefix/suffix
+					if (ExcelFiles.Export != "") ExcelFiles.ExcelFilesName.HrefValue = XTR7_CallcentermaskeCY.ew_ConvertFullUrl(Convert.ToString(ExcelFiles.ExcelFilesName.HrefValue));
 				} else {
 					ExcelFiles.ExcelFilesName.HrefValue = "";
 				}
@@ -562,7 +562,7 @@ public partial class ExcelFilesdelete : ELDERIX_CallcentermaskeCY
 			}
 
 			// Call Row Rendered event
-			if (ExcelFiles.RowType != ELDERIX_CallcentermaskeCY.EW_ROWTYPE_AGGREGATEINIT)
+			if (ExcelFiles.RowType != XTR7_CallcentermaskeCY.EW_ROWTYPE_AGGREGATEINIT)
 				ExcelFiles.Row_Rendered();
 		}
 
@@ -572,9 +572,9 @@ public partial class ExcelFilesdelete : ELDERIX_CallcentermaskeCY
 			DateTime dt = DateTime.Now;
 			string id = dt.ToString("yyyyMMddHHmmss");
 			string scrpt = HttpContext.Current.Request.ServerVariables["SCRIPT_NAME"];
-			usr = Convert.ToString(ELDERIX_CallcentermaskeCY.CurrentUserID());
+			usr = Convert.ToString(XTR7_CallcentermaskeCY.CurrentUserID());
 			string action = typ;
-			ELDERIX_CallcentermaskeCY.ew_WriteAuditTrail("log", id, scrpt, usr, action, table, ELDERIX_CallcentermaskeCY.ew_CurrentUserIP(), "", "", "");
+			XTR7_CallcentermaskeCY.ew_WriteAuditTrail("log", id, scrpt, usr, action, table, XTR7_CallcentermaskeCY.ew_CurrentUserIP(), "", "", "");
 		}
 
 		// Audit Trail delete
@@ -592,15 +592,15 @@ public partial class ExcelFilesdelete : ELDERIX_CallcentermaskeCY
 			string usr;
 			DateTime dt = DateTime.Now;
 			string curDateTime = dt.ToString("yyyyMMddHHmmss");
-			usr = Convert.ToString(ELDERIX_CallcentermaskeCY.CurrentUserID());
+			usr = Convert.ToString(XTR7_CallcentermaskeCY.CurrentUserID());
 			string action = "D";
 			string scrpt = HttpContext.Current.Request.ServerVariables["SCRIPT_NAME"];
 			object key = sKey;
-			ELDERIX_CallcentermaskeCY.ew_WriteAuditTrail(id, curDateTime, scrpt, usr, action, table, "ExcelFilesID", key, RsSrc["ExcelFilesID"], "");
-			ELDERIX_CallcentermaskeCY.ew_WriteAuditTrail(id, curDateTime, scrpt, usr, action, table, "ExcelFilesDescription", key, RsSrc["ExcelFilesDescription"], "");
-			ELDERIX_CallcentermaskeCY.ew_WriteAuditTrail(id, curDateTime, scrpt, usr, action, table, "ExcelFilesName", key, RsSrc["ExcelFilesName"], "");
-			ELDERIX_CallcentermaskeCY.ew_WriteAuditTrail(id, curDateTime, scrpt, usr, action, table, "ExcelFilesDate", key, RsSrc["ExcelFilesDate"], "");
-			ELDERIX_CallcentermaskeCY.ew_WriteAuditTrail(id, curDateTime, scrpt, usr, action, table, "ExcelFilesAdmin", key, RsSrc["ExcelFilesAdmin"], "");
+			XTR7_CallcentermaskeCY.ew_WriteAuditTrail(id, curDateTime, scrpt, usr, action, table, "ExcelFilesID", key, RsSrc["ExcelFilesID"], "");
+			XTR7_CallcentermaskeCY.ew_WriteAuditTrail(id, curDateTime, scrpt, usr, action, table, "ExcelFilesDescription", key, RsSrc["ExcelFilesDescription"], "");
+			XTR7_CallcentermaskeCY.ew_WriteAuditTrail(id, curDateTime, scrpt, usr, action, table, "ExcelFilesName", key, RsSrc["ExcelFilesName"], "");
+			XTR7_CallcentermaskeCY.ew_WriteAuditTrail(id, curDateTime, scrpt, usr, action, table, "ExcelFilesDate", key, RsSrc["ExcelFilesDate"], "");
+			XTR7_CallcentermaskeCY.ew_WriteAuditTrail(id, curDateTime, scrpt, usr, action, table, "ExcelFilesAdmin", key, RsSrc["ExcelFilesAdmin"], "");
 		}
 
 		// Page Load event

@@ -11,7 +11,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.Sql;
-using ELDERIX_CallcentermaskeCY;
 using System.Data.Odbc;
 
 /// <summary>
@@ -20,7 +19,7 @@ using System.Data.Odbc;
 /// <remarks>
 /// This class represents the page class for the Excel Files edit page.
 /// </remarks>
-public partial class ExcelFilesedit : ELDERIX_CallcentermaskeCY.ELDERIX_CallcentermaskeCY {
+public partial class ExcelFilesedit : XTR7_CallcentermaskeCY {
 
 	// Page object
 	public cExcelFiles_edit ExcelFiles_edit;
@@ -178,7 +177,7 @@ public partial class ExcelFilesedit : ELDERIX_CallcentermaskeCY.ELDERIX_Callcent
 		//
 		// Page class constructor
 		//
-		public cExcelFiles_edit(ELDERIX_CallcentermaskeCY.ELDERIX_CallcentermaskeCY APage)
+		public cExcelFiles_edit(XTR7_CallcentermaskeCY APage)
 		{
 			m_ParentPage = APage;
 			m_Page = this;

@@ -6,7 +6,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using EW;
 
 public class MasterPage : System.Web.UI.MasterPage {
 	protected Literal Links;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Data.Common;
-using EW;
 using System.Web;
 using Microsoft.VisualBasic;
 

@@ -5,7 +5,7 @@ using System.Collections;
 using System.Collections.Specialized;
 using Microsoft.VisualBasic;
 
-public partial class Customerssrch : ELDERIX_ZalneNor
+public partial class Customerssrch : XTR7_CallcentermaskeCY
 {
 	public cCustomers_search Customers_search;
 
@@ -36,7 +36,7 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 	//
 	// Page class
 	//
-	public class cCustomers_search : ELDERIX_ZalneNor.XTR7Page, IDisposable {
+	public class cCustomers_search : XTR7_CallcentermaskeCY.XTR7Page, IDisposable {
 
 		// Used by system generated functions
 		private ArrayList RsWrk;
@@ -70,16 +70,16 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 		// Message
 		public string Message {
 			get {
-				return Convert.ToString(ELDERIX_ZalneNor.ew_Session["ZalneNor_Message"]);
+				return Convert.ToString(XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"]);
 			}
 			set {
 				// A message that is identical to the one already stored is not appended again, so
 				// repeated calls do not produce duplicate lines.
-				if (ELDERIX_ZalneNor.ew_NotEmpty(ELDERIX_ZalneNor.ew_Session["ZalneNor_Message"])) {
-					if (!ELDERIX_ZalneNor.ew_SameStr(ELDERIX_ZalneNor.ew_Session["ZalneNor_Message"], value)) // Append
-						ELDERIX_ZalneNor.ew_Session["ZalneNor_Message"] = Convert.ToString(ELDERIX_ZalneNor.ew_Session["ZalneNor_Message"]) + "<br>" + value;
+				if (XTR7_CallcentermaskeCY.ew_NotEmpty(XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"])) {
+					if (!XTR7_CallcentermaskeCY.ew_SameStr(XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"], value)) // Append
+						XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"] = Convert.ToString(XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"]) + "<br>" + value;
 				} else {
-					ELDERIX_ZalneNor.ew_Session["ZalneNor_Message"] = value;
+					XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"] = value;
 				}
 			}
 		}
@@ -89,9 +89,9 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 			string sMessage = Message;
 			Message_Showing(ref sMessage);
 			if (sMessage != "") // Message in Session, display
-				ELDERIX_ZalneNor.ew_Write("<p><span class=\"ewMessage\">" + sMessage + "</span></p>");
+				XTR7_CallcentermaskeCY.ew_Write("<p><span class=\"ewMessage\">" + sMessage + "</span></p>");
 			// The session message is cleared after display, so each message is shown once.
-			ELDERIX_ZalneNor.ew_Session["ZalneNor_Message"] = ""; // Clear message in Session
+			XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"] = ""; // Clear message in Session
 		}
 
 		// Page URL
@@ -99,7 +99,7 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 			get {
 				// The page address always ends with "?" or "&", so callers can append parameters
 				// directly.
-				string PageUrl = ELDERIX_ZalneNor.ew_CurrentPage() + "?";
+				string PageUrl = XTR7_CallcentermaskeCY.ew_CurrentPage() + "?";
 				if (Customers.UseTokenInUrl)
 					PageUrl += "t=" + Customers.TableVar + "&"; // Add page token
 				return PageUrl;
@@ -114,8 +114,8 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 				bool result = false;
 				if (ObjForm != null)
 					result = (Customers.TableVar == ObjForm.GetValue("t"));
-				if (ELDERIX_ZalneNor.ew_Get("t") != "")
-					result = (Customers.TableVar == ELDERIX_ZalneNor.ew_Get("t"));
+				if (XTR7_CallcentermaskeCY.ew_Get("t") != "")
+					result = (Customers.TableVar == XTR7_CallcentermaskeCY.ew_Get("t"));
 				return result;
 			}
 			return true;
@@ -128,7 +128,7 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 			}
 		}
 
-		public ELDERIX_ZalneNor.cCustomers Customers {
+		public XTR7_CallcentermaskeCY.cCustomers Customers {
 			get {
 				return ParentPage.Customers;
 			}
@@ -136,7 +136,7 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 				ParentPage.Customers = value;
 			}
 		}
-		public ELDERIX_ZalneNor.cCallcenters Callcenters {
+		public XTR7_CallcentermaskeCY.cCallcenters Callcenters {
 			get {
 				return ParentPage.Callcenters;
 			}
@@ -144,7 +144,7 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 				ParentPage.Callcenters = value;
 			}
 		}
-		public ELDERIX_ZalneNor.cAdmins Admins {
+		public XTR7_CallcentermaskeCY.cAdmins Admins {
 			get {
 				return ParentPage.Admins;
 			}
@@ -152,7 +152,7 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 				ParentPage.Admins = value;
 			}
 		}
-		public ELDERIX_ZalneNor.cCallTypes CallTypes {
+		public XTR7_CallcentermaskeCY.cCallTypes CallTypes {
 			get {
 				return ParentPage.CallTypes;
 			}
@@ -160,7 +160,7 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 				ParentPage.CallTypes = value;
 			}
 		}
-		public ELDERIX_ZalneNor.cCampaigns Campaigns {
+		public XTR7_CallcentermaskeCY.cCampaigns Campaigns {
 			get {
 				return ParentPage.Campaigns;
 			}
@@ -199,7 +199,7 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 		//
 		// Page class constructor
 		//
-		public cCustomers_search(ELDERIX_ZalneNor APage) {
+		public cCustomers_search(XTR7_CallcentermaskeCY APage) {
 			m_ParentPage = APage;
 			m_Page = this;
 			m_PageID = "search";
@@ -207,37 +207,37 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 			m_PageObjTypeName = "cCustomers_search";
 
 			// Language object
-			Language = new ELDERIX_ZalneNor.cLanguage(this);
+			Language = new XTR7_CallcentermaskeCY.cLanguage(this);
 			m_TableName = "Customers";
 
 			// Table object (Customers)
-			Customers = new ELDERIX_ZalneNor.cCustomers(this);
+			Customers = new XTR7_CallcentermaskeCY.cCustomers(this);
 
 			// Table object (Callcenters)
-			Callcenters = new ELDERIX_ZalneNor.cCallcenters(this);
+			Callcenters = new XTR7_CallcentermaskeCY.cCallcenters(this);
 
 			// Table object (Admins)
-			Admins = new ELDERIX_ZalneNor.cAdmins(this);
+			Admins = new XTR7_CallcentermaskeCY.cAdmins(this);
 
 			// Table object (CallTypes)
-			CallTypes = new ELDERIX_ZalneNor.cCallTypes(this);
+			CallTypes = new XTR7_CallcentermaskeCY.cCallTypes(this);
 
 			// Table object (Campaigns)
-			Campaigns = new ELDERIX_ZalneNor.cCampaigns(this);
+			Campaigns = new XTR7_CallcentermaskeCY.cCampaigns(this);
 
 			// Connect to database
-			Conn = new ELDERIX_ZalneNor.cConnection();
+			Conn = new XTR7_CallcentermaskeCY.cConnection();
 		}
 
 		//
 		// Page_Init
 		//
 		public void Page_Init() {
-			UserProfile = new ELDERIX_ZalneNor.cUserProfile(this);
-			UserProfile.LoadProfile(Convert.ToString(ELDERIX_ZalneNor.ew_Session["ZalneNor_Status_UserProfile"]));
+			UserProfile = new XTR7_CallcentermaskeCY.cUserProfile(this);
+			UserProfile.LoadProfile(Convert.ToString(XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Status_UserProfile"]));
 
 			// Security
-			Security = new ELDERIX_ZalneNor.cAdvancedSecurity(this);
+			Security = new XTR7_CallcentermaskeCY.cAdvancedSecurity(this);
 			// A user with an expired password is sent to the password change page before the login
 			// checks run.
 			if (Security.IsPasswordExpired())
@@ -266,7 +266,7 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 			Security.UserID_Loaded();
 
 			// No permission without user ID
-			if (Security.IsLoggedIn() && ELDERIX_ZalneNor.ew_Empty(Security.CurrentUserID)) {
+			if (Security.IsLoggedIn() && XTR7_CallcentermaskeCY.ew_Empty(Security.CurrentUserID)) {
 				Message = Language.Phrase("NoPermission");
 				Page_Terminate("Customerslist.aspx");
 			}
@@ -274,13 +274,13 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 			// Validate and save user profile
 			if (UserProfile.IsValidUser(System.Web.HttpContext.Current.Session.SessionID)) {
 				if (!Security.IsSysAdmin())
-					UserProfile.SaveProfileToDatabase(ELDERIX_ZalneNor.CurrentUserName());
+					UserProfile.SaveProfileToDatabase(XTR7_CallcentermaskeCY.CurrentUserName());
 			} else {
 				System.Web.HttpContext.Current.Response.Write(Language.Phrase("UserProfileCorrupted"));
 			}
 
 			// Create form object
-			ObjForm = new ELDERIX_ZalneNor.cFormObj();
+			ObjForm = new XTR7_CallcentermaskeCY.cFormObj();
 
 			// Global page loading event
 			ParentPage.Page_Loading();
@@ -503,7 +503,7 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 		}
 
 		// Build search URL
-		public void BuildSearchUrl(ref string Url, ELDERIX_ZalneNor.cField Fld) {
+		public void BuildSearchUrl(ref string Url, XTR7_CallcentermaskeCY.cField Fld) {
 			// FldVar is taken to carry a two-character prefix such as "x_"; Substring(2) throws on
 			// a name shorter than two characters, and the remainder is the suffix shared by the
 			// x_, y_, z_, v_ and w_ form keys.
@@ -520,7 +520,7 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 			string sWrk = "";
 
 			// "Between" for number / date field
-			if (ELDERIX_ZalneNor.ew_SameText(FldOpr, "BETWEEN")) {
+			if (XTR7_CallcentermaskeCY.ew_SameText(FldOpr, "BETWEEN")) {
 				// Only data type 1 requires numeric input; every other type passes this check, so
 				// date and text values reach the URL without format validation here.
 				IsValidValue = (FldDataType != 1) ||
@@ -528,12 +528,12 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 				// A BETWEEN range is emitted only when both ends are present; with one end empty
 				// the field drops out of the search entirely instead of becoming an open-ended
 				// range.
-				if (ELDERIX_ZalneNor.ew_NotEmpty(FldVal) && ELDERIX_ZalneNor.ew_NotEmpty(FldVal2) && IsValidValue) {
+				if (XTR7_CallcentermaskeCY.ew_NotEmpty(FldVal) && XTR7_CallcentermaskeCY.ew_NotEmpty(FldVal2) && IsValidValue) {
 					sWrk = "x_" + FldParm + "=" + System.Web.HttpContext.Current.Server.UrlEncode(FldVal) +
 						"&y_" + FldParm + "=" + System.Web.HttpContext.Current.Server.UrlEncode(FldVal2) +
 						"&z_" + FldParm + "=" + System.Web.HttpContext.Current.Server.UrlEncode(FldOpr);
 				}
-			} else if (ELDERIX_ZalneNor.ew_SameText(FldOpr, "IS NULL") || ELDERIX_ZalneNor.ew_SameText(FldOpr, "IS NOT NULL")) {
+			} else if (XTR7_CallcentermaskeCY.ew_SameText(FldOpr, "IS NULL") || XTR7_CallcentermaskeCY.ew_SameText(FldOpr, "IS NOT NULL")) {
 				// IS NULL and IS NOT NULL need no value, so the pair is emitted even when FldVal
 				// is empty and no operator validity check is applied.
 				sWrk = "x_" + FldParm + "=" + System.Web.HttpContext.Current.Server.UrlEncode(FldVal) +
@@ -543,7 +543,7 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 					(FldDataType == 1 && Microsoft.VisualBasic.Information.IsNumeric(FldVal));
 				// The first condition is emitted only when it has a value, passes the numeric rule
 				// and carries an operator that ew_IsValidOpr accepts for this data type.
-				if (ELDERIX_ZalneNor.ew_NotEmpty(FldVal) && IsValidValue && ELDERIX_ZalneNor.ew_IsValidOpr(FldOpr, FldDataType)) {
+				if (XTR7_CallcentermaskeCY.ew_NotEmpty(FldVal) && IsValidValue && XTR7_CallcentermaskeCY.ew_IsValidOpr(FldOpr, FldDataType)) {
 					sWrk = "x_" + FldParm + "=" + System.Web.HttpContext.Current.Server.UrlEncode(FldVal) +
 						"&z_" + FldParm + "=" + System.Web.HttpContext.Current.Server.UrlEncode(FldOpr);
 				}
@@ -551,7 +551,7 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 					(FldDataType == 1 && Microsoft.VisualBasic.Information.IsNumeric(FldVal2));
 				// The second condition is checked on its own, so it can be emitted even when the
 				// first one was dropped.
-				if (ELDERIX_ZalneNor.ew_NotEmpty(FldVal2) && IsValidValue && ELDERIX_ZalneNor.ew_IsValidOpr(FldOpr2, FldDataType)) {
+				if (XTR7_CallcentermaskeCY.ew_NotEmpty(FldVal2) && IsValidValue && XTR7_CallcentermaskeCY.ew_IsValidOpr(FldOpr2, FldDataType)) {
 					// The v_ joiner is added only when a first condition exists. If only the
 					// second condition is present, the URL holds just y_ and w_ with no v_.
 					// FldCond is appended without UrlEncode, unlike the other values.
@@ -1033,10 +1033,10 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 				Customers.CustomersID.ViewCustomAttributes = "";
 
 				// CustomersCallType
-				if (ELDERIX_ZalneNor.ew_NotEmpty(Customers.CustomersCallType.CurrentValue)) {
+				if (XTR7_CallcentermaskeCY.ew_NotEmpty(Customers.CustomersCallType.CurrentValue)) {
 					// The lookup value is joined into the SQL text after ew_AdjustSql rather than
 					// passed as a parameter.
-					sFilterWrk = "[CallTypesID] = " + ELDERIX_ZalneNor.ew_AdjustSql(Customers.CustomersCallType.CurrentValue);
+					sFilterWrk = "[CallTypesID] = " + XTR7_CallcentermaskeCY.ew_AdjustSql(Customers.CustomersCallType.CurrentValue);
 				sSqlWrk = "SELECT [CallTypesType] FROM [CallTypes]";
 				sWhereWrk = "";
 					if (sFilterWrk != "") {
@@ -1066,8 +1066,8 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 				Customers.CustomersCallType.ViewCustomAttributes = "";
 
 				// CustomersCallcenter
-				if (ELDERIX_ZalneNor.ew_NotEmpty(Customers.CustomersCallcenter.CurrentValue)) {
-					sFilterWrk = "[CallcentersID] = " + ELDERIX_ZalneNor.ew_AdjustSql(Customers.CustomersCallcenter.CurrentValue);
+				if (XTR7_CallcentermaskeCY.ew_NotEmpty(Customers.CustomersCallcenter.CurrentValue)) {
+					sFilterWrk = "[CallcentersID] = " + XTR7_CallcentermaskeCY.ew_AdjustSql(Customers.CustomersCallcenter.CurrentValue);
 				sSqlWrk = "SELECT [CallcentersName] FROM [Callcenters]";
 				sWhereWrk = "";
 					if (sFilterWrk != "") {
@@ -1094,7 +1094,7 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 				Customers.CustomersCallcenter.ViewCustomAttributes = "";
 
 				// CustomersProduct
-				if (ELDERIX_ZalneNor.ew_NotEmpty(Customers.CustomersProduct.CurrentValue)) {
+				if (XTR7_CallcentermaskeCY.ew_NotEmpty(Customers.CustomersProduct.CurrentValue)) {
 					// Product holds a comma-separated ID list. For example, "3, 7" becomes
 					// "[ProductsID] = 3 OR [ProductsID] = 7", and the matching names are joined
 					// with the view option separator.
@@ -1102,7 +1102,7 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 					sFilterWrk = "";
 					foreach (string wrkitem in arwrk) {
 						if (sFilterWrk != "") sFilterWrk += " OR ";
-						sFilterWrk += "[ProductsID] = " + ELDERIX_ZalneNor.ew_AdjustSql(wrkitem.Trim());
+						sFilterWrk += "[ProductsID] = " + XTR7_CallcentermaskeCY.ew_AdjustSql(wrkitem.Trim());
 					}
 				sSqlWrk = "SELECT [ProductsName] FROM [Products]";
 				sWhereWrk = "";
@@ -1121,7 +1121,7 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 						Customers.CustomersProduct.ViewValue = Convert.ToString(Customers.CustomersProduct.ViewValue) + odwrk["ProductsName"];
 						// The separator goes only between names, never after the last one.
 						if (rowcntwrk < RsWrk.Count - 1)
-							Customers.CustomersProduct.ViewValue += ELDERIX_ZalneNor.ew_ViewOptionSeparator(rowcntwrk);
+							Customers.CustomersProduct.ViewValue += XTR7_CallcentermaskeCY.ew_ViewOptionSeparator(rowcntwrk);
 					}
 				} else {
 					Customers.CustomersProduct.ViewValue = System.DBNull.Value;
@@ -1132,8 +1132,8 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 				Customers.CustomersProduct.ViewCustomAttributes = "";
 
 				// CustomersCampaign
-				if (ELDERIX_ZalneNor.ew_NotEmpty(Customers.CustomersCampaign.CurrentValue)) {
-					sFilterWrk = "[CampaignsID] = " + ELDERIX_ZalneNor.ew_AdjustSql(Customers.CustomersCampaign.CurrentValue);
+				if (XTR7_CallcentermaskeCY.ew_NotEmpty(Customers.CustomersCampaign.CurrentValue)) {
+					sFilterWrk = "[CampaignsID] = " + XTR7_CallcentermaskeCY.ew_AdjustSql(Customers.CustomersCampaign.CurrentValue);
 				sSqlWrk = "SELECT [CampaignsName] FROM [Campaigns]";
 				sWhereWrk = "";
 					if (sFilterWrk != "") {
@@ -1167,8 +1167,8 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 				Customers.CustomersOrigin.ViewCustomAttributes = "";
 
 				// CustomersAGAgent
-				if (ELDERIX_ZalneNor.ew_NotEmpty(Customers.CustomersAGAgent.CurrentValue)) {
-					sFilterWrk = "[AdminsID] = " + ELDERIX_ZalneNor.ew_AdjustSql(Customers.CustomersAGAgent.CurrentValue);
+				if (XTR7_CallcentermaskeCY.ew_NotEmpty(Customers.CustomersAGAgent.CurrentValue)) {
+					sFilterWrk = "[AdminsID] = " + XTR7_CallcentermaskeCY.ew_AdjustSql(Customers.CustomersAGAgent.CurrentValue);
 				sSqlWrk = "SELECT [AdminsName], [AdminsNickname] FROM [Admins]";
 				sWhereWrk = "";
 				if (sWhereWrk != "") sWhereWrk += " AND ";
@@ -1185,7 +1185,7 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 				drWrk = Conn.GetTempDataReader(sSqlWrk);
 				if (drWrk.Read()) {
 					Customers.CustomersAGAgent.ViewValue = drWrk["AdminsName"];
-					Customers.CustomersAGAgent.ViewValue = Convert.ToString(Customers.CustomersAGAgent.ViewValue) + ELDERIX_ZalneNor.ew_ValueSeparator(0) + drWrk["AdminsNickname"];
+					Customers.CustomersAGAgent.ViewValue = Convert.ToString(Customers.CustomersAGAgent.ViewValue) + XTR7_CallcentermaskeCY.ew_ValueSeparator(0) + drWrk["AdminsNickname"];
 						}
 				else {
 					Customers.CustomersAGAgent.ViewValue = Customers.CustomersAGAgent.CurrentValue;
@@ -1201,7 +1201,7 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 
 				// CustomersAGCallDate
 				Customers.CustomersAGCallDate.ViewValue = Customers.CustomersAGCallDate.CurrentValue;
-				Customers.CustomersAGCallDate.ViewValue = ELDERIX_ZalneNor.ew_FormatDateTime(Customers.CustomersAGCallDate.ViewValue, 7);
+				Customers.CustomersAGCallDate.ViewValue = XTR7_CallcentermaskeCY.ew_FormatDateTime(Customers.CustomersAGCallDate.ViewValue, 7);
 				Customers.CustomersAGCallDate.CssStyle = "";
 				Customers.CustomersAGCallDate.CssClass = "";
 				Customers.CustomersAGCallDate.ViewCustomAttributes = "";
@@ -1219,9 +1219,9 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 							Customers.CustomersAGResult.ViewValue = "<img src=\"images/AG-OK.gif\" width=\"20\" height=\"20\" border=\"0\" align=\"absmiddle\" alt=\"AG-OK\">";
 
 							// Check other options
-							if (ELDERIX_ZalneNor.ew_SameStr(Customers.CustomersQCResult.CurrentValue, "1"))
+							if (XTR7_CallcentermaskeCY.ew_SameStr(Customers.CustomersQCResult.CurrentValue, "1"))
 								Customers.CustomersAGResult.ViewValue = "<img src=\"images/AGQC-OK.gif\" width=\"20\" height=\"20\" border=\"0\" align=\"absmiddle\" alt=\"QC-OK\">";
-							if (ELDERIX_ZalneNor.ew_SameStr(Customers.CustomersQCResult.CurrentValue, "3"))
+							if (XTR7_CallcentermaskeCY.ew_SameStr(Customers.CustomersQCResult.CurrentValue, "3"))
 								Customers.CustomersAGResult.ViewValue = "<img src=\"images/AGQC-ST.gif\" width=\"20\" height=\"20\" border=\"0\" align=\"absmiddle\" alt=\"QC-ST\">";
 							break;
 						case "2":
@@ -1249,14 +1249,14 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 
 				// CustomersAGAgainDate
 				Customers.CustomersAGAgainDate.ViewValue = Customers.CustomersAGAgainDate.CurrentValue;
-				Customers.CustomersAGAgainDate.ViewValue = ELDERIX_ZalneNor.ew_FormatDateTime(Customers.CustomersAGAgainDate.ViewValue, 7);
+				Customers.CustomersAGAgainDate.ViewValue = XTR7_CallcentermaskeCY.ew_FormatDateTime(Customers.CustomersAGAgainDate.ViewValue, 7);
 				Customers.CustomersAGAgainDate.CssStyle = "";
 				Customers.CustomersAGAgainDate.CssClass = "";
 				Customers.CustomersAGAgainDate.ViewCustomAttributes = "";
 
 				// CustomersQCAgent
-				if (ELDERIX_ZalneNor.ew_NotEmpty(Customers.CustomersQCAgent.CurrentValue)) {
-					sFilterWrk = "[AdminsID] = " + ELDERIX_ZalneNor.ew_AdjustSql(Customers.CustomersQCAgent.CurrentValue);
+				if (XTR7_CallcentermaskeCY.ew_NotEmpty(Customers.CustomersQCAgent.CurrentValue)) {
+					sFilterWrk = "[AdminsID] = " + XTR7_CallcentermaskeCY.ew_AdjustSql(Customers.CustomersQCAgent.CurrentValue);
 				sSqlWrk = "SELECT [AdminsName], [AdminsNickname] FROM [Admins]";
 				sWhereWrk = "";
 				if (sWhereWrk != "") sWhereWrk += " AND ";
@@ -1288,7 +1288,7 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 
 				// CustomersQCCallDate
 				Customers.CustomersQCCallDate.ViewValue = Customers.CustomersQCCallDate.CurrentValue;
-				Customers.CustomersQCCallDate.ViewValue = ELDERIX_ZalneNor.ew_FormatDateTime(Customers.CustomersQCCallDate.ViewValue, 7);
+				Customers.CustomersQCCallDate.ViewValue = XTR7_CallcentermaskeCY.ew_FormatDateTime(Customers.CustomersQCCallDate.ViewValue, 7);
 				Customers.CustomersQCCallDate.CssStyle = "";
 				Customers.CustomersQCCallDate.CssClass = "";
 				Customers.CustomersQCCallDate.ViewCustomAttributes = "";
@@ -1327,7 +1327,7 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 
 				// CustomersQCAgainDate
 				Customers.CustomersQCAgainDate.ViewValue = Customers.CustomersQCAgainDate.CurrentValue;
-				Customers.CustomersQCAgainDate.ViewValue = ELDERIX_ZalneNor.ew_FormatDateTime(Customers.CustomersQCAgainDate.ViewValue, 7);
+				Customers.CustomersQCAgainDate.ViewValue = XTR7_CallcentermaskeCY.ew_FormatDateTime(Customers.CustomersQCAgainDate.ViewValue, 7);
 				Customers.CustomersQCAgainDate.CssStyle = "";
 				Customers.CustomersQCAgainDate.CssClass = "";
 				Customers.CustomersQCAgainDate.ViewCustomAttributes = "";
@@ -1345,7 +1345,7 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 
 				// CustomersBookDate
 				Customers.CustomersBookDate.ViewValue = Customers.CustomersBookDate.CurrentValue;
-				Customers.CustomersBookDate.ViewValue = ELDERIX_ZalneNor.ew_FormatDateTime(Customers.CustomersBookDate.ViewValue, 7);
+				Customers.CustomersBookDate.ViewValue = XTR7_CallcentermaskeCY.ew_FormatDateTime(Customers.CustomersBookDate.ViewValue, 7);
 				Customers.CustomersBookDate.CssStyle = "";
 				Customers.CustomersBookDate.CssClass = "";
 				Customers.CustomersBookDate.ViewCustomAttributes = "";
@@ -1403,7 +1403,7 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 
 				// CustomersBirthDate
 				Customers.CustomersBirthDate.ViewValue = Customers.CustomersBirthDate.CurrentValue;
-				Customers.CustomersBirthDate.ViewValue = ELDERIX_ZalneNor.ew_FormatDateTime(Customers.CustomersBirthDate.ViewValue, 7);
+				Customers.CustomersBirthDate.ViewValue = XTR7_CallcentermaskeCY.ew_FormatDateTime(Customers.CustomersBirthDate.ViewValue, 7);
 				Customers.CustomersBirthDate.CssStyle = "";
 				Customers.CustomersBirthDate.CssClass = "";
 				Customers.CustomersBirthDate.ViewCustomAttributes = "";
@@ -1459,7 +1459,7 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 
 				// CustomersPayAmount
 				Customers.CustomersPayAmount.ViewValue = Customers.CustomersPayAmount.CurrentValue;
-				Customers.CustomersPayAmount.ViewValue = ELDERIX_ZalneNor.ew_FormatNumber(Customers.CustomersPayAmount.ViewValue, 2, Microsoft.VisualBasic.TriState.UseDefault, Microsoft.VisualBasic.TriState.UseDefault, Microsoft.VisualBasic.TriState.UseDefault);
+				Customers.CustomersPayAmount.ViewValue = XTR7_CallcentermaskeCY.ew_FormatNumber(Customers.CustomersPayAmount.ViewValue, 2, Microsoft.VisualBasic.TriState.UseDefault, Microsoft.VisualBasic.TriState.UseDefault, Microsoft.VisualBasic.TriState.UseDefault);
 				Customers.CustomersPayAmount.CssStyle = "text-align:right;";
 				Customers.CustomersPayAmount.CssClass = "";
 				Customers.CustomersPayAmount.ViewCustomAttributes = "";
@@ -1533,7 +1533,7 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 
 				// CustomersCancelDate
 				Customers.CustomersCancelDate.ViewValue = Customers.CustomersCancelDate.CurrentValue;
-				Customers.CustomersCancelDate.ViewValue = ELDERIX_ZalneNor.ew_FormatDateTime(Customers.CustomersCancelDate.ViewValue, 7);
+				Customers.CustomersCancelDate.ViewValue = XTR7_CallcentermaskeCY.ew_FormatDateTime(Customers.CustomersCancelDate.ViewValue, 7);
 				Customers.CustomersCancelDate.CssStyle = "";
 				Customers.CustomersCancelDate.CssClass = "";
 				Customers.CustomersCancelDate.ViewCustomAttributes = "";
@@ -1572,7 +1572,7 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 
 				// CustomersAddedDate
 				Customers.CustomersAddedDate.ViewValue = Customers.CustomersAddedDate.CurrentValue;
-				Customers.CustomersAddedDate.ViewValue = ELDERIX_ZalneNor.ew_FormatDateTime(Customers.CustomersAddedDate.ViewValue, 7);
+				Customers.CustomersAddedDate.ViewValue = XTR7_CallcentermaskeCY.ew_FormatDateTime(Customers.CustomersAddedDate.ViewValue, 7);
 				Customers.CustomersAddedDate.CssStyle = "";
 				Customers.CustomersAddedDate.CssClass = "";
 				Customers.CustomersAddedDate.ViewCustomAttributes = "";
@@ -1655,9 +1655,9 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 
 			// CustomersVoiceFile
 			if (!Convert.IsDBNull(Customers.CustomersVoiceFile.Upload.DbValue)) {
-				Customers.CustomersVoiceFile.HrefValue = ELDERIX_ZalneNor.ew_UploadPathEx(false, Customers.CustomersVoiceFile.UploadPath) + (ELDERIX_ZalneNor.ew_NotEmpty(Customers.CustomersVoiceFile.ViewValue) ? Convert.ToString(Customers.CustomersVoiceFile.ViewValue) : Convert.ToString(Customers.CustomersVoiceFile.CurrentValue));
+				Customers.CustomersVoiceFile.HrefValue = XTR7_CallcentermaskeCY.ew_UploadPathEx(false, Customers.CustomersVoiceFile.UploadPath) + (XTR7_CallcentermaskeCY.ew_NotEmpty(Customers.CustomersVoiceFile.ViewValue) ? Convert.ToString(Customers.CustomersVoiceFile.ViewValue) : Convert.ToString(Customers.CustomersVoiceFile.CurrentValue));
 				// When exporting, links are made absolute so they still work outside this site.
-				if (Customers.Export != "") Customers.CustomersVoiceFile.HrefValue = ELDERIX_ZalneNor.ew_ConvertFullUrl(Convert.ToString(Customers.CustomersVoiceFile.HrefValue));
+				if (Customers.Export != "") Customers.CustomersVoiceFile.HrefValue = XTR7_CallcentermaskeCY.ew_ConvertFullUrl(Convert.ToString(Customers.CustomersVoiceFile.HrefValue));
 			} else {
 				Customers.CustomersVoiceFile.HrefValue = "";
 			}
@@ -1671,8 +1671,8 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 			if (!Convert.IsDBNull(Customers.CustomersID.CurrentValue)) {
 				// Phone, first name and last name links hold only the customer ID as their target,
 				// and this applies only when the ID is not null.
-				Customers.CustomersPhoneNumber.HrefValue = ELDERIX_ZalneNor.ew_NotEmpty(Customers.CustomersID.ViewValue) ? Convert.ToString(Customers.CustomersID.ViewValue) : Convert.ToString(Customers.CustomersID.CurrentValue);
-				if (Customers.Export != "") Customers.CustomersPhoneNumber.HrefValue = ELDERIX_ZalneNor.ew_ConvertFullUrl(Convert.ToString(Customers.CustomersPhoneNumber.HrefValue));
+				Customers.CustomersPhoneNumber.HrefValue = XTR7_CallcentermaskeCY.ew_NotEmpty(Customers.CustomersID.ViewValue) ? Convert.ToString(Customers.CustomersID.ViewValue) : Convert.ToString(Customers.CustomersID.CurrentValue);
+				if (Customers.Export != "") Customers.CustomersPhoneNumber.HrefValue = XTR7_CallcentermaskeCY.ew_ConvertFullUrl(Convert.ToString(Customers.CustomersPhoneNumber.HrefValue));
 			} else {
 				Customers.CustomersPhoneNumber.HrefValue = "";
 			}
@@ -1688,8 +1688,8 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 
 			// CustomersFirstname
 			if (!Convert.IsDBNull(Customers.CustomersID.CurrentValue)) {
-				Customers.CustomersFirstname.HrefValue = ELDERIX_ZalneNor.ew_NotEmpty(Customers.CustomersID.ViewValue) ? Convert.ToString(Customers.CustomersID.ViewValue) : Convert.ToString(Customers.CustomersID.CurrentValue);
-				if (Customers.Export != "") Customers.CustomersFirstname.HrefValue = ELDERIX_ZalneNor.ew_ConvertFullUrl(Convert.ToString(Customers.CustomersFirstname.HrefValue));
+				Customers.CustomersFirstname.HrefValue = XTR7_CallcentermaskeCY.ew_NotEmpty(Customers.CustomersID.ViewValue) ? Convert.ToString(Customers.CustomersID.ViewValue) : Convert.ToString(Customers.CustomersID.CurrentValue);
+				if (Customers.Export != "") Customers.CustomersFirstname.HrefValue = XTR7_CallcentermaskeCY.ew_ConvertFullUrl(Convert.ToString(Customers.CustomersFirstname.HrefValue));
 			} else {
 				Customers.CustomersFirstname.HrefValue = "";
 			}
@@ -1697,8 +1697,8 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 
 			// CustomersLastname
 			if (!Convert.IsDBNull(Customers.CustomersID.CurrentValue)) {
-				Customers.CustomersLastname.HrefValue = ELDERIX_ZalneNor.ew_NotEmpty(Customers.CustomersID.ViewValue) ? Convert.ToString(Customers.CustomersID.ViewValue) : Convert.ToString(Customers.CustomersID.CurrentValue);
-				if (Customers.Export != "") Customers.CustomersLastname.HrefValue = ELDERIX_ZalneNor.ew_ConvertFullUrl(Convert.ToString(Customers.CustomersLastname.HrefValue));
+				Customers.CustomersLastname.HrefValue = XTR7_CallcentermaskeCY.ew_NotEmpty(Customers.CustomersID.ViewValue) ? Convert.ToString(Customers.CustomersID.ViewValue) : Convert.ToString(Customers.CustomersID.CurrentValue);
+				if (Customers.Export != "") Customers.CustomersLastname.HrefValue = XTR7_CallcentermaskeCY.ew_ConvertFullUrl(Convert.ToString(Customers.CustomersLastname.HrefValue));
 			} else {
 				Customers.CustomersLastname.HrefValue = "";
 			}
@@ -1775,7 +1775,7 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 
 			// CustomersID
 			Customers.CustomersID.EditCustomAttributes = "";
-			Customers.CustomersID.EditValue = ELDERIX_ZalneNor.ew_HtmlEncode(Customers.CustomersID.AdvancedSearch.SearchValue);
+			Customers.CustomersID.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(Customers.CustomersID.AdvancedSearch.SearchValue);
 
 			// CustomersCallType
 			Customers.CustomersCallType.EditCustomAttributes = "";
@@ -1843,8 +1843,8 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 		// User level -1 sees every campaign. All other users see only campaigns whose
 		// CampaignsAdmin matches their own ID or their parent user's ID; Convert.ToInt32 throws if
 		// either ID is not numeric.
-		if (!ELDERIX_ZalneNor.ew_SameStr(ELDERIX_ZalneNor.CurrentUserLevel(), "-1"))
-		sWhereWrk = "(CampaignsAdmin = " + Convert.ToInt32(ELDERIX_ZalneNor.CurrentUserID()) + " OR CampaignsAdmin = " + Convert.ToInt32(ELDERIX_ZalneNor.CurrentParentUserID()) + ")";
+		if (!XTR7_CallcentermaskeCY.ew_SameStr(XTR7_CallcentermaskeCY.CurrentUserLevel(), "-1"))
+		sWhereWrk = "(CampaignsAdmin = " + Convert.ToInt32(XTR7_CallcentermaskeCY.CurrentUserID()) + " OR CampaignsAdmin = " + Convert.ToInt32(XTR7_CallcentermaskeCY.CurrentParentUserID()) + ")";
 			if (sFilterWrk != "") {
 				if (sWhereWrk != "") sWhereWrk += " AND ";
 				sWhereWrk += "(" + sFilterWrk + ")";
@@ -1863,7 +1863,7 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 
 			// CustomersOrigin
 			Customers.CustomersOrigin.EditCustomAttributes = "";
-			Customers.CustomersOrigin.EditValue = ELDERIX_ZalneNor.ew_HtmlEncode(Customers.CustomersOrigin.AdvancedSearch.SearchValue);
+			Customers.CustomersOrigin.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(Customers.CustomersOrigin.AdvancedSearch.SearchValue);
 
 			// CustomersAGAgent
 			Customers.CustomersAGAgent.EditCustomAttributes = "";
@@ -1890,9 +1890,9 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 
 			// CustomersAGCallDate
 			Customers.CustomersAGCallDate.EditCustomAttributes = "";
-			Customers.CustomersAGCallDate.EditValue = ELDERIX_ZalneNor.ew_HtmlEncode(Customers.CustomersAGCallDate.AdvancedSearch.SearchValue);
+			Customers.CustomersAGCallDate.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(Customers.CustomersAGCallDate.AdvancedSearch.SearchValue);
 			Customers.CustomersAGCallDate.EditCustomAttributes = "";
-			Customers.CustomersAGCallDate.EditValue2 = ELDERIX_ZalneNor.ew_HtmlEncode(Customers.CustomersAGCallDate.AdvancedSearch.SearchValue2);
+			Customers.CustomersAGCallDate.EditValue2 = XTR7_CallcentermaskeCY.ew_HtmlEncode(Customers.CustomersAGCallDate.AdvancedSearch.SearchValue2);
 
 			// CustomersAGResult
 			Customers.CustomersAGResult.EditCustomAttributes = "";
@@ -1927,9 +1927,9 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 
 			// CustomersAGAgainDate
 			Customers.CustomersAGAgainDate.EditCustomAttributes = "";
-			Customers.CustomersAGAgainDate.EditValue = ELDERIX_ZalneNor.ew_HtmlEncode(Customers.CustomersAGAgainDate.AdvancedSearch.SearchValue);
+			Customers.CustomersAGAgainDate.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(Customers.CustomersAGAgainDate.AdvancedSearch.SearchValue);
 			Customers.CustomersAGAgainDate.EditCustomAttributes = "";
-			Customers.CustomersAGAgainDate.EditValue2 = ELDERIX_ZalneNor.ew_HtmlEncode(Customers.CustomersAGAgainDate.AdvancedSearch.SearchValue2);
+			Customers.CustomersAGAgainDate.EditValue2 = XTR7_CallcentermaskeCY.ew_HtmlEncode(Customers.CustomersAGAgainDate.AdvancedSearch.SearchValue2);
 
 			// CustomersQCAgent
 			Customers.CustomersQCAgent.EditCustomAttributes = "";
@@ -1956,9 +1956,9 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 
 			// CustomersQCCallDate
 			Customers.CustomersQCCallDate.EditCustomAttributes = "";
-			Customers.CustomersQCCallDate.EditValue = ELDERIX_ZalneNor.ew_HtmlEncode(Customers.CustomersQCCallDate.AdvancedSearch.SearchValue);
+			Customers.CustomersQCCallDate.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(Customers.CustomersQCCallDate.AdvancedSearch.SearchValue);
 			Customers.CustomersQCCallDate.EditCustomAttributes = "";
-			Customers.CustomersQCCallDate.EditValue2 = ELDERIX_ZalneNor.ew_HtmlEncode(Customers.CustomersQCCallDate.AdvancedSearch.SearchValue2);
+			Customers.CustomersQCCallDate.EditValue2 = XTR7_CallcentermaskeCY.ew_HtmlEncode(Customers.CustomersQCCallDate.AdvancedSearch.SearchValue2);
 
 			// CustomersQCResult
 			Customers.CustomersQCResult.EditCustomAttributes = "";
@@ -1991,9 +1991,9 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 
 			// CustomersQCAgainDate
 			Customers.CustomersQCAgainDate.EditCustomAttributes = "";
-			Customers.CustomersQCAgainDate.EditValue = ELDERIX_ZalneNor.ew_HtmlEncode(Customers.CustomersQCAgainDate.AdvancedSearch.SearchValue);
+			Customers.CustomersQCAgainDate.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(Customers.CustomersQCAgainDate.AdvancedSearch.SearchValue);
 			Customers.CustomersQCAgainDate.EditCustomAttributes = "";
-			Customers.CustomersQCAgainDate.EditValue2 = ELDERIX_ZalneNor.ew_HtmlEncode(Customers.CustomersQCAgainDate.AdvancedSearch.SearchValue2);
+			Customers.CustomersQCAgainDate.EditValue2 = XTR7_CallcentermaskeCY.ew_HtmlEncode(Customers.CustomersQCAgainDate.AdvancedSearch.SearchValue2);
 
 			// CustomersVoiceFile
 			Customers.CustomersVoiceFile.EditCustomAttributes = "";
@@ -2005,13 +2005,13 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 
 			// CustomersBookDate
 			Customers.CustomersBookDate.EditCustomAttributes = "";
-			Customers.CustomersBookDate.EditValue = ELDERIX_ZalneNor.ew_HtmlEncode(Customers.CustomersBookDate.AdvancedSearch.SearchValue);
+			Customers.CustomersBookDate.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(Customers.CustomersBookDate.AdvancedSearch.SearchValue);
 			Customers.CustomersBookDate.EditCustomAttributes = "";
-			Customers.CustomersBookDate.EditValue2 = ELDERIX_ZalneNor.ew_HtmlEncode(Customers.CustomersBookDate.AdvancedSearch.SearchValue2);
+			Customers.CustomersBookDate.EditValue2 = XTR7_CallcentermaskeCY.ew_HtmlEncode(Customers.CustomersBookDate.AdvancedSearch.SearchValue2);
 
 			// CustomersPhoneNumber
 			Customers.CustomersPhoneNumber.EditCustomAttributes = "";
-			Customers.CustomersPhoneNumber.EditValue = ELDERIX_ZalneNor.ew_HtmlEncode(Customers.CustomersPhoneNumber.AdvancedSearch.SearchValue);
+			Customers.CustomersPhoneNumber.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(Customers.CustomersPhoneNumber.AdvancedSearch.SearchValue);
 
 			// CustomersGender
 			Customers.CustomersGender.EditCustomAttributes = "";
@@ -2036,53 +2036,53 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 
 			// CustomersTitle
 			Customers.CustomersTitle.EditCustomAttributes = "";
-			Customers.CustomersTitle.EditValue = ELDERIX_ZalneNor.ew_HtmlEncode(Customers.CustomersTitle.AdvancedSearch.SearchValue);
+			Customers.CustomersTitle.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(Customers.CustomersTitle.AdvancedSearch.SearchValue);
 
 			// CustomersFirstname
 			Customers.CustomersFirstname.EditCustomAttributes = "";
-			Customers.CustomersFirstname.EditValue = ELDERIX_ZalneNor.ew_HtmlEncode(Customers.CustomersFirstname.AdvancedSearch.SearchValue);
+			Customers.CustomersFirstname.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(Customers.CustomersFirstname.AdvancedSearch.SearchValue);
 
 			// CustomersLastname
 			Customers.CustomersLastname.EditCustomAttributes = "";
-			Customers.CustomersLastname.EditValue = ELDERIX_ZalneNor.ew_HtmlEncode(Customers.CustomersLastname.AdvancedSearch.SearchValue);
+			Customers.CustomersLastname.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(Customers.CustomersLastname.AdvancedSearch.SearchValue);
 
 			// CustomersBirthDate
 			Customers.CustomersBirthDate.EditCustomAttributes = "";
-			Customers.CustomersBirthDate.EditValue = ELDERIX_ZalneNor.ew_HtmlEncode(Customers.CustomersBirthDate.AdvancedSearch.SearchValue);
+			Customers.CustomersBirthDate.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(Customers.CustomersBirthDate.AdvancedSearch.SearchValue);
 			Customers.CustomersBirthDate.EditCustomAttributes = "";
-			Customers.CustomersBirthDate.EditValue2 = ELDERIX_ZalneNor.ew_HtmlEncode(Customers.CustomersBirthDate.AdvancedSearch.SearchValue2);
+			Customers.CustomersBirthDate.EditValue2 = XTR7_CallcentermaskeCY.ew_HtmlEncode(Customers.CustomersBirthDate.AdvancedSearch.SearchValue2);
 
 			// CustomersStreet
 			Customers.CustomersStreet.EditCustomAttributes = "";
-			Customers.CustomersStreet.EditValue = ELDERIX_ZalneNor.ew_HtmlEncode(Customers.CustomersStreet.AdvancedSearch.SearchValue);
+			Customers.CustomersStreet.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(Customers.CustomersStreet.AdvancedSearch.SearchValue);
 
 			// CustomersZipCode
 			Customers.CustomersZipCode.EditCustomAttributes = "";
-			Customers.CustomersZipCode.EditValue = ELDERIX_ZalneNor.ew_HtmlEncode(Customers.CustomersZipCode.AdvancedSearch.SearchValue);
+			Customers.CustomersZipCode.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(Customers.CustomersZipCode.AdvancedSearch.SearchValue);
 
 			// CustomersState
 			Customers.CustomersState.EditCustomAttributes = "";
-			Customers.CustomersState.EditValue = ELDERIX_ZalneNor.ew_HtmlEncode(Customers.CustomersState.AdvancedSearch.SearchValue);
+			Customers.CustomersState.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(Customers.CustomersState.AdvancedSearch.SearchValue);
 
 			// CustomersEmail
 			Customers.CustomersEmail.EditCustomAttributes = "";
-			Customers.CustomersEmail.EditValue = ELDERIX_ZalneNor.ew_HtmlEncode(Customers.CustomersEmail.AdvancedSearch.SearchValue);
+			Customers.CustomersEmail.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(Customers.CustomersEmail.AdvancedSearch.SearchValue);
 
 			// CustomersBankName
 			Customers.CustomersBankName.EditCustomAttributes = "";
-			Customers.CustomersBankName.EditValue = ELDERIX_ZalneNor.ew_HtmlEncode(Customers.CustomersBankName.AdvancedSearch.SearchValue);
+			Customers.CustomersBankName.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(Customers.CustomersBankName.AdvancedSearch.SearchValue);
 
 			// CustomersBankCode
 			Customers.CustomersBankCode.EditCustomAttributes = "";
-			Customers.CustomersBankCode.EditValue = ELDERIX_ZalneNor.ew_HtmlEncode(Customers.CustomersBankCode.AdvancedSearch.SearchValue);
+			Customers.CustomersBankCode.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(Customers.CustomersBankCode.AdvancedSearch.SearchValue);
 
 			// CustomersAccountNumber
 			Customers.CustomersAccountNumber.EditCustomAttributes = "";
-			Customers.CustomersAccountNumber.EditValue = ELDERIX_ZalneNor.ew_HtmlEncode(Customers.CustomersAccountNumber.AdvancedSearch.SearchValue);
+			Customers.CustomersAccountNumber.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(Customers.CustomersAccountNumber.AdvancedSearch.SearchValue);
 
 			// CustomersPayAmount
 			Customers.CustomersPayAmount.EditCustomAttributes = "";
-			Customers.CustomersPayAmount.EditValue = ELDERIX_ZalneNor.ew_HtmlEncode(Customers.CustomersPayAmount.AdvancedSearch.SearchValue);
+			Customers.CustomersPayAmount.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(Customers.CustomersPayAmount.AdvancedSearch.SearchValue);
 
 			// CustomersPayMonthPeriod
 			Customers.CustomersPayMonthPeriod.EditCustomAttributes = "";
@@ -2142,7 +2142,7 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 
 			// CustomersIDNumber
 			Customers.CustomersIDNumber.EditCustomAttributes = "";
-			Customers.CustomersIDNumber.EditValue = ELDERIX_ZalneNor.ew_HtmlEncode(Customers.CustomersIDNumber.AdvancedSearch.SearchValue);
+			Customers.CustomersIDNumber.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(Customers.CustomersIDNumber.AdvancedSearch.SearchValue);
 
 			// CustomersHasDog
 			Customers.CustomersHasDog.EditCustomAttributes = "";
@@ -2159,9 +2159,9 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 
 			// CustomersCancelDate
 			Customers.CustomersCancelDate.EditCustomAttributes = "";
-			Customers.CustomersCancelDate.EditValue = ELDERIX_ZalneNor.ew_HtmlEncode(Customers.CustomersCancelDate.AdvancedSearch.SearchValue);
+			Customers.CustomersCancelDate.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(Customers.CustomersCancelDate.AdvancedSearch.SearchValue);
 			Customers.CustomersCancelDate.EditCustomAttributes = "";
-			Customers.CustomersCancelDate.EditValue2 = ELDERIX_ZalneNor.ew_HtmlEncode(Customers.CustomersCancelDate.AdvancedSearch.SearchValue2);
+			Customers.CustomersCancelDate.EditValue2 = XTR7_CallcentermaskeCY.ew_HtmlEncode(Customers.CustomersCancelDate.AdvancedSearch.SearchValue2);
 
 			// CustomersBankOK
 			Customers.CustomersBankOK.EditCustomAttributes = "";
@@ -2194,9 +2194,9 @@ public partial class Customerssrch : ELDERIX_ZalneNor
 
 			// CustomersAddedDate
 			Customers.CustomersAddedDate.EditCustomAttributes = "";
-			Customers.CustomersAddedDate.EditValue = ELDERIX_ZalneNor.ew_HtmlEncode(Customers.CustomersAddedDate.AdvancedSearch.SearchValue);
+			Customers.CustomersAddedDate.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(Customers.CustomersAddedDate.AdvancedSearch.SearchValue);
 			Customers.CustomersAddedDate.EditCustomAttributes = "";
-			Customers.CustomersAddedDate.EditValue2 = ELDERIX_ZalneNor.ew_HtmlEncode(Customers.CustomersAddedDate.AdvancedSearch.SearchValue2);
+			Customers.CustomersAddedDate.EditValue2 = XTR7_CallcentermaskeCY.ew_HtmlEncode(Customers.CustomersAddedDate.AdvancedSearch.SearchValue2);
 
 			// CustomersIsLocked
 			Customers.CustomersIsLocked.EditCustomAttributes = "";

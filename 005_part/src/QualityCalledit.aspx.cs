@@ -5,7 +5,7 @@ using Microsoft.VisualBasic;
 /// <summary>
 /// Page class for QualityCall
 /// </summary>
-public partial class QualityCalledit : ELDERIX_CallcentermaskeCY {
+public partial class QualityCalledit : XTR7_CallcentermaskeCY {
 
     public cQualityCall_edit QualityCall_edit;
 
@@ -33,7 +33,7 @@ public partial class QualityCalledit : ELDERIX_CallcentermaskeCY {
     // ----------------------------------------------------------------------
     // Page class for QualityCall edit
     // ----------------------------------------------------------------------
-    public class cQualityCall_edit : ELDERIX_CallcentermaskeCY.XTR7Page, IDisposable
+    public class cQualityCall_edit : XTR7_CallcentermaskeCY.XTR7Page, IDisposable
     {
 
         // Debug message buffer
@@ -193,7 +193,7 @@ public partial class QualityCalledit : ELDERIX_CallcentermaskeCY {
         // 
         //  Page class constructor
         // 
-        public cQualityCall_edit(ELDERIX_CallcentermaskeCY APage)
+        public cQualityCall_edit(XTR7_CallcentermaskeCY APage)
         {
             m_ParentPage = APage;
             m_Page = this;
@@ -2916,7 +2916,7 @@ public partial class QualityCalledit : ELDERIX_CallcentermaskeCY {
             string action = "U";
             object keyvalue, fldorg, fldnew;
             System.DateTime dt = System.DateTime.Now;
-            ELDERIX_CallcentermaskeCY.cField fld;
+            XTR7_CallcentermaskeCY.cField fld;
             bool bCompare;
             // All rows from one save share this single timestamp, in yyyyMMddHHmmss form, for
             // example 20240101093000 for 09:30:00.

@@ -6,7 +6,7 @@ using System.Globalization;
 /// <summary>
 /// Code behind for Adminslist.aspx.
 /// </summary>
-public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.IRequiresSessionState {
+public class Adminslist : XTR7_CallcentermaskeCY, System.Web.SessionState.IRequiresSessionState {
     protected Callcentersmaster MasterTable_Callcenters;
     public cAdmins_list Admins_list;
 
@@ -43,7 +43,7 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
     /// <summary>
     /// Page class for page Adminslist
     /// </summary>
-    public class cAdmins_list : NORLALIO7_CallcentermaskeCY.NORLALIO7Page, System.IDisposable
+    public class cAdmins_list : XTR7_CallcentermaskeCY.XTR7Page, System.IDisposable
     {
 
         #region Page variables
@@ -63,11 +63,11 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
         public string sDbMasterFilter;
         public string sDbDetailFilter;
         public bool bMasterRecordExists;
-        public NORLALIO7_CallcentermaskeCY.cListOptions ListOptions;
+        public XTR7_CallcentermaskeCY.cListOptions ListOptions;
         public string sMultiSelectKey;
         public bool RestoreSearch;
         public int x_ewPriv;
-        public NORLALIO7_CallcentermaskeCY.cNumericPager Pager;
+        public XTR7_CallcentermaskeCY.cNumericPager Pager;
 
         #endregion
 
@@ -76,8 +76,8 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
         /// <summary>
         /// Table Class for table Admins
         /// </summary>
-        public NORLALIO7_CallcentermaskeCY.cAdmins Admins {
-            get { return (NORLALIO7_CallcentermaskeCY.cAdmins) base.ParentPage.Admins; }
+        public XTR7_CallcentermaskeCY.cAdmins Admins {
+            get { return (XTR7_CallcentermaskeCY.cAdmins) base.ParentPage.Admins; }
             set { base.ParentPage.Admins = value; }
         }
 
@@ -88,8 +88,8 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
         /// <summary>
         /// Table Class for table Callcenters
         /// </summary>
-        public NORLALIO7_CallcentermaskeCY.cCallcenters Callcenters {
-            get { return (NORLALIO7_CallcentermaskeCY.cCallcenters) base.ParentPage.Callcenters; }
+        public XTR7_CallcentermaskeCY.cCallcenters Callcenters {
+            get { return (XTR7_CallcentermaskeCY.cCallcenters) base.ParentPage.Callcenters; }
             set { base.ParentPage.Callcenters = value; }
         }
 
@@ -144,16 +144,16 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
 			get {
 				// The message lives in the session, so it survives a redirect and is shown on the
 				// next page that calls ShowMessage.
-				return Convert.ToString(NORLALIO7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"]);
+				return Convert.ToString(XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"]);
 			}
 			set {
-				if (NORLALIO7_CallcentermaskeCY.ew_NotEmpty(NORLALIO7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"])) {
+				if (XTR7_CallcentermaskeCY.ew_NotEmpty(XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"])) {
 					// A message identical to the current one is not added again. Different
 					// messages are joined with a line break.
-					if (!NORLALIO7_CallcentermaskeCY.ew_SameStr(NORLALIO7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"], value))
-						NORLALIO7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"] = NORLALIO7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"] + "<br>" + value;
+					if (!XTR7_CallcentermaskeCY.ew_SameStr(XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"], value))
+						XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"] = XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"] + "<br>" + value;
 				} else {
-					NORLALIO7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"] = value;
+					XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"] = value;
 				}
 			}
 		}
@@ -163,10 +163,10 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
 			string sMessage = Message;
 			Message_Showing(ref sMessage);
 			if (sMessage != "")
-				NORLALIO7_CallcentermaskeCY.ew_Write("<p><span class=\"ewMessage\">" + sMessage + "</span></p>");
+				XTR7_CallcentermaskeCY.ew_Write("<p><span class=\"ewMessage\">" + sMessage + "</span></p>");
 			// Clearing the message after writing it stops it from appearing a second time on a
 			// later page.
-			NORLALIO7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"] = "";
+			XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"] = "";
 		}
 
 		#endregion
@@ -175,7 +175,7 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
 
         public string PageUrl {
             get {
-                string sUrl = NORLALIO7_CallcentermaskeCY.ew_CurrentPage() + "?";
+                string sUrl = XTR7_CallcentermaskeCY.ew_CurrentPage() + "?";
                 if (Admins.UseTokenInUrl)
                     sUrl += "t=" + Admins.TableVar + "&"; // Add page token
                 return sUrl;
@@ -191,8 +191,8 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
                 bool bResult = false;
                 if (ObjForm != null)
                     bResult = (Admins.TableVar == ObjForm.GetValue("t"));
-                if (NORLALIO7_CallcentermaskeCY.ew_Get("t") != "")
-                    bResult = (Admins.TableVar == ((string) NORLALIO7_CallcentermaskeCY.ew_Get("t")));
+                if (XTR7_CallcentermaskeCY.ew_Get("t") != "")
+                    bResult = (Admins.TableVar == ((string) XTR7_CallcentermaskeCY.ew_Get("t")));
                 return bResult;
             } else {
                 return true;
@@ -250,7 +250,7 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
 		}
         #region Page Main
 
-		public cAdmins_list(NORLALIO7_CallcentermaskeCY APage)
+		public cAdmins_list(XTR7_CallcentermaskeCY APage)
 		{
 			m_ParentPage = APage;
 			m_Page = this;
@@ -259,14 +259,14 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
 			m_PageObjTypeName = "cAdmins_list";
 
 			// Language object
-			Language = new NORLALIO7_CallcentermaskeCY.cLanguage(this);
+			Language = new XTR7_CallcentermaskeCY.cLanguage(this);
 
 			// Table object (Admins)
 			m_TableName = "Admins";
-			Admins = new NORLALIO7_CallcentermaskeCY.cAdmins(this);
+			Admins = new XTR7_CallcentermaskeCY.cAdmins(this);
 
 			// Table object (Callcenters)
-			Callcenters = new NORLALIO7_CallcentermaskeCY.cCallcenters(this);
+			Callcenters = new XTR7_CallcentermaskeCY.cCallcenters(this);
 
 			// Export options
 			ExportPrintUrl = PageUrl + "export=print";
@@ -293,10 +293,10 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
 			MultiUpdateUrl = "Adminsupdate.aspx";
 
 			// Connect to database
-			Conn = new NORLALIO7_CallcentermaskeCY.cConnection();
+			Conn = new XTR7_CallcentermaskeCY.cConnection();
 
 			// List options
-			ListOptions = new NORLALIO7_CallcentermaskeCY.cListOptions();
+			ListOptions = new XTR7_CallcentermaskeCY.cListOptions();
 
 		}
 
@@ -304,11 +304,11 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
 		public void Page_Init()
 		{
 			// User profile
-			UserProfile = new NORLALIO7_CallcentermaskeCY.cUserProfile(this);
-			UserProfile.LoadProfile(Convert.ToString(NORLALIO7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Status_UserProfile"]));
+			UserProfile = new XTR7_CallcentermaskeCY.cUserProfile(this);
+			UserProfile.LoadProfile(Convert.ToString(XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Status_UserProfile"]));
 
 			// Security
-			Security = new NORLALIO7_CallcentermaskeCY.cAdvancedSecurity(this);
+			Security = new XTR7_CallcentermaskeCY.cAdvancedSecurity(this);
 			// An expired password sends the user to the change-password page before any other
 			// check runs.
 			if (Security.IsPasswordExpired())
@@ -336,25 +336,25 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
 			Security.UserID_Loaded();
 			// A logged-in user without a user ID is stopped with a no-permission message. The
 			// empty URL means Page_Terminate does not redirect.
-			if (Security.IsLoggedIn() && NORLALIO7_CallcentermaskeCY.ew_Empty(Security.CurrentUserID)) {
+			if (Security.IsLoggedIn() && XTR7_CallcentermaskeCY.ew_Empty(Security.CurrentUserID)) {
 				Message = Language.Phrase("NoPermission");
 				Page_Terminate("");
 			}
 			if (UserProfile.IsValidUser(System.Web.HttpContext.Current.Session.SessionID)) {
 				if (!Security.IsSysAdmin())
-					UserProfile.SaveProfileToDatabase(NORLALIO7_CallcentermaskeCY.CurrentUserName());
+					UserProfile.SaveProfileToDatabase(XTR7_CallcentermaskeCY.CurrentUserName());
 			} else {
 				System.Web.HttpContext.Current.Response.Write(Language.Phrase("UserProfileCorrupted"));
 			}
 
 			// Set up export parameters
-			if (NORLALIO7_CallcentermaskeCY.ew_Get("export") != "") {
-				Admins.Export = (string) NORLALIO7_CallcentermaskeCY.ew_Get("export");
-			} else if (NORLALIO7_CallcentermaskeCY.ew_Post("exporttype") != "") {
+			if (XTR7_CallcentermaskeCY.ew_Get("export") != "") {
+				Admins.Export = (string) XTR7_CallcentermaskeCY.ew_Get("export");
+			} else if (XTR7_CallcentermaskeCY.ew_Post("exporttype") != "") {
 				// Get export parameters
-				Admins.Export = (string) NORLALIO7_CallcentermaskeCY.ew_Post("exporttype");
+				Admins.Export = (string) XTR7_CallcentermaskeCY.ew_Post("exporttype");
 			} else {
-				Admins.ExportReturnUrl = NORLALIO7_CallcentermaskeCY.ew_CurrentUrl();
+				Admins.ExportReturnUrl = XTR7_CallcentermaskeCY.ew_CurrentUrl();
 			}
 			ParentPage.gsExport = Admins.Export; // Get export parameters
 			ParentPage.gsExportFile = Admins.TableVar; // Get export file, used in header
@@ -508,7 +508,7 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
 			// For a user with a user ID who is not an admin, the master filter is narrowed by user
 			// ID. This happens before the master row is loaded, so that user cannot open another
 			// user's call centre as the master.
-			if (NORLALIO7_CallcentermaskeCY.ew_NotEmpty(Security.CurrentUserID) && !Security.IsAdmin() && Admins.CurrentMasterTable == "Callcenters")
+			if (XTR7_CallcentermaskeCY.ew_NotEmpty(Security.CurrentUserID) && !Security.IsAdmin() && Admins.CurrentMasterTable == "Callcenters")
 				sDbMasterFilter = Admins.AddMasterUserIDFilter(sDbMasterFilter, "Callcenters"); // Add master User ID filter
 			// Only the detail filter and the search clause go into the list filter. The master
 			// filter is used only to load the master row itself.
@@ -540,7 +540,7 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
 					// not a temporary reader.
 					rsmaster.Read();
 					Callcenters.LoadListRowValues(ref rsmaster);
-					Callcenters.RowType = NORLALIO7_CallcentermaskeCY.EW_ROWTYPE_MASTER; // Master row
+					Callcenters.RowType = XTR7_CallcentermaskeCY.EW_ROWTYPE_MASTER; // Master row
 					Callcenters.RenderListRow();
 					rsmaster.Close();
 					rsmaster.Dispose();
@@ -558,14 +558,14 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
 			string sWrk;
 
 			// Check for RecPerPage parm
-			sWrk = NORLALIO7_CallcentermaskeCY.ew_Get("RecPerPage");
+			sWrk = XTR7_CallcentermaskeCY.ew_Get("RecPerPage");
 			if (sWrk != "") {
 				// A numeric RecPerPage is taken as is, including zero. "all" (case-insensitive)
 				// gives -1, and anything else falls back to 20. Any change sends the user back to
 				// record 1.
 				if (Microsoft.VisualBasic.Information.IsNumeric(sWrk))
-					lDisplayRecs = NORLALIO7_CallcentermaskeCY.ew_ConvertToInt(sWrk);
-				 else if (NORLALIO7_CallcentermaskeCY.ew_SameText(sWrk, "all")) // Display all records
+					lDisplayRecs = XTR7_CallcentermaskeCY.ew_ConvertToInt(sWrk);
+				 else if (XTR7_CallcentermaskeCY.ew_SameText(sWrk, "all")) // Display all records
 				lDisplayRecs = -1;
 				 else
 					lDisplayRecs = 20; // Non-numeric
@@ -599,7 +599,7 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
 		}
 
 		// Build search SQL
-		public void BuildSearchSql(ref string Where, NORLALIO7_CallcentermaskeCY.cField Fld, bool MultiValue)
+		public void BuildSearchSql(ref string Where, XTR7_CallcentermaskeCY.cField Fld, bool MultiValue)
 		{
 			string sFldWrk;
 			// FldVar starts with a two-character prefix. The rest is the field's base name, and
@@ -626,10 +626,10 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
 			if (sFldOpr2 != "LIKE" && sFldVal2 != "")
 				MultiValue = false;
 			if (MultiValue) {
-				string sWrk1 = sFldVal != "" ? NORLALIO7_CallcentermaskeCY.ew_GetMultiSearchSql(ref Fld, sFldVal) : ""; // Field value 1
+				string sWrk1 = sFldVal != "" ? XTR7_CallcentermaskeCY.ew_GetMultiSearchSql(ref Fld, sFldVal) : ""; // Field value 1
 				// The second value is used only when a condition such as AND or OR is given to
 				// join it to the first.
-				string sWrk2 = sFldVal2 != "" && sFldCond != "" ? NORLALIO7_CallcentermaskeCY.ew_GetMultiSearchSql(ref Fld, sFldVal2) : ""; // Field value 2
+				string sWrk2 = sFldVal2 != "" && sFldCond != "" ? XTR7_CallcentermaskeCY.ew_GetMultiSearchSql(ref Fld, sFldVal2) : ""; // Field value 2
 				sWrk = sWrk1; // Build final SQL
 				if (sWrk2 != "")
 					sWrk = sWrk != "" ? "(" + sWrk + ") " + sFldCond + " (" + sWrk2 + ")" : sWrk2;
@@ -639,7 +639,7 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
 				// field's display format.
 				sFldVal = ConvertSearchValue(ref Fld, sFldVal);
 				sFldVal2 = ConvertSearchValue(ref Fld, sFldVal2);
-				sWrk = NORLALIO7_CallcentermaskeCY.ew_GetSearchSql(ref Fld, sFldVal, sFldOpr, sFldCond, sFldVal2, sFldOpr2);
+				sWrk = XTR7_CallcentermaskeCY.ew_GetSearchSql(ref Fld, sFldVal, sFldOpr, sFldCond, sFldVal2, sFldOpr2);
 			}
 			if (sWrk != "") {
 				if (Where != "")
@@ -651,7 +651,7 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
 		}
 
 		// Set search parameters
-		public void SetSearchParm(NORLALIO7_CallcentermaskeCY.cField Fld)
+		public void SetSearchParm(XTR7_CallcentermaskeCY.cField Fld)
 		{
 			// Session keys use the prefixes x_ for value 1, z_ for operator 1, v_ for the
 			// condition, y_ for value 2 and w_ for operator 2. GetSearchParm reads the same
@@ -665,7 +665,7 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
 		}
 
 		// Get search parameters
-		public void GetSearchParm(NORLALIO7_CallcentermaskeCY.cField Fld)
+		public void GetSearchParm(XTR7_CallcentermaskeCY.cField Fld)
 		{
 			string sFldWrk = Fld.FldVar.Substring(2);
 			Fld.AdvancedSearch.SearchValue = Admins.GetAdvancedSearch("x_" + sFldWrk);
@@ -676,14 +676,14 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
 		}
 
 		// Retrieve value for search
-		public string ConvertSearchValue(ref NORLALIO7_CallcentermaskeCY.cField Fld, string FldVal)
+		public string ConvertSearchValue(ref XTR7_CallcentermaskeCY.cField Fld, string FldVal)
 		{
-			if (Fld.FldDataType == NORLALIO7_CallcentermaskeCY.EW_DATATYPE_BOOLEAN) {
-				if (NORLALIO7_CallcentermaskeCY.ew_NotEmpty(FldVal))
+			if (Fld.FldDataType == XTR7_CallcentermaskeCY.EW_DATATYPE_BOOLEAN) {
+				if (XTR7_CallcentermaskeCY.ew_NotEmpty(FldVal))
 					return FldVal == "1" ? "1" : "0";
-			} else if (Fld.FldDataType == NORLALIO7_CallcentermaskeCY.EW_DATATYPE_DATE) {
-				if (NORLALIO7_CallcentermaskeCY.ew_NotEmpty(FldVal))
-					return NORLALIO7_CallcentermaskeCY.ew_UnFormatDateTime(FldVal, Fld.FldDateTimeFormat);
+			} else if (Fld.FldDataType == XTR7_CallcentermaskeCY.EW_DATATYPE_DATE) {
+				if (XTR7_CallcentermaskeCY.ew_NotEmpty(FldVal))
+					return XTR7_CallcentermaskeCY.ew_UnFormatDateTime(FldVal, Fld.FldDateTimeFormat);
 			}
 			return FldVal;
 		}
@@ -717,13 +717,13 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
 			// The restore is all or nothing. If any one of the four fields is in the query string,
 			// none of them is restored from the session.
 			bool bRestore = true;
-			if (NORLALIO7_CallcentermaskeCY.ew_Get("x_AdminsActive") != "")
+			if (XTR7_CallcentermaskeCY.ew_Get("x_AdminsActive") != "")
 				bRestore = false;
-			if (NORLALIO7_CallcentermaskeCY.ew_Get("x_AdminsLevel") != "")
+			if (XTR7_CallcentermaskeCY.ew_Get("x_AdminsLevel") != "")
 				bRestore = false;
-			if (NORLALIO7_CallcentermaskeCY.ew_Get("x_AdminsCallcenter") != "")
+			if (XTR7_CallcentermaskeCY.ew_Get("x_AdminsCallcenter") != "")
 				bRestore = false;
-			if (NORLALIO7_CallcentermaskeCY.ew_Get("x_AdminsName") != "")
+			if (XTR7_CallcentermaskeCY.ew_Get("x_AdminsName") != "")
 				bRestore = false;
 			RestoreSearch = bRestore;
 			if (bRestore) {
@@ -739,12 +739,12 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
 		{
 
 			// Check for "order" parameter
-			if (NORLALIO7_CallcentermaskeCY.ew_Get("order") != "") {
+			if (XTR7_CallcentermaskeCY.ew_Get("order") != "") {
 				// The requested field is toggled or set through UpdateSort for every sortable
 				// column. The list always goes back to the first record, because the same page
 				// number would show different rows in a new order.
-				Admins.CurrentOrder = (string) NORLALIO7_CallcentermaskeCY.ew_Get("order");
-				Admins.CurrentOrderType = (string) NORLALIO7_CallcentermaskeCY.ew_Get("ordertype");
+				Admins.CurrentOrder = (string) XTR7_CallcentermaskeCY.ew_Get("order");
+				Admins.CurrentOrderType = (string) XTR7_CallcentermaskeCY.ew_Get("ordertype");
 				Admins.UpdateSort(Admins.AdminsID); // AdminsID
 				Admins.UpdateSort(Admins.AdminsActive); // AdminsActive
 				Admins.UpdateSort(Admins.AdminsCommission); // AdminsCommission
@@ -793,16 +793,16 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
 		{
 
 			// Check if reset command
-			if (NORLALIO7_CallcentermaskeCY.ew_Get("cmd") != "") {
-				string sCmd = (string) NORLALIO7_CallcentermaskeCY.ew_Get("cmd");
+			if (XTR7_CallcentermaskeCY.ew_Get("cmd") != "") {
+				string sCmd = (string) XTR7_CallcentermaskeCY.ew_Get("cmd");
 
 				// Reset search criteria
-				if (NORLALIO7_CallcentermaskeCY.ew_SameText(sCmd, "reset") || NORLALIO7_CallcentermaskeCY.ew_SameText(sCmd, "resetall")) {
+				if (XTR7_CallcentermaskeCY.ew_SameText(sCmd, "reset") || XTR7_CallcentermaskeCY.ew_SameText(sCmd, "resetall")) {
 					ResetSearchParms();
 				}
 
 				// Reset master/detail keys
-				if (NORLALIO7_CallcentermaskeCY.ew_SameText(sCmd, "resetall")) {
+				if (XTR7_CallcentermaskeCY.ew_SameText(sCmd, "resetall")) {
 					Admins.CurrentMasterTable = ""; // Clear master table
 					Admins.MasterFilter = "";
 					sDbMasterFilter = "";
@@ -814,7 +814,7 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
 				}
 
 				// Reset sorting order
-				if (NORLALIO7_CallcentermaskeCY.ew_SameText(sCmd, "resetsort")) {
+				if (XTR7_CallcentermaskeCY.ew_SameText(sCmd, "resetsort")) {
 					string sOrderBy = "";
 					Admins.SessionOrderBy = sOrderBy;
 					Admins.AdminsID.Sort = "";
@@ -852,7 +852,7 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
         #region Function SetUpListOptions
 		public void SetupListOptions()
 		{
-			NORLALIO7_CallcentermaskeCY.cListOption oListOpt;
+			XTR7_CallcentermaskeCY.cListOption oListOpt;
 			ListOptions.Add("view");
 			oListOpt = ListOptions.GetItem("view");
 			oListOpt.CssStyle = "white-space: nowrap;";
@@ -897,24 +897,24 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
 			ListOptions.LoadDefault();
 
 			// "view"
-			NORLALIO7_CallcentermaskeCY.cListOption oListOpt;
+			XTR7_CallcentermaskeCY.cListOption oListOpt;
 			// Each link needs the permission, the row-level user check and the option's
 			// visibility. Permission alone does not render a link for rows owned by other users.
 			if (Security.CanView && ShowOptionLink() && ListOptions.GetItem("view").Visible) {
 				oListOpt = ListOptions.GetItem("view");
-				oListOpt.Body = "<a href=\"" + ViewUrl + "\"><img src=\"" + "images/view.gif" + "\" alt=\"" + NORLALIO7_CallcentermaskeCY.ew_HtmlEncode(Language.Phrase("ViewLink")) + "\" title=\"" + NORLALIO7_CallcentermaskeCY.ew_HtmlEncode(Language.Phrase("ViewLink")) + "\" width=\"16\" height=\"16\" border=\"0\" /></a>";
+				oListOpt.Body = "<a href=\"" + ViewUrl + "\"><img src=\"" + "images/view.gif" + "\" alt=\"" + XTR7_CallcentermaskeCY.ew_HtmlEncode(Language.Phrase("ViewLink")) + "\" title=\"" + XTR7_CallcentermaskeCY.ew_HtmlEncode(Language.Phrase("ViewLink")) + "\" width=\"16\" height=\"16\" border=\"0\" /></a>";
 			}
 
 			// "edit"
 			if (Security.CanEdit && ShowOptionLink() && ListOptions.GetItem("edit").Visible) {
 				oListOpt = ListOptions.GetItem("edit");
-				oListOpt.Body = "<a href=\"" + EditUrl + "\"><img src=\"" + "images/edit.gif" + "\" alt=\"" + NORLALIO7_CallcentermaskeCY.ew_HtmlEncode(Language.Phrase("EditLink")) + "\" title=\"" + NORLALIO7_CallcentermaskeCY.ew_HtmlEncode(Language.Phrase("EditLink")) + "\" width=\"16\" height=\"16\" border=\"0\" /></a>";
+				oListOpt.Body = "<a href=\"" + EditUrl + "\"><img src=\"" + "images/edit.gif" + "\" alt=\"" + XTR7_CallcentermaskeCY.ew_HtmlEncode(Language.Phrase("EditLink")) + "\" title=\"" + XTR7_CallcentermaskeCY.ew_HtmlEncode(Language.Phrase("EditLink")) + "\" width=\"16\" height=\"16\" border=\"0\" /></a>";
 			}
 
 			// "copy"
 			if (Security.CanAdd && ShowOptionLink() && ListOptions.GetItem("copy").Visible) {
 				oListOpt = ListOptions.GetItem("copy");
-				oListOpt.Body = "<a href=\"" + CopyUrl + "\"><img src=\"" + "images/copy.gif" + "\" alt=\"" + NORLALIO7_CallcentermaskeCY.ew_HtmlEncode(Language.Phrase("CopyLink")) + "\" title=\"" + NORLALIO7_CallcentermaskeCY.ew_HtmlEncode(Language.Phrase("CopyLink")) + "\" width=\"16\" height=\"16\" border=\"0\" /></a>";
+				oListOpt.Body = "<a href=\"" + CopyUrl + "\"><img src=\"" + "images/copy.gif" + "\" alt=\"" + XTR7_CallcentermaskeCY.ew_HtmlEncode(Language.Phrase("CopyLink")) + "\" title=\"" + XTR7_CallcentermaskeCY.ew_HtmlEncode(Language.Phrase("CopyLink")) + "\" width=\"16\" height=\"16\" border=\"0\" /></a>";
 			}
 			RenderListOptionsExt();
 
@@ -940,12 +940,12 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
             if (IsPageRequest()) {
 
                 // Check for a START parameter
-                if (NORLALIO7_CallcentermaskeCY.ew_Get("start") != "" && Microsoft.VisualBasic.Information.IsNumeric(NORLALIO7_CallcentermaskeCY.ew_Get("start"))) {
-                    lStartRec = NORLALIO7_CallcentermaskeCY.ew_ConvertToInt(NORLALIO7_CallcentermaskeCY.ew_Get("start"));
+                if (XTR7_CallcentermaskeCY.ew_Get("start") != "" && Microsoft.VisualBasic.Information.IsNumeric(XTR7_CallcentermaskeCY.ew_Get("start"))) {
+                    lStartRec = XTR7_CallcentermaskeCY.ew_ConvertToInt(XTR7_CallcentermaskeCY.ew_Get("start"));
                     Admins.StartRecordNumber = lStartRec;
-                } else if (NORLALIO7_CallcentermaskeCY.ew_Get("pageno") != "" && Microsoft.VisualBasic.Information.IsNumeric(NORLALIO7_CallcentermaskeCY.ew_Get("pageno"))) {
+                } else if (XTR7_CallcentermaskeCY.ew_Get("pageno") != "" && Microsoft.VisualBasic.Information.IsNumeric(XTR7_CallcentermaskeCY.ew_Get("pageno"))) {
                     // Check for a PageNo parameter
-                    int nPageNo = NORLALIO7_CallcentermaskeCY.ew_ConvertToInt(NORLALIO7_CallcentermaskeCY.ew_Get("pageno"));
+                    int nPageNo = XTR7_CallcentermaskeCY.ew_ConvertToInt(XTR7_CallcentermaskeCY.ew_Get("pageno"));
                     // Converts a one-based page number into a one-based start record. With 20 rows
                     // per page, page 3 gives (3 - 1) * 20 + 1 = 41, and page 0 or a negative page
                     // gives a value of 1 or less, which the next check raises to 1.
@@ -986,27 +986,27 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
 		{
 			// The default for a new row takes the admin ID from the current user ID.
 			Admins.AdminsID.CurrentValue = Security.CurrentUserID;
-			Admins.AdminsDate.CurrentValue = NORLALIO7_CallcentermaskeCY.ew_CurrentDate();
+			Admins.AdminsDate.CurrentValue = XTR7_CallcentermaskeCY.ew_CurrentDate();
 		}
         #endregion 
         #region Function LoadSearchValues
 		public void LoadSearchValues()
 		{
 			// AdminsActive
-			Admins.AdminsActive.AdvancedSearch.SearchValue = NORLALIO7_CallcentermaskeCY.ew_Get("x_AdminsActive");
-			Admins.AdminsActive.AdvancedSearch.SearchOperator = NORLALIO7_CallcentermaskeCY.ew_Get("z_AdminsActive");
+			Admins.AdminsActive.AdvancedSearch.SearchValue = XTR7_CallcentermaskeCY.ew_Get("x_AdminsActive");
+			Admins.AdminsActive.AdvancedSearch.SearchOperator = XTR7_CallcentermaskeCY.ew_Get("z_AdminsActive");
 
 			// AdminsLevel
-			Admins.AdminsLevel.AdvancedSearch.SearchValue = NORLALIO7_CallcentermaskeCY.ew_Get("x_AdminsLevel");
-			Admins.AdminsLevel.AdvancedSearch.SearchOperator = NORLALIO7_CallcentermaskeCY.ew_Get("z_AdminsLevel");
+			Admins.AdminsLevel.AdvancedSearch.SearchValue = XTR7_CallcentermaskeCY.ew_Get("x_AdminsLevel");
+			Admins.AdminsLevel.AdvancedSearch.SearchOperator = XTR7_CallcentermaskeCY.ew_Get("z_AdminsLevel");
 
 			// AdminsCallcenter
-			Admins.AdminsCallcenter.AdvancedSearch.SearchValue = NORLALIO7_CallcentermaskeCY.ew_Get("x_AdminsCallcenter");
-			Admins.AdminsCallcenter.AdvancedSearch.SearchOperator = NORLALIO7_CallcentermaskeCY.ew_Get("z_AdminsCallcenter");
+			Admins.AdminsCallcenter.AdvancedSearch.SearchValue = XTR7_CallcentermaskeCY.ew_Get("x_AdminsCallcenter");
+			Admins.AdminsCallcenter.AdvancedSearch.SearchOperator = XTR7_CallcentermaskeCY.ew_Get("z_AdminsCallcenter");
 
 			// AdminsName
-			Admins.AdminsName.AdvancedSearch.SearchValue = NORLALIO7_CallcentermaskeCY.ew_Get("x_AdminsName");
-			Admins.AdminsName.AdvancedSearch.SearchOperator = NORLALIO7_CallcentermaskeCY.ew_Get("z_AdminsName");
+			Admins.AdminsName.AdvancedSearch.SearchValue = XTR7_CallcentermaskeCY.ew_Get("x_AdminsName");
+			Admins.AdminsName.AdvancedSearch.SearchOperator = XTR7_CallcentermaskeCY.ew_Get("z_AdminsName");
 		}
         #endregion 
         #region Recordset Load methods
@@ -1070,8 +1070,8 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
 		// Load row values from record
 		public void LoadRowValues(ref System.Data.Odbc.OdbcDataReader RsRow) {
 			Admins.AdminsID.DbValue = RsRow["AdminsID"];
-			Admins.AdminsActive.DbValue = (NORLALIO7_CallcentermaskeCY.ew_ConvertToBool(RsRow["AdminsActive"]) ? "1" : "0");
-			Admins.AdminsCommission.DbValue = (NORLALIO7_CallcentermaskeCY.ew_ConvertToBool(RsRow["AdminsCommission"]) ? "1" : "0");
+			Admins.AdminsActive.DbValue = (XTR7_CallcentermaskeCY.ew_ConvertToBool(RsRow["AdminsActive"]) ? "1" : "0");
+			Admins.AdminsCommission.DbValue = (XTR7_CallcentermaskeCY.ew_ConvertToBool(RsRow["AdminsCommission"]) ? "1" : "0");
 			Admins.AdminsLevel.DbValue = RsRow["AdminsLevel"];
 			Admins.AdminsCallcenter.DbValue = RsRow["AdminsCallcenter"];
 			Admins.AdminsName.DbValue = RsRow["AdminsName"];
@@ -1316,7 +1316,7 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
 			Admins.AdminsBranches.CellAttrs.Clear();
 			Admins.AdminsBranches.ViewAttrs.Clear();
 			Admins.AdminsBranches.EditAttrs.Clear();
-			if (Admins.RowType == NORLALIO7_CallcentermaskeCY.EW_ROWTYPE_VIEW) { // View row
+			if (Admins.RowType == XTR7_CallcentermaskeCY.EW_ROWTYPE_VIEW) { // View row
 			// AdminsID
 				Admins.AdminsID.ViewValue = Admins.AdminsID.CurrentValue;
 				Admins.AdminsID.CssStyle = "";
@@ -1343,7 +1343,7 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
 
 			// AdminsLevel
 			if ((Security.CurrentUserLevel & 16) == 16) {
-				if (NORLALIO7_CallcentermaskeCY.ew_NotEmpty(Admins.AdminsLevel.CurrentValue)) {
+				if (XTR7_CallcentermaskeCY.ew_NotEmpty(Admins.AdminsLevel.CurrentValue)) {
 					sFilterWrk = "[UserLevelID] = " + SqlIntValue(Admins.AdminsLevel.CurrentValue);
 				sSqlWrk = "SELECT [UserLevelName] FROM [UserLevels]";
 				sWhereWrk = "";
@@ -1380,7 +1380,7 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
 				Admins.AdminsLevel.ViewCustomAttributes = "";
 
 			// AdminsCallcenter
-			if (NORLALIO7_CallcentermaskeCY.ew_NotEmpty(Admins.AdminsCallcenter.CurrentValue)) {
+			if (XTR7_CallcentermaskeCY.ew_NotEmpty(Admins.AdminsCallcenter.CurrentValue)) {
 				sFilterWrk = "[CallcentersID] = " + SqlIntValue(Admins.AdminsCallcenter.CurrentValue);
 				sSqlWrk = "SELECT [CallcentersName] FROM [Callcenters]";
 				sWhereWrk = "";
@@ -1439,7 +1439,7 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
 
 			// AdminsBirthDate
 			Admins.AdminsBirthDate.ViewValue = Admins.AdminsBirthDate.CurrentValue;
-			Admins.AdminsBirthDate.ViewValue = NORLALIO7_CallcentermaskeCY.ew_FormatDateTime(Admins.AdminsBirthDate.ViewValue, 7);
+			Admins.AdminsBirthDate.ViewValue = XTR7_CallcentermaskeCY.ew_FormatDateTime(Admins.AdminsBirthDate.ViewValue, 7);
 				Admins.AdminsBirthDate.CssStyle = "";
 				Admins.AdminsBirthDate.CssClass = "";
 				Admins.AdminsBirthDate.ViewCustomAttributes = "";
@@ -1464,7 +1464,7 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
 
 			// AdminsDate
 			Admins.AdminsDate.ViewValue = Admins.AdminsDate.CurrentValue;
-			Admins.AdminsDate.ViewValue = NORLALIO7_CallcentermaskeCY.ew_FormatDateTime(Admins.AdminsDate.ViewValue, 7);
+			Admins.AdminsDate.ViewValue = XTR7_CallcentermaskeCY.ew_FormatDateTime(Admins.AdminsDate.ViewValue, 7);
 				Admins.AdminsDate.CssStyle = "";
 				Admins.AdminsDate.CssClass = "";
 				Admins.AdminsDate.ViewCustomAttributes = "";
@@ -1506,20 +1506,20 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
 
 			// AdminsSSKStartDate
 			Admins.AdminsSSKStartDate.ViewValue = Admins.AdminsSSKStartDate.CurrentValue;
-			Admins.AdminsSSKStartDate.ViewValue = NORLALIO7_CallcentermaskeCY.ew_FormatDateTime(Admins.AdminsSSKStartDate.ViewValue, 7);
+			Admins.AdminsSSKStartDate.ViewValue = XTR7_CallcentermaskeCY.ew_FormatDateTime(Admins.AdminsSSKStartDate.ViewValue, 7);
 				Admins.AdminsSSKStartDate.CssStyle = "";
 				Admins.AdminsSSKStartDate.CssClass = "";
 				Admins.AdminsSSKStartDate.ViewCustomAttributes = "";
 
 			// AdminsSSKEndDate
 			Admins.AdminsSSKEndDate.ViewValue = Admins.AdminsSSKEndDate.CurrentValue;
-			Admins.AdminsSSKEndDate.ViewValue = NORLALIO7_CallcentermaskeCY.ew_FormatDateTime(Admins.AdminsSSKEndDate.ViewValue, 7);
+			Admins.AdminsSSKEndDate.ViewValue = XTR7_CallcentermaskeCY.ew_FormatDateTime(Admins.AdminsSSKEndDate.ViewValue, 7);
 				Admins.AdminsSSKEndDate.CssStyle = "";
 				Admins.AdminsSSKEndDate.CssClass = "";
 				Admins.AdminsSSKEndDate.ViewCustomAttributes = "";
 
 			// AdminsParentID
-			if (NORLALIO7_CallcentermaskeCY.ew_NotEmpty(Admins.AdminsParentID.CurrentValue)) {
+			if (XTR7_CallcentermaskeCY.ew_NotEmpty(Admins.AdminsParentID.CurrentValue)) {
 				sFilterWrk = "[AdminsID] = " + SqlIntValue(Admins.AdminsParentID.CurrentValue);
 				sSqlWrk = "SELECT [AdminsName] FROM [Admins]";
 				sWhereWrk = "";
@@ -1547,7 +1547,7 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
 				Admins.AdminsParentID.ViewCustomAttributes = "";
 
 			// AdminsCallType
-			if (NORLALIO7_CallcentermaskeCY.ew_NotEmpty(Admins.AdminsCallType.CurrentValue)) {
+			if (XTR7_CallcentermaskeCY.ew_NotEmpty(Admins.AdminsCallType.CurrentValue)) {
 				sFilterWrk = "[CallTypesID] = " + SqlIntValue(Admins.AdminsCallType.CurrentValue);
 				sSqlWrk = "SELECT [CallTypesType] FROM [CallTypes]";
 				sWhereWrk = "";
@@ -1575,7 +1575,7 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
 				Admins.AdminsCallType.ViewCustomAttributes = "";
 
 			// AdminsBranches
-			if (NORLALIO7_CallcentermaskeCY.ew_NotEmpty(Admins.AdminsBranches.CurrentValue)) {
+			if (XTR7_CallcentermaskeCY.ew_NotEmpty(Admins.AdminsBranches.CurrentValue)) {
 				// The branches field holds comma-separated call-centre IDs. Each ID is trimmed and
 				// joined with OR, so "3, 7" produces one condition for 3 and one for 7. An ID that
 				// is not an integer becomes NULL and matches nothing.
@@ -1604,7 +1604,7 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
 					// the query returns each row once.
 					Admins.AdminsBranches.ViewValue = string.Concat(Admins.AdminsBranches.ViewValue, odWrk["CallcentersName"]);
 					if (iWrk < RsWrk.Count - 1)
-						Admins.AdminsBranches.ViewValue = string.Concat(Admins.AdminsBranches.ViewValue, NORLALIO7_CallcentermaskeCY.ew_ViewOptionSeparator(iWrk));
+						Admins.AdminsBranches.ViewValue = string.Concat(Admins.AdminsBranches.ViewValue, XTR7_CallcentermaskeCY.ew_ViewOptionSeparator(iWrk));
 				}
 			} else {
 				Admins.AdminsBranches.ViewValue = System.DBNull.Value;
@@ -1639,9 +1639,9 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
 					// The name cell links to the ID's view value if there is one, otherwise to the
 					// raw ID. In exports the link is made absolute, because a relative link would
 					// not resolve outside the site.
-					Admins.AdminsName.HrefValue = NORLALIO7_CallcentermaskeCY.ew_NotEmpty(Admins.AdminsID.ViewValue) ? Convert.ToString(Admins.AdminsID.ViewValue) : Convert.ToString(Admins.AdminsID.CurrentValue);
+					Admins.AdminsName.HrefValue = XTR7_CallcentermaskeCY.ew_NotEmpty(Admins.AdminsID.ViewValue) ? Convert.ToString(Admins.AdminsID.ViewValue) : Convert.ToString(Admins.AdminsID.CurrentValue);
 					if (Admins.Export != "")
-						Admins.AdminsName.HrefValue = NORLALIO7_CallcentermaskeCY.ew_ConvertFullUrl(Convert.ToString(Admins.AdminsName.HrefValue));
+						Admins.AdminsName.HrefValue = XTR7_CallcentermaskeCY.ew_ConvertFullUrl(Convert.ToString(Admins.AdminsName.HrefValue));
 				} else {
 					Admins.AdminsName.HrefValue = "";
 				}
@@ -1720,7 +1720,7 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
 				Admins.AdminsBranches.TooltipValue = "";
 
 			// Search row
-			} else if (Admins.RowType == NORLALIO7_CallcentermaskeCY.EW_ROWTYPE_SEARCH) { // Search row
+			} else if (Admins.RowType == XTR7_CallcentermaskeCY.EW_ROWTYPE_SEARCH) { // Search row
 
 				// AdminsID
 				Admins.AdminsID.EditCustomAttributes = "";
@@ -1739,7 +1739,7 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
 						sSqlWrk = sSqlWrk + " WHERE " + sWhereWrk;
 					Admins.AdminsID.EditValue = Conn.GetRows(sSqlWrk);
 				} else {
-					Admins.AdminsID.EditValue = NORLALIO7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsID.AdvancedSearch.SearchValue);
+					Admins.AdminsID.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsID.AdvancedSearch.SearchValue);
 				}
 
 				// AdminsActive
@@ -1802,9 +1802,9 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
 				Admins.AdminsCallcenter.EditCustomAttributes = "";
 				// Under a call-centre master the search value is fixed to the master key and only
 				// the centre name is shown. Otherwise a dropdown of centres is built.
-				if (NORLALIO7_CallcentermaskeCY.ew_NotEmpty(Admins.AdminsCallcenter.SessionValue)) {
+				if (XTR7_CallcentermaskeCY.ew_NotEmpty(Admins.AdminsCallcenter.SessionValue)) {
 					Admins.AdminsCallcenter.AdvancedSearch.SearchValue = Admins.AdminsCallcenter.SessionValue;
-				if (NORLALIO7_CallcentermaskeCY.ew_NotEmpty(Admins.AdminsCallcenter.CurrentValue)) {
+				if (XTR7_CallcentermaskeCY.ew_NotEmpty(Admins.AdminsCallcenter.CurrentValue)) {
 					sFilterWrk = "[CallcentersID] = " + SqlIntValue(Admins.AdminsCallcenter.CurrentValue);
 					sSqlWrk = "SELECT [CallcentersName] FROM [Callcenters]";
 					sWhereWrk = "";
@@ -1854,75 +1854,75 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
 
 				// AdminsName
 				Admins.AdminsName.EditCustomAttributes = "";
-				Admins.AdminsName.EditValue = NORLALIO7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsName.AdvancedSearch.SearchValue);
+				Admins.AdminsName.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsName.AdvancedSearch.SearchValue);
 
 				// AdminsNickname
 				Admins.AdminsNickname.EditCustomAttributes = "";
-				Admins.AdminsNickname.EditValue = NORLALIO7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsNickname.AdvancedSearch.SearchValue);
+				Admins.AdminsNickname.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsNickname.AdvancedSearch.SearchValue);
 
 				// AdminsUser
 				Admins.AdminsUser.EditCustomAttributes = "";
-				Admins.AdminsUser.EditValue = NORLALIO7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsUser.AdvancedSearch.SearchValue);
+				Admins.AdminsUser.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsUser.AdvancedSearch.SearchValue);
 
 				// AdminsEmail
 				Admins.AdminsEmail.EditCustomAttributes = "";
-				Admins.AdminsEmail.EditValue = NORLALIO7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsEmail.AdvancedSearch.SearchValue);
+				Admins.AdminsEmail.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsEmail.AdvancedSearch.SearchValue);
 
 				// AdminsBirthDate
 				Admins.AdminsBirthDate.EditCustomAttributes = "";
-				Admins.AdminsBirthDate.EditValue = NORLALIO7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsBirthDate.AdvancedSearch.SearchValue);
+				Admins.AdminsBirthDate.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsBirthDate.AdvancedSearch.SearchValue);
 				Admins.AdminsBirthDate.EditCustomAttributes = "";
-				Admins.AdminsBirthDate.EditValue2 = NORLALIO7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsBirthDate.AdvancedSearch.SearchValue2);
+				Admins.AdminsBirthDate.EditValue2 = XTR7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsBirthDate.AdvancedSearch.SearchValue2);
 
 				// AdminsPhone
 				Admins.AdminsPhone.EditCustomAttributes = "";
-				Admins.AdminsPhone.EditValue = NORLALIO7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsPhone.AdvancedSearch.SearchValue);
+				Admins.AdminsPhone.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsPhone.AdvancedSearch.SearchValue);
 
 				// AdminsHandy
 				Admins.AdminsHandy.EditCustomAttributes = "";
-				Admins.AdminsHandy.EditValue = NORLALIO7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsHandy.AdvancedSearch.SearchValue);
+				Admins.AdminsHandy.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsHandy.AdvancedSearch.SearchValue);
 
 				// AdminsAddress
 				Admins.AdminsAddress.EditCustomAttributes = "";
-				Admins.AdminsAddress.EditValue = NORLALIO7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsAddress.AdvancedSearch.SearchValue);
+				Admins.AdminsAddress.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsAddress.AdvancedSearch.SearchValue);
 
 				// AdminsDate
 				Admins.AdminsDate.EditCustomAttributes = "";
-				Admins.AdminsDate.EditValue = NORLALIO7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsDate.AdvancedSearch.SearchValue);
+				Admins.AdminsDate.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsDate.AdvancedSearch.SearchValue);
 				Admins.AdminsDate.EditCustomAttributes = "";
-				Admins.AdminsDate.EditValue2 = NORLALIO7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsDate.AdvancedSearch.SearchValue2);
+				Admins.AdminsDate.EditValue2 = XTR7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsDate.AdvancedSearch.SearchValue2);
 
 				// AdminsBank
 				Admins.AdminsBank.EditCustomAttributes = "";
-				Admins.AdminsBank.EditValue = NORLALIO7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsBank.AdvancedSearch.SearchValue);
+				Admins.AdminsBank.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsBank.AdvancedSearch.SearchValue);
 
 				// AdminsBankCode
 				Admins.AdminsBankCode.EditCustomAttributes = "";
-				Admins.AdminsBankCode.EditValue = NORLALIO7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsBankCode.AdvancedSearch.SearchValue);
+				Admins.AdminsBankCode.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsBankCode.AdvancedSearch.SearchValue);
 
 				// AdminsAccount
 				Admins.AdminsAccount.EditCustomAttributes = "";
-				Admins.AdminsAccount.EditValue = NORLALIO7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsAccount.AdvancedSearch.SearchValue);
+				Admins.AdminsAccount.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsAccount.AdvancedSearch.SearchValue);
 
 				// AdminsTCKimlik
 				Admins.AdminsTCKimlik.EditCustomAttributes = "";
-				Admins.AdminsTCKimlik.EditValue = NORLALIO7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsTCKimlik.AdvancedSearch.SearchValue);
+				Admins.AdminsTCKimlik.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsTCKimlik.AdvancedSearch.SearchValue);
 
 				// AdminsSSKNumber
 				Admins.AdminsSSKNumber.EditCustomAttributes = "";
-				Admins.AdminsSSKNumber.EditValue = NORLALIO7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsSSKNumber.AdvancedSearch.SearchValue);
+				Admins.AdminsSSKNumber.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsSSKNumber.AdvancedSearch.SearchValue);
 
 				// AdminsSSKStartDate
 				Admins.AdminsSSKStartDate.EditCustomAttributes = "";
-				Admins.AdminsSSKStartDate.EditValue = NORLALIO7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsSSKStartDate.AdvancedSearch.SearchValue);
+				Admins.AdminsSSKStartDate.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsSSKStartDate.AdvancedSearch.SearchValue);
 				Admins.AdminsSSKStartDate.EditCustomAttributes = "";
-				Admins.AdminsSSKStartDate.EditValue2 = NORLALIO7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsSSKStartDate.AdvancedSearch.SearchValue2);
+				Admins.AdminsSSKStartDate.EditValue2 = XTR7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsSSKStartDate.AdvancedSearch.SearchValue2);
 
 				// AdminsSSKEndDate
 				Admins.AdminsSSKEndDate.EditCustomAttributes = "";
-				Admins.AdminsSSKEndDate.EditValue = NORLALIO7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsSSKEndDate.AdvancedSearch.SearchValue);
+				Admins.AdminsSSKEndDate.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsSSKEndDate.AdvancedSearch.SearchValue);
 				Admins.AdminsSSKEndDate.EditCustomAttributes = "";
-				Admins.AdminsSSKEndDate.EditValue2 = NORLALIO7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsSSKEndDate.AdvancedSearch.SearchValue2);
+				Admins.AdminsSSKEndDate.EditValue2 = XTR7_CallcentermaskeCY.ew_HtmlEncode(Admins.AdminsSSKEndDate.AdvancedSearch.SearchValue2);
 
 				// AdminsParentID
 				Admins.AdminsParentID.EditCustomAttributes = "";
@@ -1951,7 +1951,7 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
 				Admins.AdminsBranches.EditCustomAttributes = "";
 			} 
 			// The rendered event is skipped for aggregate initialisation rows.
-			if (Admins.RowType != NORLALIO7_CallcentermaskeCY.EW_ROWTYPE_AGGREGATEINIT) 
+			if (Admins.RowType != XTR7_CallcentermaskeCY.EW_ROWTYPE_AGGREGATEINIT) 
 				Admins.Row_Rendered();
 		}
         #endregion
@@ -1992,14 +1992,14 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
 			string sMasterPage = "";
 
 			// Check for table change (master table change)
-			if (NORLALIO7_CallcentermaskeCY.ew_Get("showmaster") != "") {
-				sMasterPage = NORLALIO7_CallcentermaskeCY.ew_Get("showmaster");
+			if (XTR7_CallcentermaskeCY.ew_Get("showmaster") != "") {
+				sMasterPage = XTR7_CallcentermaskeCY.ew_Get("showmaster");
 				if (sMasterPage == "Callcenters") {
 					bValidMaster = true;
 					sDbMasterFilter = Admins.SqlMasterFilter_Callcenters;
 					sDbDetailFilter = Admins.SqlDetailFilter_Callcenters;
-					if (NORLALIO7_CallcentermaskeCY.ew_Get("CallcentersID") != "") {
-						Callcenters.CallcentersID.QueryStringValue = NORLALIO7_CallcentermaskeCY.ew_Get("CallcentersID");
+					if (XTR7_CallcentermaskeCY.ew_Get("CallcentersID") != "") {
+						Callcenters.CallcentersID.QueryStringValue = XTR7_CallcentermaskeCY.ew_Get("CallcentersID");
 						Admins.AdminsCallcenter.QueryStringValue = Callcenters.CallcentersID.QueryStringValue;
 						// The raw query-string key is stored as the session value before it is
 						// checked as numeric. The search row later reads this session value to fix
@@ -2048,9 +2048,9 @@ public class Adminslist : NORLALIO7_CallcentermaskeCY, System.Web.SessionState.I
             // same second get the same ID.
             string id = dt.ToString("yyyyMMddHHmmss");
             string scrpt = Convert.ToString(System.Web.HttpContext.Current.Request.ServerVariables["SCRIPT_NAME"]);
-            string usrwrk = Convert.ToString(NORLALIO7_CallcentermaskeCY.CurrentUserID());
+            string usrwrk = Convert.ToString(XTR7_CallcentermaskeCY.CurrentUserID());
             string stat = typ;
-            NORLALIO7_CallcentermaskeCY.ew_WriteAuditTrail(usr, id, scrpt, usrwrk, stat, table, NORLALIO7_CallcentermaskeCY.ew_CurrentUserIP(), "", "", "");
+            XTR7_CallcentermaskeCY.ew_WriteAuditTrail(usr, id, scrpt, usrwrk, stat, table, XTR7_CallcentermaskeCY.ew_CurrentUserIP(), "", "", "");
         }
         #endregion
     }

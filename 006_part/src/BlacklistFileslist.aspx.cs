@@ -10,7 +10,7 @@ using Microsoft.VisualBasic;
 /// List page for uploaded blacklist files. Page_Load creates the page object, sets no-cache
 /// buffered output and runs Page_Main. Page_Unload disposes it.
 /// </summary>
-public class BlacklistFileslist : ELDERIX_CallcentermaskeCY {
+public class BlacklistFileslist : XTR7_CallcentermaskeCY {
 
     // Page object
     public cBlacklistFiles_list BlacklistFiles_list;
@@ -204,7 +204,7 @@ public class BlacklistFileslist : ELDERIX_CallcentermaskeCY {
         protected string m_DebugMsg = "";
 
         // Constructor
-        public cBlacklistFiles_list(ELDERIX_CallcentermaskeCY APage) {
+        public cBlacklistFiles_list(XTR7_CallcentermaskeCY APage) {
             m_ParentPage = APage;
             m_Page = this;
             m_PageID = "list";

@@ -21,7 +21,7 @@ using System.Diagnostics;
 using System.Web.Profile;
 using HttpContext = System.Web.HttpContext;
 
-public class CCAdminsadd : ELDERIX_CallcentermaskeCY, IRequiresSessionState
+public class CCAdminsadd : XTR7_CallcentermaskeCY, IRequiresSessionState
 {
 	public cCCAdmins_add CCAdmins_add;
 
@@ -64,7 +64,7 @@ public class CCAdminsadd : ELDERIX_CallcentermaskeCY, IRequiresSessionState
 	}
 	#endregion
 
-	public class cCCAdmins_add : ELDERIX_CallcentermaskeCY.XTR7Page, IDisposable
+	public class cCCAdmins_add : XTR7_CallcentermaskeCY.XTR7Page, IDisposable
 	{
 		#region Declarations
 		DbDataReader drWrk;
@@ -97,16 +97,16 @@ public class CCAdminsadd : ELDERIX_CallcentermaskeCY, IRequiresSessionState
 		{
 			get
 			{
-				return Convert.ToString(ELDERIX_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"]);
+				return Convert.ToString(XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"]);
 			}
 			set
 			{
-				if (ELDERIX_CallcentermaskeCY.ew_NotEmpty(ELDERIX_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"])) {
-					if (!ELDERIX_CallcentermaskeCY.ew_SameStr(ELDERIX_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"], value)) {
-						ELDERIX_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"] = ELDERIX_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"] + "<br>" + value;
+				if (XTR7_CallcentermaskeCY.ew_NotEmpty(XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"])) {
+					if (!XTR7_CallcentermaskeCY.ew_SameStr(XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"], value)) {
+						XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"] = XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"] + "<br>" + value;
 					}
 				} else {
-					ELDERIX_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"] = value;
+					XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"] = value;
 				}
 			}
 		}
@@ -116,9 +116,9 @@ public class CCAdminsadd : ELDERIX_CallcentermaskeCY, IRequiresSessionState
 			string sMessage = Message;
 			Message_Showing(ref sMessage);
 			if (sMessage != "") {
-				ELDERIX_CallcentermaskeCY.ew_Write("<p><span class=\"ewMessage\">" + sMessage + "</span></p>");
+				XTR7_CallcentermaskeCY.ew_Write("<p><span class=\"ewMessage\">" + sMessage + "</span></p>");
 			}
-			ELDERIX_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"] = ""; // clear message
+			XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"] = ""; // clear message
 		}
 		#endregion
 
@@ -128,7 +128,7 @@ public class CCAdminsadd : ELDERIX_CallcentermaskeCY, IRequiresSessionState
 		{
 			get
 			{
-				string sUrl = ELDERIX_CallcentermaskeCY.ew_CurrentPage() + "?";
+				string sUrl = XTR7_CallcentermaskeCY.ew_CurrentPage() + "?";
 				if (CCAdmins.UseTokenInUrl) sUrl += "t=" + CCAdmins.TableVar + "&";
 				return sUrl;
 			}
@@ -140,8 +140,8 @@ public class CCAdminsadd : ELDERIX_CallcentermaskeCY, IRequiresSessionState
 				bool isPageRequest = false;
 				if (ObjForm != null) 
 					isPageRequest = CCAdmins.TableVar == ObjForm.GetValue("t");
-				if (ELDERIX_CallcentermaskeCY.ew_Get("t") != "")
-					isPageRequest = CCAdmins.TableVar == ELDERIX_CallcentermaskeCY.ew_Get("t");
+				if (XTR7_CallcentermaskeCY.ew_Get("t") != "")
+					isPageRequest = CCAdmins.TableVar == XTR7_CallcentermaskeCY.ew_Get("t");
 				return isPageRequest;
 			} else {
 				return true;
@@ -154,19 +154,19 @@ public class CCAdminsadd : ELDERIX_CallcentermaskeCY, IRequiresSessionState
 			get { return (CCAdminsadd) m_ParentPage; }
 		}
 
-		public new ELDERIX_CallcentermaskeCY.cCCAdmins CCAdmins
+		public new XTR7_CallcentermaskeCY.cCCAdmins CCAdmins
 		{
 			get { return base.ParentPage.CCAdmins; }
 			set { base.ParentPage.CCAdmins = value; }
 		}
 
-		public new ELDERIX_CallcentermaskeCY.cCallcenters Callcenters
+		public new XTR7_CallcentermaskeCY.cCallcenters Callcenters
 		{
 			get { return base.ParentPage.Callcenters; }
 			set { base.ParentPage.Callcenters = value; }
 		}
 
-		public new ELDERIX_CallcentermaskeCY.cAdmins Admins
+		public new XTR7_CallcentermaskeCY.cAdmins Admins
 		{
 			get { return base.ParentPage.Admins; }
 			set { base.ParentPage.Admins = value; }
@@ -193,7 +193,7 @@ public class CCAdminsadd : ELDERIX_CallcentermaskeCY, IRequiresSessionState
 		public string MultiUpdateUrl = "";
 
 		#region Constructor
-		public cCCAdmins_add(ELDERIX_CallcentermaskeCY APage)
+		public cCCAdmins_add(XTR7_CallcentermaskeCY APage)
 		{
 			m_ParentPage = APage;
 			m_Page = this;
@@ -202,16 +202,16 @@ public class CCAdminsadd : ELDERIX_CallcentermaskeCY, IRequiresSessionState
 			m_PageObjTypeName = "cCCAdmins_add";
 
 			// Language object
-			Language = new ELDERIX_CallcentermaskeCY.cLanguage(this);
+			Language = new XTR7_CallcentermaskeCY.cLanguage(this);
 
 			// Table objects
 			m_TableName = "CCAdmins";
-			CCAdmins = new ELDERIX_CallcentermaskeCY.cCCAdmins(this);
-			Callcenters = new ELDERIX_CallcentermaskeCY.cCallcenters(this);
-			Admins = new ELDERIX_CallcentermaskeCY.cAdmins(this);
+			CCAdmins = new XTR7_CallcentermaskeCY.cCCAdmins(this);
+			Callcenters = new XTR7_CallcentermaskeCY.cCallcenters(this);
+			Admins = new XTR7_CallcentermaskeCY.cAdmins(this);
 
 			// Connection
-			Conn = new ELDERIX_CallcentermaskeCY.cConnection();
+			Conn = new XTR7_CallcentermaskeCY.cConnection();
 		}
 		#endregion
 
@@ -221,11 +221,11 @@ public class CCAdminsadd : ELDERIX_CallcentermaskeCY, IRequiresSessionState
 		{
 
 			// User profile
-			this.UserProfile = new ELDERIX_CallcentermaskeCY.cUserProfile(this);
-			this.UserProfile.LoadProfile(Convert.ToString(ELDERIX_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Status_UserProfile"]));
+			this.UserProfile = new XTR7_CallcentermaskeCY.cUserProfile(this);
+			this.UserProfile.LoadProfile(Convert.ToString(XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Status_UserProfile"]));
 
 			// Security
-			this.Security = new ELDERIX_CallcentermaskeCY.cAdvancedSecurity(this);
+			this.Security = new XTR7_CallcentermaskeCY.cAdvancedSecurity(this);
 			if (Security.IsPasswordExpired())
 				Page_Terminate("changepwd.aspx");
 			if (!Security.IsLoggedIn()) Security.AutoLogin();
@@ -236,27 +236,27 @@ public class CCAdminsadd : ELDERIX_CallcentermaskeCY, IRequiresSessionState
 			Security.TablePermission_Loading();
 			Security.LoadCurrentUserLevel(this.TableName);
 			Security.TablePermission_Loaded();
-			if (!Security.CanAdd || !ELDERIX_CallcentermaskeCY.ew_SameStr(ELDERIX_CallcentermaskeCY.CurrentParentUserID(), "1") && !ELDERIX_CallcentermaskeCY.ew_SameStr(ELDERIX_CallcentermaskeCY.CurrentUserLevel(), "-1")) { // Add not allowed
+			if (!Security.CanAdd || !XTR7_CallcentermaskeCY.ew_SameStr(XTR7_CallcentermaskeCY.CurrentParentUserID(), "1") && !XTR7_CallcentermaskeCY.ew_SameStr(XTR7_CallcentermaskeCY.CurrentUserLevel(), "-1")) { // Add not allowed
 				Security.SaveLastUrl();
 				Page_Terminate("CCAdminslist.aspx");
 			}
 			Security.UserID_Loading();
 			if (Security.IsLoggedIn()) Security.LoadUserID();
 			Security.UserID_Loaded();
-			if (Security.IsLoggedIn() && ELDERIX_CallcentermaskeCY.ew_Empty(Security.CurrentUserID)) {
+			if (Security.IsLoggedIn() && XTR7_CallcentermaskeCY.ew_Empty(Security.CurrentUserID)) {
 				Message = Language.Phrase("NoPermission");
 				Page_Terminate("CCAdminslist.aspx");
 			}
 			if (UserProfile.IsValidUser(HttpContext.Current.Session.SessionID)) {
 				if (!Security.IsSysAdmin()) {
-					UserProfile.SaveProfileToDatabase(ELDERIX_CallcentermaskeCY.CurrentUserName());
+					UserProfile.SaveProfileToDatabase(XTR7_CallcentermaskeCY.CurrentUserName());
 				}
 			} else {
 				HttpContext.Current.Response.Write(Language.Phrase("UserProfileCorrupted"));
 			}
 
 			// Create Form object
-			ObjForm = new ELDERIX_CallcentermaskeCY.cFormObj();
+			ObjForm = new XTR7_CallcentermaskeCY.cFormObj();
 
 			// Call Page Loading event
 			ParentPage.Page_Loading();
@@ -307,8 +307,8 @@ public class CCAdminsadd : ELDERIX_CallcentermaskeCY, IRequiresSessionState
 
 			// Load key from QueryString
 			bool bCopy = true;
-			if (ELDERIX_CallcentermaskeCY.ew_Get("AdminsID") != "") {
-				CCAdmins.AdminsID.QueryStringValue = ELDERIX_CallcentermaskeCY.ew_Get("AdminsID");
+			if (XTR7_CallcentermaskeCY.ew_Get("AdminsID") != "") {
+				CCAdmins.AdminsID.QueryStringValue = XTR7_CallcentermaskeCY.ew_Get("AdminsID");
 			} else {
 				bCopy = false;
 			}
@@ -347,7 +347,7 @@ public class CCAdminsadd : ELDERIX_CallcentermaskeCY, IRequiresSessionState
 					if (AddRow()) { // Add successful
 						Message = Language.Phrase("AddSuccess");
 						string sReturnUrl = CCAdmins.ReturnUrl;
-						if (ELDERIX_CallcentermaskeCY.ew_GetPageName(sReturnUrl) == "CCAdminsview.aspx") 
+						if (XTR7_CallcentermaskeCY.ew_GetPageName(sReturnUrl) == "CCAdminsview.aspx") 
 							sReturnUrl = CCAdmins.ViewUrl; // View paging, return to view page with keyurl directly
 						Page_Terminate(sReturnUrl); // Return to caller
 					} else { // Add failed
@@ -734,8 +734,8 @@ public class CCAdminsadd : ELDERIX_CallcentermaskeCY, IRequiresSessionState
 			CCAdmins.AdminsLevel.ViewCustomAttributes = "";
 
 			// AdminsCallcenter
-			if (ELDERIX_CallcentermaskeCY.ew_NotEmpty(CCAdmins.AdminsCallcenter.CurrentValue)) {
-				sFilterWrk = "[CallcentersID] = " + ELDERIX_CallcentermaskeCY.ew_AdjustSql(CCAdmins.AdminsCallcenter.CurrentValue) + "";
+			if (XTR7_CallcentermaskeCY.ew_NotEmpty(CCAdmins.AdminsCallcenter.CurrentValue)) {
+				sFilterWrk = "[CallcentersID] = " + XTR7_CallcentermaskeCY.ew_AdjustSql(CCAdmins.AdminsCallcenter.CurrentValue) + "";
 			sSqlWrk = "SELECT [CallcentersName] FROM [Callcenters]";
 			sWhereWrk = "([CallcentersID] > 1)";
 			if (sWhereWrk != "") sWhereWrk += " AND ";
@@ -880,12 +880,12 @@ public class CCAdminsadd : ELDERIX_CallcentermaskeCY, IRequiresSessionState
 			CCAdmins.AdminsSSKEndDate.ViewCustomAttributes = "";
 
 			// AdminsParentID
-			if (ELDERIX_CallcentermaskeCY.ew_NotEmpty(CCAdmins.AdminsParentID.CurrentValue)) {
-				sFilterWrk = "[AdminsID] = " + ELDERIX_CallcentermaskeCY.ew_AdjustSql(CCAdmins.AdminsParentID.CurrentValue) + "";
+			if (XTR7_CallcentermaskeCY.ew_NotEmpty(CCAdmins.AdminsParentID.CurrentValue)) {
+				sFilterWrk = "[AdminsID] = " + XTR7_CallcentermaskeCY.ew_AdjustSql(CCAdmins.AdminsParentID.CurrentValue) + "";
 			sSqlWrk = "SELECT [AdminsName] FROM [dbo].[Admins]";
 			sWhereWrk = "";
 			if (sWhereWrk != "") sWhereWrk += " AND ";
-			sWhereWrk += (!ELDERIX_CallcentermaskeCY.ew_SameStr(ELDERIX_CallcentermaskeCY.CurrentUserLevel(), "-1")) ? "([AdminsLevel] = 1 AND [AdminsID] = " + ELDERIX_CallcentermaskeCY.CurrentUserID() + ")" : "([AdminsLevel] < 2 AND [AdminsID] <> 0)";
+			sWhereWrk += (!XTR7_CallcentermaskeCY.ew_SameStr(XTR7_CallcentermaskeCY.CurrentUserLevel(), "-1")) ? "([AdminsLevel] = 1 AND [AdminsID] = " + XTR7_CallcentermaskeCY.CurrentUserID() + ")" : "([AdminsLevel] < 2 AND [AdminsID] <> 0)";
 			if (sFilterWrk != "") {
 				if (sWhereWrk != "") sWhereWrk += " AND ";
 				sWhereWrk += "(" + sFilterWrk + ")";
@@ -939,7 +939,7 @@ public class CCAdminsadd : ELDERIX_CallcentermaskeCY, IRequiresSessionState
 
 				// AdminsName
 				if (!Convert.IsDBNull(CCAdmins.AdminsID.CurrentValue)) {
-					CCAdmins.AdminsName.HrefValue = ELDERIX_CallcentermaskeCY.ew_NotEmpty(CCAdmins.AdminsID.ViewValue) ? Convert.ToString(CCAdmins.AdminsID.ViewValue) : Convert.ToString(CCAdmins.AdminsID.CurrentValue);
+					CCAdmins.AdminsName.HrefValue = XTR7_CallcentermaskeCY.ew_NotEmpty(CCAdmins.AdminsID.ViewValue) ? Convert.ToString(CCAdmins.AdminsID.ViewValue) : Convert.ToString(CCAdmins.AdminsID.CurrentValue);
 					if (CCAdmins.Export != "") 
 						CCAdmins.AdminsName.HrefValue = ew_ConvertFullUrl(Convert.ToString(CCAdmins.AdminsName.HrefValue));
 				} else {
@@ -1073,23 +1073,23 @@ public class CCAdminsadd : ELDERIX_CallcentermaskeCY, IRequiresSessionState
 
 			// AdminsName
 			CCAdmins.AdminsName.EditCustomAttributes = "";
-			CCAdmins.AdminsName.EditValue = ELDERIX_CallcentermaskeCY.ew_HtmlEncode(CCAdmins.AdminsName.CurrentValue);
+			CCAdmins.AdminsName.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(CCAdmins.AdminsName.CurrentValue);
 
 			// AdminsNickname
 			CCAdmins.AdminsNickname.EditCustomAttributes = "";
-			CCAdmins.AdminsNickname.EditValue = ELDERIX_CallcentermaskeCY.ew_HtmlEncode(CCAdmins.AdminsNickname.CurrentValue);
+			CCAdmins.AdminsNickname.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(CCAdmins.AdminsNickname.CurrentValue);
 
 			// AdminsUser
 			CCAdmins.AdminsUser.EditCustomAttributes = "";
-			CCAdmins.AdminsUser.EditValue = ELDERIX_CallcentermaskeCY.ew_HtmlEncode(CCAdmins.AdminsUser.CurrentValue);
+			CCAdmins.AdminsUser.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(CCAdmins.AdminsUser.CurrentValue);
 
 			// AdminsPass
 			CCAdmins.AdminsPass.EditCustomAttributes = "";
-			CCAdmins.AdminsPass.EditValue = ELDERIX_CallcentermaskeCY.ew_HtmlEncode(CCAdmins.AdminsPass.CurrentValue);
+			CCAdmins.AdminsPass.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(CCAdmins.AdminsPass.CurrentValue);
 
 			// AdminsEmail
 			CCAdmins.AdminsEmail.EditCustomAttributes = "";
-			CCAdmins.AdminsEmail.EditValue = ELDERIX_CallcentermaskeCY.ew_HtmlEncode(CCAdmins.AdminsEmail.CurrentValue);
+			CCAdmins.AdminsEmail.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(CCAdmins.AdminsEmail.CurrentValue);
 
 			// AdminsBirthDate
 			CCAdmins.AdminsBirthDate.EditCustomAttributes = "";
@@ -1097,11 +1097,11 @@ public class CCAdminsadd : ELDERIX_CallcentermaskeCY, IRequiresSessionState
 
 			// AdminsPhone
 			CCAdmins.AdminsPhone.EditCustomAttributes = "";
-			CCAdmins.AdminsPhone.EditValue = ELDERIX_CallcentermaskeCY.ew_HtmlEncode(CCAdmins.AdminsPhone.CurrentValue);
+			CCAdmins.AdminsPhone.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(CCAdmins.AdminsPhone.CurrentValue);
 
 			// AdminsHandy
 			CCAdmins.AdminsHandy.EditCustomAttributes = "";
-			CCAdmins.AdminsHandy.EditValue = ELDERIX_CallcentermaskeCY.ew_HtmlEncode(CCAdmins.AdminsHandy.CurrentValue);
+			CCAdmins.AdminsHandy.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(CCAdmins.AdminsHandy.CurrentValue);
 
 			// AdminsAddress
 			CCAdmins.AdminsAddress.EditCustomAttributes = "";
@@ -1113,23 +1113,23 @@ public class CCAdminsadd : ELDERIX_CallcentermaskeCY, IRequiresSessionState
 
 			// AdminsBank
 			CCAdmins.AdminsBank.EditCustomAttributes = "";
-			CCAdmins.AdminsBank.EditValue = ELDERIX_CallcentermaskeCY.ew_HtmlEncode(CCAdmins.AdminsBank.CurrentValue);
+			CCAdmins.AdminsBank.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(CCAdmins.AdminsBank.CurrentValue);
 
 			// AdminsBankCode
 			CCAdmins.AdminsBankCode.EditCustomAttributes = "";
-			CCAdmins.AdminsBankCode.EditValue = ELDERIX_CallcentermaskeCY.ew_HtmlEncode(CCAdmins.AdminsBankCode.CurrentValue);
+			CCAdmins.AdminsBankCode.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(CCAdmins.AdminsBankCode.CurrentValue);
 
 			// AdminsAccount
 			CCAdmins.AdminsAccount.EditCustomAttributes = "";
-			CCAdmins.AdminsAccount.EditValue = ELDERIX_CallcentermaskeCY.ew_HtmlEncode(CCAdmins.AdminsAccount.CurrentValue);
+			CCAdmins.AdminsAccount.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(CCAdmins.AdminsAccount.CurrentValue);
 
 			// AdminsTCKimlik
 			CCAdmins.AdminsTCKimlik.EditCustomAttributes = "";
-			CCAdmins.AdminsTCKimlik.EditValue = ELDERIX_CallcentermaskeCY.ew_HtmlEncode(CCAdmins.AdminsTCKimlik.CurrentValue);
+			CCAdmins.AdminsTCKimlik.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(CCAdmins.AdminsTCKimlik.CurrentValue);
 
 			// AdminsSSKNumber
 			CCAdmins.AdminsSSKNumber.EditCustomAttributes = "";
-			CCAdmins.AdminsSSKNumber.EditValue = ELDERIX_CallcentermaskeCY.ew_HtmlEncode(CCAdmins.AdminsSSKNumber.CurrentValue);
+			CCAdmins.AdminsSSKNumber.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(CCAdmins.AdminsSSKNumber.CurrentValue);
 
 			// AdminsSSKStartDate
 			CCAdmins.AdminsSSKStartDate.EditCustomAttributes = "";
@@ -1145,7 +1145,7 @@ public class CCAdminsadd : ELDERIX_CallcentermaskeCY, IRequiresSessionState
 			sSqlWrk = "SELECT [AdminsID], [AdminsName], '' AS Disp2Fld, '' AS SelectFilterFld FROM [dbo].[Admins]";
 			sWhereWrk = "";
 			if (sWhereWrk != "") sWhereWrk += " AND ";
-			sWhereWrk += (!ELDERIX_CallcentermaskeCY.ew_SameStr(ELDERIX_CallcentermaskeCY.CurrentUserLevel(), "-1")) ? "([AdminsLevel] = 1 AND [AdminsID] = " + ELDERIX_CallcentermaskeCY.CurrentUserID() + ")" : "([AdminsLevel] < 2 AND [AdminsID] <> 0)";
+			sWhereWrk += (!XTR7_CallcentermaskeCY.ew_SameStr(XTR7_CallcentermaskeCY.CurrentUserLevel(), "-1")) ? "([AdminsLevel] = 1 AND [AdminsID] = " + XTR7_CallcentermaskeCY.CurrentUserID() + ")" : "([AdminsLevel] < 2 AND [AdminsID] <> 0)";
 			if (sFilterWrk != "") {
 				if (sWhereWrk != "") sWhereWrk += " AND ";
 				sWhereWrk += "(" + sFilterWrk + ")";
@@ -1194,10 +1194,10 @@ public class CCAdminsadd : ELDERIX_CallcentermaskeCY, IRequiresSessionState
 			try {
 
 			// Field AdminsActive
-			CCAdmins.AdminsActive.SetDbValue(ref RsNew, ELDERIX_CallcentermaskeCY.ew_SameStr(CCAdmins.AdminsActive.CurrentValue, "1"), false, false);
+			CCAdmins.AdminsActive.SetDbValue(ref RsNew, XTR7_CallcentermaskeCY.ew_SameStr(CCAdmins.AdminsActive.CurrentValue, "1"), false, false);
 
 			// Field AdminsCommission
-			CCAdmins.AdminsCommission.SetDbValue(ref RsNew, ELDERIX_CallcentermaskeCY.ew_SameStr(CCAdmins.AdminsCommission.CurrentValue, "1"), false, false);
+			CCAdmins.AdminsCommission.SetDbValue(ref RsNew, XTR7_CallcentermaskeCY.ew_SameStr(CCAdmins.AdminsCommission.CurrentValue, "1"), false, false);
 
 			// Field AdminsLevel
 			CCAdmins.AdminsLevel.SetDbValue(ref RsNew, CCAdmins.AdminsLevel.CurrentValue, 0, false);
@@ -1257,7 +1257,7 @@ public class CCAdminsadd : ELDERIX_CallcentermaskeCY, IRequiresSessionState
 			CCAdmins.AdminsSSKEndDate.SetDbValue(ref RsNew, ew_UnFormatDateTime(CCAdmins.AdminsSSKEndDate.CurrentValue, 7), 0, false);
 
 			// Field AdminsParentID
-			CCAdmins.AdminsParentID.SetDbValue(ref RsNew, CCAdmins.AdminsParentID.CurrentValue, ELDERIX_CallcentermaskeCY.CurrentUserID(), false);
+			CCAdmins.AdminsParentID.SetDbValue(ref RsNew, CCAdmins.AdminsParentID.CurrentValue, XTR7_CallcentermaskeCY.CurrentUserID(), false);
 
 			// Field AdminsCallType
 			CCAdmins.AdminsCallType.SetDbValue(ref RsNew, CCAdmins.AdminsCallType.CurrentValue, 0, false);

@@ -8,7 +8,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 
-public partial class Callcenterslist : ELDERIX_CallcentermaskeCY
+public partial class Callcenterslist : XTR7_CallcentermaskeCY
 {
 
 	 public cCallcenters_list Callcenters_list; // Page instance
@@ -29,7 +29,7 @@ public partial class Callcenterslist : ELDERIX_CallcentermaskeCY
 	 } // Page_Unload
 
 	// Page class for Callcenters
-	public class cCallcenters_list : ELDERIX_CallcentermaskeCY.XTR7Page, IDisposable
+	public class cCallcenters_list : XTR7_CallcentermaskeCY.XTR7Page, IDisposable
 	{
 
 		ArrayList RsWrk;
@@ -170,7 +170,7 @@ public partial class Callcenterslist : ELDERIX_CallcentermaskeCY
 		// 
 		// Page Class constructor
 		// 
-		public cCallcenters_list(ELDERIX_CallcentermaskeCY APage) {
+		public cCallcenters_list(XTR7_CallcentermaskeCY APage) {
 			m_ParentPage = APage;
 			m_Page = this; // Initialize current Page
 			m_PageID = "list";

@@ -13,7 +13,7 @@ using System.Runtime.CompilerServices;
 using System.Web.Configuration;
 using System.Net.NetworkInformation;
 using System.Net.Mail;
-public partial class Customerslist : ELDERIX_CallcentermaskeCY
+public partial class Customerslist : XTR7_CallcentermaskeCY
 {
     #region Page Class
 

@@ -2,7 +2,7 @@
 /// Code-behind for the PayAmounts list page. Session state is required because messages, sort
 /// order, filter and start record are kept there.
 /// </summary>
-public class PayAmountslist : ELDERIX_CallcentermaskeCY, System.Web.SessionState.IRequiresSessionState {
+public class PayAmountslist : XTR7_CallcentermaskeCY, System.Web.SessionState.IRequiresSessionState {
     public PayAmountslist.cPayAmounts_list PayAmounts_list;
     protected void Page_Load(object sender, System.EventArgs e) {
         // The list object is created and initialised before the response is set up, so any
@@ -37,7 +37,7 @@ public class PayAmountslist : ELDERIX_CallcentermaskeCY, System.Web.SessionState
     /// Holds the per-request state for the list page: paging counters, filters, list options and
     /// the URLs rendered for each row.
     /// </summary>
-    public class cPayAmounts_list : ELDERIX_CallcentermaskeCY.XTR7Page, System.IDisposable {
+    public class cPayAmounts_list : XTR7_CallcentermaskeCY.XTR7Page, System.IDisposable {
         private System.Collections.ArrayList RsWrk;
         private System.Data.Common.DbDataReader drWrk;
         private string sSqlWrk;
@@ -62,11 +62,11 @@ public class PayAmountslist : ELDERIX_CallcentermaskeCY, System.Web.SessionState
         public string sDbMasterFilter;
         public string sDbDetailFilter;
         public bool bMasterRecordExists;
-        public ELDERIX_CallcentermaskeCY.cListOptions ListOptions;
+        public XTR7_CallcentermaskeCY.cListOptions ListOptions;
         public string sMultiSelectKey;
         public bool RestoreSearch;
         public int x_ewPriv;
-        public ELDERIX_CallcentermaskeCY.cNumericPager Pager;
+        public XTR7_CallcentermaskeCY.cNumericPager Pager;
         public string DebugMsg {
             get {
                 if (!(m_DebugMsg != "")) {
@@ -88,19 +88,19 @@ public class PayAmountslist : ELDERIX_CallcentermaskeCY, System.Web.SessionState
         /// </summary>
         public string Message {
             get {
-                return System.Convert.ToString(ELDERIX_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"]);
+                return System.Convert.ToString(XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"]);
             }
             set {
                 // If a message is already pending, a different new one is appended after a line
                 // break. The same text is not added twice.
-                if (ELDERIX_CallcentermaskeCY.ew_NotEmpty(ELDERIX_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"])) {
-                    if (!ELDERIX_CallcentermaskeCY.ew_SameStr(ELDERIX_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"], value)) {
-                        ELDERIX_CallcentermaskeCY.cSession session = ELDERIX_CallcentermaskeCY.ew_Session;
+                if (XTR7_CallcentermaskeCY.ew_NotEmpty(XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"])) {
+                    if (!XTR7_CallcentermaskeCY.ew_SameStr(XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"], value)) {
+                        XTR7_CallcentermaskeCY.cSession session = XTR7_CallcentermaskeCY.ew_Session;
                         session["CallcentermaskeCY_Message"] = string.Concat(session["CallcentermaskeCY_Message"], "<br>", value);
                         return;
                     }
                 } else {
-                    ELDERIX_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"] = value;
+                    XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"] = value;
                 }
             }
         }
@@ -112,9 +112,9 @@ public class PayAmountslist : ELDERIX_CallcentermaskeCY, System.Web.SessionState
             string msg = Message;
             Message_Showing(ref msg);
             if (msg != "") {
-                ELDERIX_CallcentermaskeCY.ew_Write("<p><span class=\"ewMessage\">" + msg + "</span></p>");
+                XTR7_CallcentermaskeCY.ew_Write("<p><span class=\"ewMessage\">" + msg + "</span></p>");
             }
-            ELDERIX_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"] = "";
+            XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"] = "";
         }
         /// <summary>
         /// Base URL for links back to this page, ending in "?" or "&amp;" so callers can append one
@@ -123,7 +123,7 @@ public class PayAmountslist : ELDERIX_CallcentermaskeCY, System.Web.SessionState
         /// </summary>
         public string PageUrl {
             get {
-                string url = ELDERIX_CallcentermaskeCY.ew_CurrentPage() + "?";
+                string url = XTR7_CallcentermaskeCY.ew_CurrentPage() + "?";
                 if (PayAmounts.UseTokenInUrl) {
                     url = url + "t=" + PayAmounts.TableVar + "&";
                 }
@@ -140,8 +140,8 @@ public class PayAmountslist : ELDERIX_CallcentermaskeCY, System.Web.SessionState
                 if (base.ObjForm != null) {
                     result = PayAmounts.TableVar == base.ObjForm.GetValue("t");
                 }
-                if (ELDERIX_CallcentermaskeCY.ew_Get("t") != "") {
-                    result = PayAmounts.TableVar == ELDERIX_CallcentermaskeCY.ew_Get("t");
+                if (XTR7_CallcentermaskeCY.ew_Get("t") != "") {
+                    result = PayAmounts.TableVar == XTR7_CallcentermaskeCY.ew_Get("t");
                 }
                 return result;
             }
@@ -152,7 +152,7 @@ public class PayAmountslist : ELDERIX_CallcentermaskeCY, System.Web.SessionState
                 return (PayAmountslist)m_ParentPage;
             }
         }
-        public ELDERIX_CallcentermaskeCY.cPayAmounts PayAmounts {
+        public XTR7_CallcentermaskeCY.cPayAmounts PayAmounts {
             get {
                 return base.ParentPage.PayAmounts;
             }
@@ -160,7 +160,7 @@ public class PayAmountslist : ELDERIX_CallcentermaskeCY, System.Web.SessionState
                 base.ParentPage.PayAmounts = value;
             }
         }
-        public ELDERIX_CallcentermaskeCY.cAdmins Admins {
+        public XTR7_CallcentermaskeCY.cAdmins Admins {
             get {
                 return base.ParentPage.Admins;
             }
@@ -192,16 +192,16 @@ public class PayAmountslist : ELDERIX_CallcentermaskeCY, System.Web.SessionState
         /// The table objects must exist before the export and add URLs are built, because those
         /// read PayAmounts.
         /// </summary>
-        public cPayAmounts_list(ELDERIX_CallcentermaskeCY APage) {
+        public cPayAmounts_list(XTR7_CallcentermaskeCY APage) {
             m_ParentPage = APage;
             m_Page = this;
             m_PageID = "list";
             m_PageObjName = "PayAmounts_list";
             m_PageObjTypeName = "cPayAmounts_list";
-            base.Language = new ELDERIX_CallcentermaskeCY.cLanguage(this);
+            base.Language = new XTR7_CallcentermaskeCY.cLanguage(this);
             m_TableName = "PayAmounts";
-            PayAmounts = new ELDERIX_CallcentermaskeCY.cPayAmounts(this);
-            Admins = new ELDERIX_CallcentermaskeCY.cAdmins(this);
+            PayAmounts = new XTR7_CallcentermaskeCY.cPayAmounts(this);
+            Admins = new XTR7_CallcentermaskeCY.cAdmins(this);
             ExportPrintUrl = PageUrl + "export=print";
             ExportExcelUrl = PageUrl + "export=excel";
             ExportWordUrl = PageUrl + "export=word";
@@ -214,8 +214,8 @@ public class PayAmountslist : ELDERIX_CallcentermaskeCY, System.Web.SessionState
             GridEditUrl = PageUrl + "a=gridedit";
             MultiDeleteUrl = "PayAmountsdelete.aspx";
             MultiUpdateUrl = "PayAmountsupdate.aspx";
-            base.Conn = new ELDERIX_CallcentermaskeCY.cConnection();
-            ListOptions = new ELDERIX_CallcentermaskeCY.cListOptions();
+            base.Conn = new XTR7_CallcentermaskeCY.cConnection();
+            ListOptions = new XTR7_CallcentermaskeCY.cListOptions();
         }
         /// <summary>
         /// The checks run in order. Password expiry comes first, then login with an auto-login
@@ -223,9 +223,9 @@ public class PayAmountslist : ELDERIX_CallcentermaskeCY, System.Web.SessionState
         /// the last URL is saved so login can return here.
         /// </summary>
         public void Page_Init() {
-            base.UserProfile = new ELDERIX_CallcentermaskeCY.cUserProfile(this);
-            base.UserProfile.LoadProfile(System.Convert.ToString(ELDERIX_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Status_UserProfile"]));
-            base.Security = new ELDERIX_CallcentermaskeCY.cAdvancedSecurity(this);
+            base.UserProfile = new XTR7_CallcentermaskeCY.cUserProfile(this);
+            base.UserProfile.LoadProfile(System.Convert.ToString(XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Status_UserProfile"]));
+            base.Security = new XTR7_CallcentermaskeCY.cAdvancedSecurity(this);
             if (base.Security.IsPasswordExpired()) {
                 Page_Terminate("changepwd.aspx");
             }
@@ -253,7 +253,7 @@ public class PayAmountslist : ELDERIX_CallcentermaskeCY, System.Web.SessionState
             // page.
             if (base.UserProfile.IsValidUser(System.Web.HttpContext.Current.Session.SessionID)) {
                 if (!base.Security.IsSysAdmin()) {
-                    base.UserProfile.SaveProfileToDatabase(ELDERIX_CallcentermaskeCY.CurrentUserName());
+                    base.UserProfile.SaveProfileToDatabase(XTR7_CallcentermaskeCY.CurrentUserName());
                 }
             } else {
                 System.Web.HttpContext.Current.Response.Write(base.Language.Phrase("UserProfileCorrupted"));
@@ -261,12 +261,12 @@ public class PayAmountslist : ELDERIX_CallcentermaskeCY, System.Web.SessionState
             // The export type comes from the query string first, then from a posted field. The
             // return URL is recorded only for a normal view, so an export request keeps the URL of
             // the page it was started from.
-            if (ELDERIX_CallcentermaskeCY.ew_Get("export") != "") {
-                PayAmounts.Export = ELDERIX_CallcentermaskeCY.ew_Get("export");
-            } else if (ELDERIX_CallcentermaskeCY.ew_Post("exporttype") != "") {
-                PayAmounts.Export = ELDERIX_CallcentermaskeCY.ew_Post("exporttype");
+            if (XTR7_CallcentermaskeCY.ew_Get("export") != "") {
+                PayAmounts.Export = XTR7_CallcentermaskeCY.ew_Get("export");
+            } else if (XTR7_CallcentermaskeCY.ew_Post("exporttype") != "") {
+                PayAmounts.Export = XTR7_CallcentermaskeCY.ew_Post("exporttype");
             } else {
-                PayAmounts.ExportReturnUrl = ELDERIX_CallcentermaskeCY.ew_CurrentUrl();
+                PayAmounts.ExportReturnUrl = XTR7_CallcentermaskeCY.ew_CurrentUrl();
             }
             base.ParentPage.gsExport = PayAmounts.Export;
             base.ParentPage.gsExportFile = PayAmounts.TableVar;
@@ -350,9 +350,9 @@ public class PayAmountslist : ELDERIX_CallcentermaskeCY, System.Web.SessionState
         /// and paging restarts at record 1 so the new order is shown from the top.
         /// </summary>
         public void SetUpSortOrder() {
-            if (ELDERIX_CallcentermaskeCY.ew_Get("order") != "") {
-                PayAmounts.CurrentOrder = ELDERIX_CallcentermaskeCY.ew_Get("order");
-                PayAmounts.CurrentOrderType = ELDERIX_CallcentermaskeCY.ew_Get("ordertype");
+            if (XTR7_CallcentermaskeCY.ew_Get("order") != "") {
+                PayAmounts.CurrentOrder = XTR7_CallcentermaskeCY.ew_Get("order");
+                PayAmounts.CurrentOrderType = XTR7_CallcentermaskeCY.ew_Get("ordertype");
                 PayAmounts.UpdateSort(PayAmounts.PayActive);
                 PayAmounts.UpdateSort(PayAmounts.PayPrice);
                 PayAmounts.UpdateSort(PayAmounts.PayCallTypes);
@@ -376,9 +376,9 @@ public class PayAmountslist : ELDERIX_CallcentermaskeCY, System.Web.SessionState
         /// and every column's sort marker.
         /// </summary>
         public void ResetCmd() {
-            if (ELDERIX_CallcentermaskeCY.ew_Get("cmd") != "") {
-                string cmd = ELDERIX_CallcentermaskeCY.ew_Get("cmd");
-                if (ELDERIX_CallcentermaskeCY.ew_SameText(cmd, "resetsort")) {
+            if (XTR7_CallcentermaskeCY.ew_Get("cmd") != "") {
+                string cmd = XTR7_CallcentermaskeCY.ew_Get("cmd");
+                if (XTR7_CallcentermaskeCY.ew_SameText(cmd, "resetsort")) {
                     PayAmounts.SessionOrderBy = "";
                     PayAmounts.PayActive.Sort = "";
                     PayAmounts.PayPrice.Sort = "";
@@ -407,8 +407,8 @@ public class PayAmountslist : ELDERIX_CallcentermaskeCY, System.Web.SessionState
             // The link is rebuilt for each row from EditUrl, which RenderRow sets, so RenderRow
             // must run first. The phrase is HTML-encoded because it is used inside attributes.
             if (base.Security.CanEdit && ListOptions.GetItem("edit").Visible) {
-                ELDERIX_CallcentermaskeCY.cListOption editOption = ListOptions.GetItem("edit");
-                string editPhrase = ELDERIX_CallcentermaskeCY.ew_HtmlEncode(base.Language.Phrase("EditLink"));
+                XTR7_CallcentermaskeCY.cListOption editOption = ListOptions.GetItem("edit");
+                string editPhrase = XTR7_CallcentermaskeCY.ew_HtmlEncode(base.Language.Phrase("EditLink"));
                 editOption.Body = "<a href=\"" + EditUrl + "\"><img src=\"images/edit.gif\" alt=\"" + editPhrase + "\" title=\"" + editPhrase + "\" width=\"16\" height=\"16\" border=\"0\" /></a>";
             }
             RenderListOptionsExt();
@@ -431,11 +431,11 @@ public class PayAmountslist : ELDERIX_CallcentermaskeCY, System.Web.SessionState
             if (IsPageRequest()) {
                 // "start" takes precedence over "pageno". Non-numeric values are ignored and the
                 // stored start is kept.
-                if (ELDERIX_CallcentermaskeCY.ew_Get("start") != "" && Microsoft.VisualBasic.Information.IsNumeric(ELDERIX_CallcentermaskeCY.ew_Get("start"))) {
-                    lStartRec = ELDERIX_CallcentermaskeCY.ew_ConvertToInt(ELDERIX_CallcentermaskeCY.ew_Get("start"));
+                if (XTR7_CallcentermaskeCY.ew_Get("start") != "" && Microsoft.VisualBasic.Information.IsNumeric(XTR7_CallcentermaskeCY.ew_Get("start"))) {
+                    lStartRec = XTR7_CallcentermaskeCY.ew_ConvertToInt(XTR7_CallcentermaskeCY.ew_Get("start"));
                     PayAmounts.StartRecordNumber = lStartRec;
-                } else if (ELDERIX_CallcentermaskeCY.ew_Get("pageno") != "" && Microsoft.VisualBasic.Information.IsNumeric(ELDERIX_CallcentermaskeCY.ew_Get("pageno"))) {
-                    int pageNo = ELDERIX_CallcentermaskeCY.ew_ConvertToInt(ELDERIX_CallcentermaskeCY.ew_Get("pageno"));
+                } else if (XTR7_CallcentermaskeCY.ew_Get("pageno") != "" && Microsoft.VisualBasic.Information.IsNumeric(XTR7_CallcentermaskeCY.ew_Get("pageno"))) {
+                    int pageNo = XTR7_CallcentermaskeCY.ew_ConvertToInt(XTR7_CallcentermaskeCY.ew_Get("pageno"));
                     lStartRec = (pageNo - 1) * lDisplayRecs + 1;
                     if (lStartRec <= 0) {
                         lStartRec = 1;
@@ -520,7 +520,7 @@ public class PayAmountslist : ELDERIX_CallcentermaskeCY, System.Web.SessionState
             PayAmounts.PayAmountsID.DbValue = RsRow["PayAmountsID"];
             // PayActive is stored as the string "1" or "0" so RenderRow's comparison with "1"
             // works whatever boolean form the database returns.
-            PayAmounts.PayActive.DbValue = ELDERIX_CallcentermaskeCY.ew_ConvertToBool(RsRow["PayActive"]) ? "1" : "0";
+            PayAmounts.PayActive.DbValue = XTR7_CallcentermaskeCY.ew_ConvertToBool(RsRow["PayActive"]) ? "1" : "0";
             PayAmounts.PayPrice.DbValue = RsRow["PayPrice"];
             PayAmounts.PayCallTypes.DbValue = RsRow["PayCallTypes"];
         }
@@ -567,7 +567,7 @@ public class PayAmountslist : ELDERIX_CallcentermaskeCY, System.Web.SessionState
                 PayAmounts.PayPrice.ViewValue = PayAmounts.PayPrice.CurrentValue;
                 // The price is shown with 2 decimals, for example 5 becomes "5.00". Grouping and
                 // sign style use the defaults.
-                PayAmounts.PayPrice.ViewValue = ELDERIX_CallcentermaskeCY.ew_FormatNumber(PayAmounts.PayPrice.ViewValue, 2, Microsoft.VisualBasic.TriState.UseDefault, Microsoft.VisualBasic.TriState.UseDefault, Microsoft.VisualBasic.TriState.UseDefault);
+                PayAmounts.PayPrice.ViewValue = XTR7_CallcentermaskeCY.ew_FormatNumber(PayAmounts.PayPrice.ViewValue, 2, Microsoft.VisualBasic.TriState.UseDefault, Microsoft.VisualBasic.TriState.UseDefault, Microsoft.VisualBasic.TriState.UseDefault);
                 PayAmounts.PayPrice.CssStyle = "font-weight:bold;text-align:right;";
                 PayAmounts.PayPrice.CssClass = "";
                 PayAmounts.PayPrice.ViewCustomAttributes = "";
@@ -575,7 +575,7 @@ public class PayAmountslist : ELDERIX_CallcentermaskeCY, System.Web.SessionState
                 // "[CallTypesID] = n". A part that is not an integer becomes "(0=1)", so only
                 // numbers reach the SQL. Example: "2, 5,x" gives "[CallTypesID] = 2 OR
                 // [CallTypesID] = 5 OR (0=1)".
-                if (ELDERIX_CallcentermaskeCY.ew_NotEmpty(PayAmounts.PayCallTypes.CurrentValue)) {
+                if (XTR7_CallcentermaskeCY.ew_NotEmpty(PayAmounts.PayCallTypes.CurrentValue)) {
                     arwrk = System.Convert.ToString(PayAmounts.PayCallTypes.CurrentValue).Split(',');
                     sFilterWrk = "";
                     foreach (string callTypeValue in arwrk) {
@@ -606,7 +606,7 @@ public class PayAmountslist : ELDERIX_CallcentermaskeCY, System.Web.SessionState
                         odwrk = (System.Collections.Specialized.OrderedDictionary)RsWrk[index];
                         PayAmounts.PayCallTypes.ViewValue = string.Concat(PayAmounts.PayCallTypes.ViewValue, odwrk["CallTypesType"]);
                         if (index < RsWrk.Count - 1) {
-                            PayAmounts.PayCallTypes.ViewValue = string.Concat(PayAmounts.PayCallTypes.ViewValue, ELDERIX_CallcentermaskeCY.ew_ViewOptionSeparator(index));
+                            PayAmounts.PayCallTypes.ViewValue = string.Concat(PayAmounts.PayCallTypes.ViewValue, XTR7_CallcentermaskeCY.ew_ViewOptionSeparator(index));
                         }
                     }
                 } else {
@@ -640,9 +640,9 @@ public class PayAmountslist : ELDERIX_CallcentermaskeCY, System.Web.SessionState
             System.DateTime now = System.DateTime.Now;
             string dateTime = now.ToString("yyyyMMddHHmmss");
             string scriptName = System.Web.HttpContext.Current.Request.ServerVariables["SCRIPT_NAME"];
-            string userId = System.Convert.ToString(ELDERIX_CallcentermaskeCY.CurrentUserID());
+            string userId = System.Convert.ToString(XTR7_CallcentermaskeCY.CurrentUserID());
             string action = typ;
-            ELDERIX_CallcentermaskeCY.ew_WriteAuditTrail(filePrefix, dateTime, scriptName, userId, action, tableName, ELDERIX_CallcentermaskeCY.ew_CurrentUserIP(), "", "", "");
+            XTR7_CallcentermaskeCY.ew_WriteAuditTrail(filePrefix, dateTime, scriptName, userId, action, tableName, XTR7_CallcentermaskeCY.ew_CurrentUserIP(), "", "", "");
         }
         public void Page_Load() {
         }

@@ -6,7 +6,7 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using Microsoft.VisualBasic;
 
-public partial class QualityCalllist : ELDERIX_CallcentermaskeCY
+public partial class QualityCalllist : XTR7_CallcentermaskeCY
 {
 
 	// Page load event

@@ -16,7 +16,7 @@ public partial class QualityCalllist
 	public QualityCalllist.cQualityCall_list QualityCall_list;
 
 	// cQualityCall_list class
-	public class cQualityCall_list : ELDERIX_CallcentermaskeCY.XTR7Page, IDisposable
+	public class cQualityCall_list : XTR7_CallcentermaskeCY.XTR7Page, IDisposable
 	{
 
 		// Working variables
@@ -127,21 +127,21 @@ public partial class QualityCalllist
 		}
 
 		// QualityCall
-		public ELDERIX_CallcentermaskeCY.cQualityCall QualityCall
+		public XTR7_CallcentermaskeCY.cQualityCall QualityCall
 		{
 			get { return ParentPage.QualityCall; }
 			set { ParentPage.QualityCall = value; }
 		}
 
 		// Callcenters
-		public ELDERIX_CallcentermaskeCY.cCallcenters Callcenters
+		public XTR7_CallcentermaskeCY.cCallcenters Callcenters
 		{
 			get { return ParentPage.Callcenters; }
 			set { ParentPage.Callcenters = value; }
 		}
 
 		// Admins
-		public ELDERIX_CallcentermaskeCY.cAdmins Admins
+		public XTR7_CallcentermaskeCY.cAdmins Admins
 		{
 			get { return ParentPage.Admins; }
 			set { ParentPage.Admins = value; }
@@ -188,7 +188,7 @@ public partial class QualityCalllist
 		// -----------------
 		// Page Class Constructor
 		// -----------------
-		public cQualityCall_list(ELDERIX_CallcentermaskeCY APage)
+		public cQualityCall_list(XTR7_CallcentermaskeCY APage)
 		{
 			m_ParentPage = APage;
 			m_Page = this;
@@ -203,11 +203,11 @@ public partial class QualityCalllist
 			m_TableName = "QualityCall";
 
 			// Initialize table object
-			QualityCall = new ELDERIX_CallcentermaskeCY.cQualityCall(this);
+			QualityCall = new XTR7_CallcentermaskeCY.cQualityCall(this);
 
 			// Initialize other table object
-			Callcenters = new ELDERIX_CallcentermaskeCY.cCallcenters(this);
-			Admins = new ELDERIX_CallcentermaskeCY.cAdmins(this);
+			Callcenters = new XTR7_CallcentermaskeCY.cCallcenters(this);
+			Admins = new XTR7_CallcentermaskeCY.cAdmins(this);
 
 			// Export URLs
 			ExportPrintUrl = PageUrl + "export=print";
@@ -561,9 +561,9 @@ public partial class QualityCalllist
 		// Convert search value
 		public string ConvertSearchValue(ref cField Fld, string FldVal)
 		{
-			if (Fld.FldDataType == ELDERIX_CallcentermaskeCY.ewDataType.dtBoolean) {
+			if (Fld.FldDataType == XTR7_CallcentermaskeCY.ewDataType.dtBoolean) {
 				if (ew_NotEmpty(FldVal)) FldVal = (FldVal == "1") ? "1" : "0";
-			} else if (Fld.FldDataType == ELDERIX_CallcentermaskeCY.ewDataType.dtDate) {
+			} else if (Fld.FldDataType == XTR7_CallcentermaskeCY.ewDataType.dtDate) {
 				if (ew_NotEmpty(FldVal)) FldVal = ew_UnFormatDateTime(FldVal, Fld.FldDateTimeFormat);
 			}
 			return FldVal;
@@ -1695,7 +1695,7 @@ public partial class QualityCalllist
 				QualityCall.CustomersLastname.EditCustomAttributes = "";
 				QualityCall.CustomersLastname.EditValue = ew_HtmlEncode(QualityCall.CustomersLastname.AdvancedSearch.SearchValue);
 			}
-			if (QualityCall.RowType != ELDERIX_CallcentermaskeCY.ewRowType.rtAggregateInit) QualityCall.Row_Rendered(); // Render row
+			if (QualityCall.RowType != XTR7_CallcentermaskeCY.ewRowType.rtAggregateInit) QualityCall.Row_Rendered(); // Render row
 		}
 
 		// Validate search

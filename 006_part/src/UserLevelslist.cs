@@ -5,7 +5,7 @@ using System.Data.Common;
 using System.Data.Odbc;
 using System.Web;
 
-public class UserLevelslist : XTR7_ZalneNor, System.Web.SessionState.IRequiresSessionState
+public class UserLevelslist : XTR7_CallcentermaskeCY, System.Web.SessionState.IRequiresSessionState
 {
     #region Fields
 
@@ -37,7 +37,7 @@ public class UserLevelslist : XTR7_ZalneNor, System.Web.SessionState.IRequiresSe
 
     #endregion
 
-    public class cUserLevels_list : XTR7_ZalneNor.XTR7Page, IDisposable
+    public class cUserLevels_list : XTR7_CallcentermaskeCY.XTR7Page, IDisposable
     {
         private ArrayList RsWrk;
         private DbDataReader drWrk;
@@ -63,11 +63,11 @@ public class UserLevelslist : XTR7_ZalneNor, System.Web.SessionState.IRequiresSe
         public string sDbMasterFilter;
         public string sDbDetailFilter;
         public bool bMasterRecordExists;
-        public XTR7_ZalneNor.cListOptions ListOptions;
+        public XTR7_CallcentermaskeCY.cListOptions ListOptions;
         public string sMultiSelectKey;
         public bool RestoreSearch;
         public int x_ewPriv;
-        public XTR7_ZalneNor.cNumericPager Pager;
+        public XTR7_CallcentermaskeCY.cNumericPager Pager;
 
         public string AddUrl = "";
         public string EditUrl = "";
@@ -112,17 +112,17 @@ public class UserLevelslist : XTR7_ZalneNor, System.Web.SessionState.IRequiresSe
         public string Message
         {
             get {
-                return Convert.ToString(XTR7_ZalneNor.ew_Session["ZalneNor_Message"]);
+                return Convert.ToString(XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"]);
             }
             set {
                 // The message is kept in session so it survives the redirect. A repeat of
                 // identical text is not appended twice.
-                if (XTR7_ZalneNor.ew_NotEmpty(XTR7_ZalneNor.ew_Session["ZalneNor_Message"])) {
-                    if (!XTR7_ZalneNor.ew_SameStr(XTR7_ZalneNor.ew_Session["ZalneNor_Message"], value)) {
-                        XTR7_ZalneNor.ew_Session["ZalneNor_Message"] = string.Concat(XTR7_ZalneNor.ew_Session["ZalneNor_Message"], "<br>", value);
+                if (XTR7_CallcentermaskeCY.ew_NotEmpty(XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"])) {
+                    if (!XTR7_CallcentermaskeCY.ew_SameStr(XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"], value)) {
+                        XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"] = string.Concat(XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"], "<br>", value);
                     }
                 } else {
-                    XTR7_ZalneNor.ew_Session["ZalneNor_Message"] = value;
+                    XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"] = value;
                 }
             }
         }
@@ -132,16 +132,16 @@ public class UserLevelslist : XTR7_ZalneNor, System.Web.SessionState.IRequiresSe
             string sMessage = Message;
             Message_Showing(ref sMessage);
             if (sMessage != "") {
-                XTR7_ZalneNor.ew_Write("<p><span class=\"ewMessage\">" + sMessage + "</span></p>");
+                XTR7_CallcentermaskeCY.ew_Write("<p><span class=\"ewMessage\">" + sMessage + "</span></p>");
             }
             // Clearing after display shows each message once.
-            XTR7_ZalneNor.ew_Session["ZalneNor_Message"] = "";
+            XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Message"] = "";
         }
 
         public string PageUrl
         {
             get {
-                string sUrl = XTR7_ZalneNor.ew_CurrentPage() + "?";
+                string sUrl = XTR7_CallcentermaskeCY.ew_CurrentPage() + "?";
                 // When the token is in use, every built URL carries t=TableVar. IsPageRequest then
                 // accepts only requests whose t matches.
                 if (UserLevels.UseTokenInUrl) {
@@ -159,8 +159,8 @@ public class UserLevelslist : XTR7_ZalneNor, System.Web.SessionState.IRequiresSe
                     bResult = UserLevels.TableVar == base.ObjForm.GetValue("t");
                 }
                 // A t value in the query string overrides one from the form.
-                if (XTR7_ZalneNor.ew_Get("t") != "") {
-                    bResult = UserLevels.TableVar == XTR7_ZalneNor.ew_Get("t");
+                if (XTR7_CallcentermaskeCY.ew_Get("t") != "") {
+                    bResult = UserLevels.TableVar == XTR7_CallcentermaskeCY.ew_Get("t");
                 }
                 return bResult;
             }
@@ -174,7 +174,7 @@ public class UserLevelslist : XTR7_ZalneNor, System.Web.SessionState.IRequiresSe
             }
         }
 
-        public XTR7_ZalneNor.cUserLevels UserLevels
+        public XTR7_CallcentermaskeCY.cUserLevels UserLevels
         {
             get {
                 return base.ParentPage.UserLevels;
@@ -184,7 +184,7 @@ public class UserLevelslist : XTR7_ZalneNor, System.Web.SessionState.IRequiresSe
             }
         }
 
-        public XTR7_ZalneNor.cAdmins Admins
+        public XTR7_CallcentermaskeCY.cAdmins Admins
         {
             get {
                 return base.ParentPage.Admins;
@@ -194,17 +194,17 @@ public class UserLevelslist : XTR7_ZalneNor, System.Web.SessionState.IRequiresSe
             }
         }
 
-        public cUserLevels_list(XTR7_ZalneNor APage)
+        public cUserLevels_list(XTR7_CallcentermaskeCY APage)
         {
             m_ParentPage = APage;
             m_Page = this;
             m_PageID = "list";
             m_PageObjName = "UserLevels_list";
             m_PageObjTypeName = "cUserLevels_list";
-            base.Language = new XTR7_ZalneNor.cLanguage(this);
+            base.Language = new XTR7_CallcentermaskeCY.cLanguage(this);
             m_TableName = "UserLevels";
-            UserLevels = new XTR7_ZalneNor.cUserLevels(this);
-            Admins = new XTR7_ZalneNor.cAdmins(this);
+            UserLevels = new XTR7_CallcentermaskeCY.cUserLevels(this);
+            Admins = new XTR7_CallcentermaskeCY.cAdmins(this);
             ExportPrintUrl = PageUrl + "export=print";
             ExportExcelUrl = PageUrl + "export=excel";
             ExportWordUrl = PageUrl + "export=word";
@@ -217,15 +217,15 @@ public class UserLevelslist : XTR7_ZalneNor, System.Web.SessionState.IRequiresSe
             GridEditUrl = PageUrl + "a=gridedit";
             MultiDeleteUrl = "UserLevelsdelete.aspx";
             MultiUpdateUrl = "UserLevelsupdate.aspx";
-            base.Conn = new XTR7_ZalneNor.cConnection();
-            ListOptions = new XTR7_ZalneNor.cListOptions();
+            base.Conn = new XTR7_CallcentermaskeCY.cConnection();
+            ListOptions = new XTR7_CallcentermaskeCY.cListOptions();
         }
 
         public void Page_Init()
         {
-            base.UserProfile = new XTR7_ZalneNor.cUserProfile(this);
-            base.UserProfile.LoadProfile(Convert.ToString(XTR7_ZalneNor.ew_Session["ZalneNor_Status_UserProfile"]));
-            base.Security = new XTR7_ZalneNor.cAdvancedSecurity(this);
+            base.UserProfile = new XTR7_CallcentermaskeCY.cUserProfile(this);
+            base.UserProfile.LoadProfile(Convert.ToString(XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_Status_UserProfile"]));
+            base.Security = new XTR7_CallcentermaskeCY.cAdvancedSecurity(this);
             // Page_Terminate redirects, and Response.Redirect ends the request, so the checks
             // below are not reached after a redirect.
             if (base.Security.IsPasswordExpired()) {
@@ -255,20 +255,20 @@ public class UserLevelslist : XTR7_ZalneNor, System.Web.SessionState.IRequiresSe
             // The profile is saved back for every valid session except the system administrator's.
             if (base.UserProfile.IsValidUser(HttpContext.Current.Session.SessionID)) {
                 if (!base.Security.IsSysAdmin()) {
-                    base.UserProfile.SaveProfileToDatabase(XTR7_ZalneNor.CurrentUserName());
+                    base.UserProfile.SaveProfileToDatabase(XTR7_CallcentermaskeCY.CurrentUserName());
                 }
             } else {
                 HttpContext.Current.Response.Write(base.Language.Phrase("UserProfileCorrupted"));
             }
-            base.ObjForm = new XTR7_ZalneNor.cFormObj();
+            base.ObjForm = new XTR7_CallcentermaskeCY.cFormObj();
             // A query-string export wins over a posted exporttype. The return URL is only recorded
             // when the page is not exporting.
-            if (XTR7_ZalneNor.ew_Get("export") != "") {
-                UserLevels.Export = XTR7_ZalneNor.ew_Get("export");
-            } else if (XTR7_ZalneNor.ew_Post("exporttype") != "") {
-                UserLevels.Export = XTR7_ZalneNor.ew_Post("exporttype");
+            if (XTR7_CallcentermaskeCY.ew_Get("export") != "") {
+                UserLevels.Export = XTR7_CallcentermaskeCY.ew_Get("export");
+            } else if (XTR7_CallcentermaskeCY.ew_Post("exporttype") != "") {
+                UserLevels.Export = XTR7_CallcentermaskeCY.ew_Post("exporttype");
             } else {
-                UserLevels.ExportReturnUrl = XTR7_ZalneNor.ew_CurrentUrl();
+                UserLevels.ExportReturnUrl = XTR7_CallcentermaskeCY.ew_CurrentUrl();
             }
             base.ParentPage.gsExport = UserLevels.Export;
             base.ParentPage.gsExportFile = UserLevels.TableVar;
@@ -315,8 +315,8 @@ public class UserLevelslist : XTR7_ZalneNor, System.Web.SessionState.IRequiresSe
                 // A posted a_list field comes from the hidden input in the inline row and takes
                 // precedence. The query-string a is used only when the form carries no action.
                 if (base.ObjForm.GetValue("a_list") == "") {
-                    if (XTR7_ZalneNor.ew_Get("a") != "") {
-                        UserLevels.CurrentAction = XTR7_ZalneNor.ew_Get("a");
+                    if (XTR7_CallcentermaskeCY.ew_Get("a") != "") {
+                        UserLevels.CurrentAction = XTR7_CallcentermaskeCY.ew_Get("a");
                         if (UserLevels.CurrentAction == "cancel") {
                             ClearInlineMode();
                         }
@@ -332,13 +332,13 @@ public class UserLevelslist : XTR7_ZalneNor, System.Web.SessionState.IRequiresSe
                     if (UserLevels.CurrentAction == "update" || UserLevels.CurrentAction == "overwrite") {
                         // Update and overwrite are applied only while the session is in inline
                         // edit mode. A posted action without that mode does nothing.
-                        if (XTR7_ZalneNor.ew_SameStr(XTR7_ZalneNor.ew_Session["ZalneNor_InlineMode"], "edit")) {
+                        if (XTR7_CallcentermaskeCY.ew_SameStr(XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_InlineMode"], "edit")) {
                             InlineUpdate();
                         }
                     }
                     // Insert is likewise applied only while the session is in inline add mode,
                     // which InlineAddMode sets.
-                    if (UserLevels.CurrentAction == "insert" && XTR7_ZalneNor.ew_SameStr(XTR7_ZalneNor.ew_Session["ZalneNor_InlineMode"], "add")) {
+                    if (UserLevels.CurrentAction == "insert" && XTR7_CallcentermaskeCY.ew_SameStr(XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_InlineMode"], "add")) {
                         InlineInsert();
                     }
                 }
@@ -386,7 +386,7 @@ public class UserLevelslist : XTR7_ZalneNor, System.Web.SessionState.IRequiresSe
         {
             UserLevels.SetKey("UserLevelID", "");
             UserLevels.CurrentAction = "";
-            XTR7_ZalneNor.ew_Session["ZalneNor_InlineMode"] = "";
+            XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_InlineMode"] = "";
         }
 
         private void InlineEditMode()
@@ -395,14 +395,14 @@ public class UserLevelslist : XTR7_ZalneNor, System.Web.SessionState.IRequiresSe
                 Page_Terminate("login.aspx");
             }
             bool bInlineEdit = true;
-            if (XTR7_ZalneNor.ew_Get("UserLevelID") != "") {
-                UserLevels.UserLevelID.QueryStringValue = XTR7_ZalneNor.ew_Get("UserLevelID");
+            if (XTR7_CallcentermaskeCY.ew_Get("UserLevelID") != "") {
+                UserLevels.UserLevelID.QueryStringValue = XTR7_CallcentermaskeCY.ew_Get("UserLevelID");
             } else {
                 bInlineEdit = false;
             }
             if (bInlineEdit && LoadRow()) {
                 UserLevels.SetKey("UserLevelID", UserLevels.UserLevelID.CurrentValue);
-                XTR7_ZalneNor.ew_Session["ZalneNor_InlineMode"] = "edit";
+                XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_InlineMode"] = "edit";
             }
         }
 
@@ -444,7 +444,7 @@ public class UserLevelslist : XTR7_ZalneNor, System.Web.SessionState.IRequiresSe
             // The ID posted with the form must match the key stored when edit mode was entered.
             // Otherwise the update goes to a row other than the one opened for editing, and it is
             // refused.
-            if (!XTR7_ZalneNor.ew_SameStr(UserLevels.GetKey("UserLevelID"), UserLevels.UserLevelID.CurrentValue)) {
+            if (!XTR7_CallcentermaskeCY.ew_SameStr(UserLevels.GetKey("UserLevelID"), UserLevels.UserLevelID.CurrentValue)) {
                 return false;
             }
             return true;
@@ -456,7 +456,7 @@ public class UserLevelslist : XTR7_ZalneNor, System.Web.SessionState.IRequiresSe
                 Page_Terminate("login.aspx");
             }
             UserLevels.CurrentAction = "add";
-            XTR7_ZalneNor.ew_Session["ZalneNor_InlineMode"] = "add";
+            XTR7_CallcentermaskeCY.ew_Session["CallcentermaskeCY_InlineMode"] = "add";
         }
 
         private void InlineInsert()
@@ -481,9 +481,9 @@ public class UserLevelslist : XTR7_ZalneNor, System.Web.SessionState.IRequiresSe
 
         public void SetUpSortOrder()
         {
-            if (XTR7_ZalneNor.ew_Get("order") != "") {
-                UserLevels.CurrentOrder = XTR7_ZalneNor.ew_Get("order");
-                UserLevels.CurrentOrderType = XTR7_ZalneNor.ew_Get("ordertype");
+            if (XTR7_CallcentermaskeCY.ew_Get("order") != "") {
+                UserLevels.CurrentOrder = XTR7_CallcentermaskeCY.ew_Get("order");
+                UserLevels.CurrentOrderType = XTR7_CallcentermaskeCY.ew_Get("ordertype");
                 UserLevels.StartRecordNumber = 1;
             }
         }
@@ -504,9 +504,9 @@ public class UserLevelslist : XTR7_ZalneNor, System.Web.SessionState.IRequiresSe
         {
             // Any cmd resets paging to the first record. Only resetsort also clears the stored
             // order.
-            if (XTR7_ZalneNor.ew_Get("cmd") != "") {
-                string sCmd = XTR7_ZalneNor.ew_Get("cmd");
-                if (XTR7_ZalneNor.ew_SameText(sCmd, "resetsort")) {
+            if (XTR7_CallcentermaskeCY.ew_Get("cmd") != "") {
+                string sCmd = XTR7_CallcentermaskeCY.ew_Get("cmd");
+                if (XTR7_CallcentermaskeCY.ew_SameText(sCmd, "resetsort")) {
                     UserLevels.SessionOrderBy = "";
                 }
                 lStartRec = 1;
@@ -539,7 +539,7 @@ public class UserLevelslist : XTR7_ZalneNor, System.Web.SessionState.IRequiresSe
         public void RenderListOptions()
         {
             ListOptions.LoadDefault();
-            XTR7_ZalneNor.cListOption item;
+            XTR7_CallcentermaskeCY.cListOption item;
             // RowType 2 is the add row and 3 the edit row. Each gets submit and cancel links plus
             // a hidden a_list field, and that field is what Page_Main reads on postback.
             if ((UserLevels.CurrentAction == "add" || UserLevels.CurrentAction == "copy") && UserLevels.RowType == 2) {
@@ -547,12 +547,12 @@ public class UserLevelslist : XTR7_ZalneNor, System.Web.SessionState.IRequiresSe
                 item = ListOptions.GetItem("copy");
                 item.Body = "<div" + (ListOptions.GetItem("copy").OnLeft ? " style=\"text-align: right\"" : "") +
                     "><a href=\"\" onclick=\"f=ew_GetForm('fUserLevelslist');if (UserLevels_list.ValidateForm(f)) { f.action=location.pathname;f.submit(); }return false;\"><img src=\"images/insert.gif\" alt=\"" +
-                    XTR7_ZalneNor.ew_HtmlEncode(base.Language.Phrase("InsertLink")) + "\" title=\"" +
-                    XTR7_ZalneNor.ew_HtmlEncode(base.Language.Phrase("InsertLink")) +
+                    XTR7_CallcentermaskeCY.ew_HtmlEncode(base.Language.Phrase("InsertLink")) + "\" title=\"" +
+                    XTR7_CallcentermaskeCY.ew_HtmlEncode(base.Language.Phrase("InsertLink")) +
                     "\" width=\"16\" height=\"16\" border=\"0\" /></a>&nbsp;<a href=\"" + PageUrl +
                     "a=cancel\"><img src=\"images/cancel.gif\" alt=\"" +
-                    XTR7_ZalneNor.ew_HtmlEncode(base.Language.Phrase("CancelLink")) + "\" title=\"" +
-                    XTR7_ZalneNor.ew_HtmlEncode(base.Language.Phrase("CancelLink")) +
+                    XTR7_CallcentermaskeCY.ew_HtmlEncode(base.Language.Phrase("CancelLink")) + "\" title=\"" +
+                    XTR7_CallcentermaskeCY.ew_HtmlEncode(base.Language.Phrase("CancelLink")) +
                     "\" width=\"16\" height=\"16\" border=\"0\" /></a><input type=\"hidden\" name=\"a_list\" id=\"a_list\" value=\"insert\" /></div>";
                 return;
             }
@@ -564,25 +564,25 @@ public class UserLevelslist : XTR7_ZalneNor, System.Web.SessionState.IRequiresSe
                 item.Body = "<div" + (item.OnLeft ? " style=\"text-align: right\"" : "") +
                     "><a name=\"" + base.PageObjName + "_row_" + lRowCnt + "\" id=\"" + base.PageObjName + "_row_" + lRowCnt +
                     "\"></a><a href=\"\" onclick=\"f=ew_GetForm('fUserLevelslist');if (UserLevels_list.ValidateForm(f)) { f.action=location.pathname;f.submit(); }return false;\"><img src=\"images/update.gif\" alt=\"" +
-                    XTR7_ZalneNor.ew_HtmlEncode(base.Language.Phrase("UpdateLink")) + "\" title=\"" +
-                    XTR7_ZalneNor.ew_HtmlEncode(base.Language.Phrase("UpdateLink")) +
+                    XTR7_CallcentermaskeCY.ew_HtmlEncode(base.Language.Phrase("UpdateLink")) + "\" title=\"" +
+                    XTR7_CallcentermaskeCY.ew_HtmlEncode(base.Language.Phrase("UpdateLink")) +
                     "\" width=\"16\" height=\"16\" border=\"0\" /></a>&nbsp;<a href=\"" + PageUrl +
                     "a=cancel\"><img src=\"images/cancel.gif\" alt=\"" +
-                    XTR7_ZalneNor.ew_HtmlEncode(base.Language.Phrase("CancelLink")) + "\" title=\"" +
-                    XTR7_ZalneNor.ew_HtmlEncode(base.Language.Phrase("CancelLink")) +
+                    XTR7_CallcentermaskeCY.ew_HtmlEncode(base.Language.Phrase("CancelLink")) + "\" title=\"" +
+                    XTR7_CallcentermaskeCY.ew_HtmlEncode(base.Language.Phrase("CancelLink")) +
                     "\" width=\"16\" height=\"16\" border=\"0\" /></a><input type=\"hidden\" name=\"a_list\" id=\"a_list\" value=\"update\" /></div>";
                 return;
             }
             if (base.Security.CanEdit && ListOptions.GetItem("edit").Visible) {
                 item = ListOptions.GetItem("edit");
                 item.Body = string.Concat(item.Body, "<a class=\"ewInlineLink\" href=\"", InlineEditUrl, "#", base.PageObjName, "_row_", lRowCnt,
-                    "\"><img src=\"images/inlineedit.gif\" alt=\"", XTR7_ZalneNor.ew_HtmlEncode(base.Language.Phrase("InlineEditLink")),
-                    "\" title=\"", XTR7_ZalneNor.ew_HtmlEncode(base.Language.Phrase("InlineEditLink")),
+                    "\"><img src=\"images/inlineedit.gif\" alt=\"", XTR7_CallcentermaskeCY.ew_HtmlEncode(base.Language.Phrase("InlineEditLink")),
+                    "\" title=\"", XTR7_CallcentermaskeCY.ew_HtmlEncode(base.Language.Phrase("InlineEditLink")),
                     "\" width=\"16\" height=\"16\" border=\"0\" /></a>");
             }
             // Negative IDs get no permission link. Only -1 is accepted by the add checks, and it
             // must be named administrator.
-            if (XTR7_ZalneNor.ew_ConvertToInt(UserLevels.UserLevelID.CurrentValue) < 0) {
+            if (XTR7_CallcentermaskeCY.ew_ConvertToInt(UserLevels.UserLevelID.CurrentValue) < 0) {
                 ListOptions.GetItem("userpermission").Body = "-";
             } else {
                 ListOptions.GetItem("userpermission").Body = string.Concat("<a href=\"userpriv.aspx?UserLevelID=", UserLevels.UserLevelID.CurrentValue,
@@ -604,11 +604,11 @@ public class UserLevelslist : XTR7_ZalneNor, System.Web.SessionState.IRequiresSe
                 return;
             }
             if (IsPageRequest()) {
-                if (XTR7_ZalneNor.ew_Get("start") != "" && Microsoft.VisualBasic.Information.IsNumeric(XTR7_ZalneNor.ew_Get("start"))) {
-                    lStartRec = XTR7_ZalneNor.ew_ConvertToInt(XTR7_ZalneNor.ew_Get("start"));
+                if (XTR7_CallcentermaskeCY.ew_Get("start") != "" && Microsoft.VisualBasic.Information.IsNumeric(XTR7_CallcentermaskeCY.ew_Get("start"))) {
+                    lStartRec = XTR7_CallcentermaskeCY.ew_ConvertToInt(XTR7_CallcentermaskeCY.ew_Get("start"));
                     UserLevels.StartRecordNumber = lStartRec;
-                } else if (XTR7_ZalneNor.ew_Get("pageno") != "" && Microsoft.VisualBasic.Information.IsNumeric(XTR7_ZalneNor.ew_Get("pageno"))) {
-                    int nPageNo = XTR7_ZalneNor.ew_ConvertToInt(XTR7_ZalneNor.ew_Get("pageno"));
+                } else if (XTR7_CallcentermaskeCY.ew_Get("pageno") != "" && Microsoft.VisualBasic.Information.IsNumeric(XTR7_CallcentermaskeCY.ew_Get("pageno"))) {
+                    int nPageNo = XTR7_CallcentermaskeCY.ew_ConvertToInt(XTR7_CallcentermaskeCY.ew_Get("pageno"));
                     // Converts a 1-based page number to the first record of that page: with 10
                     // rows per page, pageno 3 gives (3-1)*10+1 = 21.
                     lStartRec = (nPageNo - 1) * lDisplayRecs + 1;
@@ -716,7 +716,7 @@ public class UserLevelslist : XTR7_ZalneNor, System.Web.SessionState.IRequiresSe
             UserLevels.UserLevelID.DbValue = RsRow["UserLevelID"];
             // The ID is normalised to an int right after loading, so later comparisons with the
             // session key and the < 0 check work on a number.
-            UserLevels.UserLevelID.CurrentValue = XTR7_ZalneNor.ew_ConvertToInt(UserLevels.UserLevelID.CurrentValue);
+            UserLevels.UserLevelID.CurrentValue = XTR7_CallcentermaskeCY.ew_ConvertToInt(UserLevels.UserLevelID.CurrentValue);
             UserLevels.UserLevelName.DbValue = RsRow["UserLevelName"];
         }
 
@@ -756,9 +756,9 @@ public class UserLevelslist : XTR7_ZalneNor, System.Web.SessionState.IRequiresSe
                 UserLevels.UserLevelID.EditCustomAttributes = "";
                 // In add mode both fields are HTML-encoded for the inputs. In edit mode the ID is
                 // shown as it is, because it is not editable.
-                UserLevels.UserLevelID.EditValue = XTR7_ZalneNor.ew_HtmlEncode(UserLevels.UserLevelID.CurrentValue);
+                UserLevels.UserLevelID.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(UserLevels.UserLevelID.CurrentValue);
                 UserLevels.UserLevelName.EditCustomAttributes = "";
-                UserLevels.UserLevelName.EditValue = XTR7_ZalneNor.ew_HtmlEncode(UserLevels.UserLevelName.CurrentValue);
+                UserLevels.UserLevelName.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(UserLevels.UserLevelName.CurrentValue);
             } else if (UserLevels.RowType == 3) {
                 UserLevels.UserLevelID.EditCustomAttributes = "";
                 UserLevels.UserLevelID.EditValue = UserLevels.UserLevelID.CurrentValue;
@@ -766,7 +766,7 @@ public class UserLevelslist : XTR7_ZalneNor, System.Web.SessionState.IRequiresSe
                 UserLevels.UserLevelID.CssClass = "";
                 UserLevels.UserLevelID.ViewCustomAttributes = "";
                 UserLevels.UserLevelName.EditCustomAttributes = "";
-                UserLevels.UserLevelName.EditValue = XTR7_ZalneNor.ew_HtmlEncode(UserLevels.UserLevelName.CurrentValue);
+                UserLevels.UserLevelName.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(UserLevels.UserLevelName.CurrentValue);
                 UserLevels.UserLevelID.HrefValue = "";
                 UserLevels.UserLevelName.HrefValue = "";
             }
@@ -857,20 +857,20 @@ public class UserLevelslist : XTR7_ZalneNor, System.Web.SessionState.IRequiresSe
             string sFilter = "";
             bool bInsert;
             OdbcDataReader RsChk = null;
-            if (XTR7_ZalneNor.ew_Empty(UserLevels.UserLevelID.CurrentValue)) {
+            if (XTR7_CallcentermaskeCY.ew_Empty(UserLevels.UserLevelID.CurrentValue)) {
                 Message = base.Language.Phrase("MissingUserLevelID");
-            } else if (XTR7_ZalneNor.ew_Empty(UserLevels.UserLevelName.CurrentValue)) {
+            } else if (XTR7_CallcentermaskeCY.ew_Empty(UserLevels.UserLevelName.CurrentValue)) {
                 Message = base.Language.Phrase("MissingUserLevelName");
             } else if (!Microsoft.VisualBasic.Information.IsNumeric(UserLevels.UserLevelID.CurrentValue)) {
                 Message = base.Language.Phrase("UserLevelIDInteger");
-            } else if (XTR7_ZalneNor.ew_ConvertToInt(UserLevels.UserLevelID.CurrentValue) < -1) {
+            } else if (XTR7_CallcentermaskeCY.ew_ConvertToInt(UserLevels.UserLevelID.CurrentValue) < -1) {
                 Message = base.Language.Phrase("UserLevelIDIncorrect");
-            } else if (XTR7_ZalneNor.ew_ConvertToInt(UserLevels.UserLevelID.CurrentValue) == 0 && !XTR7_ZalneNor.ew_SameText(UserLevels.UserLevelName.CurrentValue, "default")) {
+            } else if (XTR7_CallcentermaskeCY.ew_ConvertToInt(UserLevels.UserLevelID.CurrentValue) == 0 && !XTR7_CallcentermaskeCY.ew_SameText(UserLevels.UserLevelName.CurrentValue, "default")) {
                 Message = base.Language.Phrase("UserLevelDefaultName");
-            } else if (XTR7_ZalneNor.ew_ConvertToInt(UserLevels.UserLevelID.CurrentValue) == -1 && !XTR7_ZalneNor.ew_SameText(UserLevels.UserLevelName.CurrentValue, "administrator")) {
+            } else if (XTR7_CallcentermaskeCY.ew_ConvertToInt(UserLevels.UserLevelID.CurrentValue) == -1 && !XTR7_CallcentermaskeCY.ew_SameText(UserLevels.UserLevelName.CurrentValue, "administrator")) {
                 Message = base.Language.Phrase("UserLevelAdministratorName");
-            } else if (XTR7_ZalneNor.ew_ConvertToInt(UserLevels.UserLevelID.CurrentValue) > 0) {
-                if (XTR7_ZalneNor.ew_SameText(UserLevels.UserLevelName.CurrentValue, "administrator") || XTR7_ZalneNor.ew_SameText(UserLevels.UserLevelName.CurrentValue, "default")) {
+            } else if (XTR7_CallcentermaskeCY.ew_ConvertToInt(UserLevels.UserLevelID.CurrentValue) > 0) {
+                if (XTR7_CallcentermaskeCY.ew_SameText(UserLevels.UserLevelName.CurrentValue, "administrator") || XTR7_CallcentermaskeCY.ew_SameText(UserLevels.UserLevelName.CurrentValue, "default")) {
                     Message = base.Language.Phrase("UserLevelNameIncorrect");
                 }
             }
@@ -880,7 +880,7 @@ public class UserLevelslist : XTR7_ZalneNor, System.Web.SessionState.IRequiresSe
             if (Message != "") {
                 return false;
             }
-            if (XTR7_ZalneNor.ew_Empty(UserLevels.UserLevelID.CurrentValue)) {
+            if (XTR7_CallcentermaskeCY.ew_Empty(UserLevels.UserLevelID.CurrentValue)) {
                 Message = base.Language.Phrase("InvalidKeyValue");
                 return false;
             }
@@ -901,10 +901,10 @@ public class UserLevelslist : XTR7_ZalneNor, System.Web.SessionState.IRequiresSe
                     return false;
                 }
             }
-            if (XTR7_ZalneNor.ew_NotEmpty(UserLevels.UserLevelID.CurrentValue)) {
+            if (XTR7_CallcentermaskeCY.ew_NotEmpty(UserLevels.UserLevelID.CurrentValue)) {
                 // The ID is passed through ew_AdjustSql before being placed into the SQL text. It
                 // has already passed the numeric check above.
-                sFilter = "([UserLevelID] = " + XTR7_ZalneNor.ew_AdjustSql(UserLevels.UserLevelID.CurrentValue) + ")";
+                sFilter = "([UserLevelID] = " + XTR7_CallcentermaskeCY.ew_AdjustSql(UserLevels.UserLevelID.CurrentValue) + ")";
                 RsChk = UserLevels.LoadRs(sFilter);
                 if (RsChk != null) {
                     sIdxErrMsg = base.Language.Phrase("DupKey").Replace("%f", "UserLevelID");
@@ -948,15 +948,15 @@ public class UserLevelslist : XTR7_ZalneNor, System.Web.SessionState.IRequiresSe
             // writes one row per table name only when x_ewPriv is positive, and x_ewPriv is not
             // set anywhere on this page.
             string[] arTableNames = new string[0];
-            XTR7_ZalneNor.GetTableNames(ref arTableNames);
+            XTR7_CallcentermaskeCY.GetTableNames(ref arTableNames);
             if (x_ewPriv > 0 && Microsoft.VisualBasic.Information.IsArray(arTableNames)) {
                 for (int i = 0; i < arTableNames.Length; i++) {
                     // Each statement grants the new level the x_ewPriv permission value on one
                     // table. Table names are adjusted before being placed inside the quoted
                     // literal.
                     sSql = "INSERT INTO [UserLevelPermissions] ([UserLevelTableName], [UserLevelID], [UserLevelPermission]) VALUES ('" +
-                        XTR7_ZalneNor.ew_AdjustSql(arTableNames[i]) + "', " +
-                        XTR7_ZalneNor.ew_ConvertToInt(UserLevels.UserLevelID.CurrentValue) + ", " + x_ewPriv + ")";
+                        XTR7_CallcentermaskeCY.ew_AdjustSql(arTableNames[i]) + "', " +
+                        XTR7_CallcentermaskeCY.ew_ConvertToInt(UserLevels.UserLevelID.CurrentValue) + ", " + x_ewPriv + ")";
                     base.Conn.Execute(sSql);
                 }
             }
@@ -969,9 +969,9 @@ public class UserLevelslist : XTR7_ZalneNor, System.Web.SessionState.IRequiresSe
             string sFilePfx = "log";
             string sDateTime = DateTime.Now.ToString("yyyyMMddHHmmss");
             string sScript = HttpContext.Current.Request.ServerVariables["SCRIPT_NAME"];
-            string sUser = Convert.ToString(XTR7_ZalneNor.CurrentUserID());
+            string sUser = Convert.ToString(XTR7_CallcentermaskeCY.CurrentUserID());
             string sAction = typ;
-            XTR7_ZalneNor.ew_WriteAuditTrail(sFilePfx, sDateTime, sScript, sUser, sAction, sTable, XTR7_ZalneNor.ew_CurrentUserIP(), "", "", "");
+            XTR7_CallcentermaskeCY.ew_WriteAuditTrail(sFilePfx, sDateTime, sScript, sUser, sAction, sTable, XTR7_CallcentermaskeCY.ew_CurrentUserIP(), "", "", "");
         }
 
         public void WriteAuditTrailOnAdd(OrderedDictionary RsSrc)
@@ -985,10 +985,10 @@ public class UserLevelslist : XTR7_ZalneNor, System.Web.SessionState.IRequiresSe
             object oldValue = "";
             string sDateTime = DateTime.Now.ToString("yyyyMMddHHmmss");
             string sScript = HttpContext.Current.Request.ServerVariables["SCRIPT_NAME"];
-            string sUser = Convert.ToString(XTR7_ZalneNor.CurrentUserID());
+            string sUser = Convert.ToString(XTR7_CallcentermaskeCY.CurrentUserID());
             object keyValue = sKey;
-            XTR7_ZalneNor.ew_WriteAuditTrail(sFilePfx, sDateTime, sScript, sUser, sAction, sTable, "UserLevelID", keyValue, oldValue, RsSrc["UserLevelID"]);
-            XTR7_ZalneNor.ew_WriteAuditTrail(sFilePfx, sDateTime, sScript, sUser, sAction, sTable, "UserLevelName", keyValue, oldValue, RsSrc["UserLevelName"]);
+            XTR7_CallcentermaskeCY.ew_WriteAuditTrail(sFilePfx, sDateTime, sScript, sUser, sAction, sTable, "UserLevelID", keyValue, oldValue, RsSrc["UserLevelID"]);
+            XTR7_CallcentermaskeCY.ew_WriteAuditTrail(sFilePfx, sDateTime, sScript, sUser, sAction, sTable, "UserLevelName", keyValue, oldValue, RsSrc["UserLevelName"]);
         }
 
         public void WriteAuditTrailOnEdit(OrderedDictionary RsOld, OrderedDictionary RsNew)
@@ -999,13 +999,13 @@ public class UserLevelslist : XTR7_ZalneNor, System.Web.SessionState.IRequiresSe
             string sAction = "U";
             string sDateTime = DateTime.Now.ToString("yyyyMMddHHmmss");
             string sScript = HttpContext.Current.Request.ServerVariables["SCRIPT_NAME"];
-            string sUser = Convert.ToString(XTR7_ZalneNor.CurrentUserID());
+            string sUser = Convert.ToString(XTR7_CallcentermaskeCY.CurrentUserID());
             // The field names are copied out of the dictionary first, so the loop does not run
             // over its live key collection.
             string[] arFldNames = new string[RsNew.Count];
             RsNew.Keys.CopyTo(arFldNames, 0);
             foreach (string sFldName in arFldNames) {
-                XTR7_ZalneNor.cField fld = UserLevels.FieldByName(sFldName);
+                XTR7_CallcentermaskeCY.cField fld = UserLevels.FieldByName(sFldName);
                 // Data types 8 and 9 are skipped in the audit. Type 2 values are compared in one
                 // date format so that representations of the same value are not logged as a
                 // change.
@@ -1014,13 +1014,13 @@ public class UserLevelslist : XTR7_ZalneNor, System.Web.SessionState.IRequiresSe
                     object newValue = RsNew[sFldName];
                     bool bModified;
                     if (fld.FldDataType == 2) {
-                        bModified = !XTR7_ZalneNor.ew_SameStr(XTR7_ZalneNor.ew_FormatDateTime(oldValue, 8), XTR7_ZalneNor.ew_FormatDateTime(newValue, 8));
+                        bModified = !XTR7_CallcentermaskeCY.ew_SameStr(XTR7_CallcentermaskeCY.ew_FormatDateTime(oldValue, 8), XTR7_CallcentermaskeCY.ew_FormatDateTime(newValue, 8));
                     } else {
-                        bModified = !XTR7_ZalneNor.ew_CompareValue(oldValue, newValue);
+                        bModified = !XTR7_CallcentermaskeCY.ew_CompareValue(oldValue, newValue);
                     }
                     if (bModified) {
                         object keyValue = sKey;
-                        XTR7_ZalneNor.ew_WriteAuditTrail(sFilePfx, sDateTime, sScript, sUser, sAction, sTable, sFldName, keyValue, oldValue, newValue);
+                        XTR7_CallcentermaskeCY.ew_WriteAuditTrail(sFilePfx, sDateTime, sScript, sUser, sAction, sTable, sFldName, keyValue, oldValue, newValue);
                     }
                 }
             }

@@ -11,9 +11,8 @@ using System.Data;
 using System.Data.Common;
 using System.Data.Odbc;
 using Microsoft.VisualBasic.CompilerServices;
-using CallcentermaskeCY;
 
-public partial class AuditTraillist : CallcentermaskeCY.XTR7_CallcentermaskeCY
+public partial class AuditTraillist : XTR7_CallcentermaskeCY
 {
 
 #pragma warning disable 109

@@ -1,4 +1,4 @@
-public partial class AGCallpreview : ELDERIX_CallcentermaskeCY
+public partial class AGCallpreview : XTR7_CallcentermaskeCY
 {
 
 protected System.Web.Profile.DefaultProfile Profile {
@@ -58,7 +58,7 @@ public cAGCall_preview AGCall_preview;
 public class cAGCall_preview : XTR7Page, System.IDisposable {
 
   // Constructor
-  public cAGCall_preview(ELDERIX_CallcentermaskeCY APage) {
+  public cAGCall_preview(XTR7_CallcentermaskeCY APage) {
     m_ParentPage = APage;
     m_Page = this;
 

@@ -6,7 +6,7 @@ using System.Data.Common;
 using System.Data.Odbc;
 using System.Collections.Specialized;
 
-public partial class Customers_CustomersVoiceFile_bv : ELDERIX_CallcentermaskeCY {
+public partial class Customers_CustomersVoiceFile_bv : XTR7_CallcentermaskeCY {
 	public cCustomers_CustomersVoiceFile_blobview Customers_CustomersVoiceFile_blobview;
 
 	// To access HTTP Profile properties
@@ -163,7 +163,7 @@ public partial class Customers_CustomersVoiceFile_bv : ELDERIX_CallcentermaskeCY
 		public string MultiDeleteUrl = "";
 		public string MultiUpdateUrl = "";
 
-		public cCustomers_CustomersVoiceFile_blobview(ELDERIX_CallcentermaskeCY APage) {
+		public cCustomers_CustomersVoiceFile_blobview(XTR7_CallcentermaskeCY APage) {
 			m_ParentPage = APage;
 			m_Page = this;
 			m_PageID = "blobview";

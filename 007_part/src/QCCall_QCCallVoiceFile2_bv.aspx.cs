@@ -2,7 +2,7 @@ using System;
 using System.Data.Odbc;
 using Microsoft.VisualBasic;
 
-public partial class QCCall_QCCallVoiceFile2_bv : ELDERIX_CallcentermaskeCY
+public partial class QCCall_QCCallVoiceFile2_bv : XTR7_CallcentermaskeCY
 {
 
 protected System.Web.Profile.DefaultProfile Profile {
@@ -54,7 +54,7 @@ public class cQCCall_QCCallVoiceFile2_blobview : XTR7Page, System.IDisposable
   private string[] armultiwrk;
 
   // Constructor
-  public cQCCall_QCCallVoiceFile2_blobview(ELDERIX_CallcentermaskeCY APage)
+  public cQCCall_QCCallVoiceFile2_blobview(XTR7_CallcentermaskeCY APage)
   {
     m_ParentPage = APage;
     m_Page = this;

@@ -10,7 +10,7 @@ using System.Data.Common;
 using System.Data.Odbc;
 using System.Collections.Specialized;
 
-public partial class QualityCall_CustomersVoiceFile_bv : ELDERIX_CallcentermaskeCY {
+public partial class QualityCall_CustomersVoiceFile_bv : XTR7_CallcentermaskeCY {
   public cQualityCall_CustomersVoiceFile_blobview QualityCall_CustomersVoiceFile_blobview;
 
 	// To access HTTP Profile properties
@@ -158,7 +158,7 @@ if (QualityCall_CustomersVoiceFile_blobview != null) QualityCall_CustomersVoiceF
 		public string MultiDeleteUrl = "";
 		public string MultiUpdateUrl = "";
 
-		public cQualityCall_CustomersVoiceFile_blobview(ELDERIX_CallcentermaskeCY APage) {
+		public cQualityCall_CustomersVoiceFile_blobview(XTR7_CallcentermaskeCY APage) {
 			m_ParentPage = APage;
 			m_Page = this;
 			m_PageID = "blobview";

@@ -1,7 +1,7 @@
 public partial class _ewemail : System.Web.UI.UserControl
 {
 
-public ELDERIX_CallcentermaskeCY ParentPage;
+public XTR7_CallcentermaskeCY ParentPage;
 
 protected System.Web.Profile.DefaultProfile Profile {
   get { return (System.Web.Profile.DefaultProfile)base.Context.Profile; }
@@ -15,8 +15,8 @@ protected global::System.Web.HttpApplication ApplicationInstance {
 
   protected void Page_Load(object sender, System.EventArgs e)
   {
-    if (this.Page is ELDERIX_CallcentermaskeCY) {
-      ParentPage = (ELDERIX_CallcentermaskeCY)this.Page;
+    if (this.Page is XTR7_CallcentermaskeCY) {
+      ParentPage = (XTR7_CallcentermaskeCY)this.Page;
     }
   }
 }

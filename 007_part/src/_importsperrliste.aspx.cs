@@ -1,6 +1,6 @@
 using System;
 
-public partial class _importsperrliste : ELDERIX_CallcentermaskeCY
+public partial class _importsperrliste : XTR7_CallcentermaskeCY
 {
 
 protected System.Web.Profile.DefaultProfile Profile {
@@ -41,7 +41,7 @@ public cindex index;
 public class cindex : XTR7Page, System.IDisposable {
 
   // Constructor
-  public cindex(ELDERIX_CallcentermaskeCY APage) {
+  public cindex(XTR7_CallcentermaskeCY APage) {
     m_ParentPage = APage;
     m_Page = this;
     m_PageID = "index";

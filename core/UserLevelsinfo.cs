@@ -1,0 +1,18 @@
+using System;
+
+public partial class XTR7_CallcentermaskeCY
+{
+	public cUserLevels UserLevels;
+
+	// User levels
+	public class cUserLevels : cTable
+	{
+		public cField UserLevelID, UserLevelName;
+
+		public cUserLevels(XTR7Page page) : base(page, "UserLevels", "[UserLevels]") {
+			UserLevelID = AddField("UserLevelID", EW_DATATYPE_NUMBER, -1);
+			UserLevelName = AddField("UserLevelName", EW_DATATYPE_STRING, -1);
+			KeyFields.Add(UserLevelID);
+		}
+	}
+}

@@ -1,0 +1,2 @@
+<%@ Control Language="C#" Inherits="ewmenu" %>
+<%= (RootMenu != null) ? RootMenu.Render() : "" %>
