@@ -39,6 +39,10 @@ public partial class XTR7_CallcentermaskeCY : System.Web.UI.Page
 	public string gsExportFile = "";
 	public int StartTimer;
 	public cLanguage Language;
+	public System.Data.Odbc.OdbcDataReader Rs;
+
+	// User levels that the pages name
+	public enum UserLevel { adLevel09 = 9 }
 
 	// Global events
 	public void Page_Loading() { }

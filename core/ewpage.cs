@@ -19,6 +19,7 @@ public partial class XTR7_CallcentermaskeCY
 		private cLanguage m_Language;
 
 		public XTR7_CallcentermaskeCY ParentPage { get { return m_ParentPage; } }
+		public XTR7Page Page { get { return this; } }
 		public string PageID { get { return m_PageID; } }
 		public string PageObjName { get { return m_PageObjName; } }
 		public string TableName { get { return m_TableName; } }

@@ -34,7 +34,7 @@ public partial class XTR7_CallcentermaskeCY
 		public int FldDataType, FldDateTimeFormat;
 		public bool FldIsVirtual;
 		public bool Visible = true;
-		public object CurrentValue, OldValue, DbValue, EditValue, ViewValue, HrefValue = "", TooltipValue = "";
+		public object CurrentValue, OldValue, DbValue, EditValue, EditValue2, ViewValue, HrefValue = "", TooltipValue = "";
 		public string CssStyle = "", CssClass = "", CellCssStyle = "", CellCssClass = "", ViewCustomAttributes = "", EditCustomAttributes = "", CellStyles = "";
 		public cAttributes ViewAttrs = new cAttributes(), EditAttrs = new cAttributes(), CellAttrs = new cAttributes();
 		public cAdvancedSearch AdvancedSearch = new cAdvancedSearch();

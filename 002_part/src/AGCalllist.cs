@@ -1437,7 +1437,7 @@ public class AGCalllist : XTR7_CallcentermaskeCY, System.Web.SessionState.IRequi
 
             // A non-empty boolean search value becomes "1" only when it is exactly "1". Any other
             // text becomes "0". Empty values pass through unchanged.
-            if (Fld.FldDataType == XTR7_CallcentermaskeCY.cEWField.EW_DATATYPE_BOOLEAN) {
+            if (Fld.FldDataType == XTR7_CallcentermaskeCY.EW_DATATYPE_BOOLEAN) {
 
                 if (XTR7_CallcentermaskeCY.ew_NotEmpty(FldVal)) {
 
@@ -1445,7 +1445,7 @@ public class AGCalllist : XTR7_CallcentermaskeCY, System.Web.SessionState.IRequi
 
                 }
 
-            } else if (Fld.FldDataType == XTR7_CallcentermaskeCY.cEWField.EW_DATATYPE_DATE) {
+            } else if (Fld.FldDataType == XTR7_CallcentermaskeCY.EW_DATATYPE_DATE) {
 
                 // Non-empty date search values are converted from the field's display format to
                 // the stored date form.

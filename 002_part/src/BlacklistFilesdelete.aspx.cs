@@ -140,14 +140,14 @@ public class BlacklistFilesdelete :  XTR7_CallcentermaskeCY, IRequiresSessionSta
  	
  	public XTR7_CallcentermaskeCY.cBlacklistFiles BlacklistFiles
  	{
- 		get { return ((XTR7_CallcentermaskeCY.XTR7Page)ParentPage).BlacklistFiles; }
- 		set { ((XTR7_CallcentermaskeCY.XTR7Page)ParentPage).BlacklistFiles = value; }
+ 		get { return ParentPage.BlacklistFiles; }
+ 		set { ParentPage.BlacklistFiles = value; }
  	}
  
  	public XTR7_CallcentermaskeCY.cAdmins Admins
  	{
- 		get { return ((XTR7_CallcentermaskeCY.XTR7Page)ParentPage).Admins; }
- 		set { ((XTR7_CallcentermaskeCY.XTR7Page)ParentPage).Admins = value; }
+ 		get { return ParentPage.Admins; }
+ 		set { ParentPage.Admins = value; }
  	}
 
 	// Urls for export

@@ -676,7 +676,7 @@ public partial class BankHistorylist : XTR7_CallcentermaskeCY
         // Convert search value
         public string ConvertSearchValue(ref XTR7_CallcentermaskeCY.cField Fld, string FldVal)
         {
-            if (Fld.FldDataType == XTR7_CallcentermaskeCY.ewrpt_DataType.ewrpt_DT_BOOLEAN)
+            if (Fld.FldDataType == XTR7_CallcentermaskeCY.EW_DATATYPE_BOOLEAN)
             {
                 if (XTR7_CallcentermaskeCY.ew_NotEmpty(FldVal))
                 {
@@ -684,7 +684,7 @@ public partial class BankHistorylist : XTR7_CallcentermaskeCY
                     FldVal = (FldVal == "1") ? "1" : "0";
                 }
             }
-            else if (Fld.FldDataType == XTR7_CallcentermaskeCY.ewrpt_DataType.ewrpt_DT_DATE)
+            else if (Fld.FldDataType == XTR7_CallcentermaskeCY.EW_DATATYPE_DATE)
             {
                 if (XTR7_CallcentermaskeCY.ew_NotEmpty(FldVal))
                     FldVal = XTR7_CallcentermaskeCY.ew_UnFormatDateTime(FldVal, Fld.FldDateTimeFormat);
@@ -1214,7 +1214,7 @@ public partial class BankHistorylist : XTR7_CallcentermaskeCY
             BankHistory.BankHistoryAdmin.EditAttrs.Clear();
 
             // ROW_TYPE_VIEW
-            if (BankHistory.RowType == XTR7_CallcentermaskeCY.ewrpt_RowType.ewrpt_ROWTYPE_VIEW)
+            if (BankHistory.RowType == XTR7_CallcentermaskeCY.EW_ROWTYPE_VIEW)
             {
 
                 // BankHistoryCallcenter
@@ -1572,7 +1572,7 @@ public partial class BankHistorylist : XTR7_CallcentermaskeCY
 
                 // ROW_TYPE_SEARCH
             }
-            else if (BankHistory.RowType == XTR7_CallcentermaskeCY.ewrpt_RowType.ewrpt_ROWTYPE_SEARCH)
+            else if (BankHistory.RowType == XTR7_CallcentermaskeCY.EW_ROWTYPE_SEARCH)
             {
 
                 // BankHistoryCallcenter
@@ -1730,7 +1730,7 @@ public partial class BankHistorylist : XTR7_CallcentermaskeCY
                 BankHistory.BankHistoryAdmin.EditCustomAttributes = "";
             }
             // Row_Rendered runs for every row type except aggregate init.
-            if (BankHistory.RowType != XTR7_CallcentermaskeCY.ewrpt_RowType.ewrpt_ROWTYPE_AGGREGATEINIT)
+            if (BankHistory.RowType != XTR7_CallcentermaskeCY.EW_ROWTYPE_AGGREGATEINIT)
             { // Aggregate init not necessary as no values changed
                 BankHistory.Row_Rendered();
             }

@@ -633,10 +633,10 @@ public partial class CCAgentsCallslist : XTR7_CallcentermaskeCY {
           public string ConvertSearchValue(ref cField Fld, string FldVal) {
                // For boolean fields any non-empty value other than "1" is searched as "0". Empty
                // values pass through unchanged, so no condition is built for them.
-               if (Fld.FldDataType == XTR7_CallcentermaskeCY.ew_DataType.BOOLEAN) {
+               if (Fld.FldDataType == XTR7_CallcentermaskeCY.EW_DATATYPE_BOOLEAN) {
                     if (ew_NotEmpty(FldVal))
                          return (FldVal == "1") ? "1" : "0";
-               } else if (Fld.FldDataType == XTR7_CallcentermaskeCY.ew_DataType.DATE) {
+               } else if (Fld.FldDataType == XTR7_CallcentermaskeCY.EW_DATATYPE_DATE) {
                     // Dates are converted from the field's display format to the form the SQL
                     // builder expects. An empty date is left empty.
                     if (ew_NotEmpty(FldVal))
@@ -1108,7 +1108,7 @@ public partial class CCAgentsCallslist : XTR7_CallcentermaskeCY {
                // Totals grow on every render except the two summary row types. A row rendered
                // twice is therefore counted twice, and values that are not numeric are skipped
                // rather than counted as 0.
-               if (CCAgentsCalls.RowType != ew_RowType.AGGREGATEINIT && CCAgentsCalls.RowType != ew_RowType.AGGREGATE) { // Skip summary row
+               if (CCAgentsCalls.RowType != EW_ROWTYPE_AGGREGATEINIT && CCAgentsCalls.RowType != EW_ROWTYPE_AGGREGATE) { // Skip summary row
 
                     // Accumulate aggregate value
                     if (Microsoft.VisualBasic.Information.IsNumeric(CCAgentsCalls.TotalCalls.CurrentValue)) CCAgentsCalls.TotalCalls.Total += ew_ConvertToDouble(CCAgentsCalls.TotalCalls.CurrentValue); // Accumulate total
@@ -1126,7 +1126,7 @@ public partial class CCAgentsCallslist : XTR7_CallcentermaskeCY {
                     if (Microsoft.VisualBasic.Information.IsNumeric(CCAgentsCalls.WDR.CurrentValue)) CCAgentsCalls.WDR.Total += ew_ConvertToDouble(CCAgentsCalls.WDR.CurrentValue); // Accumulate total
                     if (Microsoft.VisualBasic.Information.IsNumeric(CCAgentsCalls.RLS.CurrentValue)) CCAgentsCalls.RLS.Total += ew_ConvertToDouble(CCAgentsCalls.RLS.CurrentValue); // Accumulate total
                }
-               if (CCAgentsCalls.RowType == ew_RowType.VIEW) { // View row
+               if (CCAgentsCalls.RowType == EW_ROWTYPE_VIEW) { // View row
 
                     // AdminsCallcenter
                     if(ew_NotEmpty(CCAgentsCalls.AdminsCallcenter.CurrentValue)) {
@@ -1427,7 +1427,7 @@ public partial class CCAgentsCallslist : XTR7_CallcentermaskeCY {
                     // AGCallCampaign
                     CCAgentsCalls.AGCallCampaign.HrefValue = "";
                     CCAgentsCalls.AGCallCampaign.TooltipValue = "";
-               } else if (CCAgentsCalls.RowType == ew_RowType.SEARCH) { // Search row
+               } else if (CCAgentsCalls.RowType == EW_ROWTYPE_SEARCH) { // Search row
 
                     // AdminsCallcenter
                     CCAgentsCalls.AdminsCallcenter.EditCustomAttributes = "";
@@ -1548,7 +1548,7 @@ public partial class CCAgentsCallslist : XTR7_CallcentermaskeCY {
 						((OrderedDictionary)alwrk[0]).Add("0", "");
 						((OrderedDictionary)alwrk[0]).Add("1", Language.Phrase("PleaseSelect"));
 						CCAgentsCalls.AGCallCampaign.EditValue = alwrk;
-               } else if (CCAgentsCalls.RowType == ew_RowType.AGGREGATEINIT) { // Initialize aggregate
+               } else if (CCAgentsCalls.RowType == EW_ROWTYPE_AGGREGATEINIT) { // Initialize aggregate
                     // Totals must be zeroed before the first data row renders. Otherwise they
                     // would carry over from an earlier list on the same object.
                     CCAgentsCalls.TotalCalls.Total = 0; // Initialize total
@@ -1565,7 +1565,7 @@ public partial class CCAgentsCallslist : XTR7_CallcentermaskeCY {
                     CCAgentsCalls.BankOK.Total = 0; // Initialize total
                     CCAgentsCalls.WDR.Total = 0; // Initialize total
                     CCAgentsCalls.RLS.Total = 0; // Initialize total
-               } else if (CCAgentsCalls.RowType == ew_RowType.AGGREGATE) { // Aggregate row
+               } else if (CCAgentsCalls.RowType == EW_ROWTYPE_AGGREGATE) { // Aggregate row
                     // The summary row shows the accumulated totals as its current values. It uses
                     // the same styles as the data rows, so its columns line up with them.
                     CCAgentsCalls.TotalCalls.CurrentValue = CCAgentsCalls.TotalCalls.Total;
@@ -1655,7 +1655,7 @@ public partial class CCAgentsCallslist : XTR7_CallcentermaskeCY {
                }
                // The initialising row is not shown, so Row_Rendered runs only for rows that are
                // output.
-               if(CCAgentsCalls.RowType != ew_RowType.AGGREGATEINIT) { // Not initial row
+               if(CCAgentsCalls.RowType != EW_ROWTYPE_AGGREGATEINIT) { // Not initial row
 
                     // Call Row Rendered event
                     CCAgentsCalls.Row_Rendered();

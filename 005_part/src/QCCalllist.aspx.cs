@@ -484,7 +484,7 @@ public partial class QCCalllist : XTR7_CallcentermaskeCY {
 					// Only the first row of the master result is used for the header.
 					RsMaster.Read();
 					QualityVorlagen.LoadListRowValues(ref RsMaster);
-					QualityVorlagen.RowType = ewCIRowType.CIROWTYPE_MASTER; // Master row
+					QualityVorlagen.RowType = EW_ROWTYPE_MASTER; // Master row
 					QualityVorlagen.RenderListRow();
 					RsMaster.Close();
 					RsMaster.Dispose();
@@ -503,7 +503,7 @@ public partial class QCCalllist : XTR7_CallcentermaskeCY {
 				} else {
 					RsMaster.Read();
 					QualityCall.LoadListRowValues(ref RsMaster);
-					QualityCall.RowType = ewCIRowType.CIROWTYPE_MASTER; // Master row
+					QualityCall.RowType = EW_ROWTYPE_MASTER; // Master row
 					QualityCall.RenderListRow();
 					RsMaster.Close();
 					RsMaster.Dispose();
@@ -522,7 +522,7 @@ public partial class QCCalllist : XTR7_CallcentermaskeCY {
 				} else {
 					RsMaster.Read();
 					Customers.LoadListRowValues(ref RsMaster);
-					Customers.RowType = ewCIRowType.CIROWTYPE_MASTER; // Master row
+					Customers.RowType = EW_ROWTYPE_MASTER; // Master row
 					Customers.RenderListRow();
 					RsMaster.Close();
 					RsMaster.Dispose();
@@ -679,10 +679,10 @@ public partial class QCCalllist : XTR7_CallcentermaskeCY {
 
 		// Convert search value
 		public string ConvertSearchValue(ref cField Fld, string FldVal) {
-			if (Fld.FldDataType == ewCIColumnType.CIType_BOOLEAN) {
+			if (Fld.FldDataType == EW_DATATYPE_BOOLEAN) {
 				// For a boolean field, any non-empty value other than "1" is searched as "0".
 				if (ew_NotEmpty(FldVal)) FldVal = (FldVal == "1") ? "1" : "0";
-			} else if (Fld.FldDataType == ewCIColumnType.CIType_DATE) {
+			} else if (Fld.FldDataType == EW_DATATYPE_DATE) {
 				// Dates are unformatted using the field's own display format.
 				if (ew_NotEmpty(FldVal)) FldVal = ew_UnFormatDateTime(FldVal, Fld.FldDateTimeFormat);
 			}
@@ -1180,7 +1180,7 @@ public partial class QCCalllist : XTR7_CallcentermaskeCY {
 			QCCall.QCCallAdmin.CellAttrs.Clear(); QCCall.QCCallAdmin.ViewAttrs.Clear(); QCCall.QCCallAdmin.EditAttrs.Clear();
 
 			// Cssclass, View
-			if (QCCall.RowType == ewCIRowType.CIROWTYPE_VIEW) {
+			if (QCCall.RowType == EW_ROWTYPE_VIEW) {
 
 				// QCCallCallcenter
 				if (ew_NotEmpty(QCCall.QCCallCallcenter.CurrentValue)) {
@@ -1583,7 +1583,7 @@ public partial class QCCalllist : XTR7_CallcentermaskeCY {
 				QCCall.QCCallAdmin.HrefValue = "";
 				QCCall.QCCallAdmin.TooltipValue = "";
 
-			} else if (QCCall.RowType == ewCIRowType.CIROWTYPE_SEARCH) { // Search row
+			} else if (QCCall.RowType == EW_ROWTYPE_SEARCH) { // Search row
 
 				// QCCallCallcenter
 				QCCall.QCCallCallcenter.EditCustomAttributes = "";
@@ -1772,7 +1772,7 @@ public partial class QCCalllist : XTR7_CallcentermaskeCY {
 			}
 
 			// Call Row Rendered event
-			if (QCCall.RowType != ewCIRowType.CIROWTYPE_AGGREGATEINIT)
+			if (QCCall.RowType != EW_ROWTYPE_AGGREGATEINIT)
 				QCCall.Row_Rendered();
 		}
 

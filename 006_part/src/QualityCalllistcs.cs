@@ -561,9 +561,9 @@ public partial class QualityCalllist
 		// Convert search value
 		public string ConvertSearchValue(ref cField Fld, string FldVal)
 		{
-			if (Fld.FldDataType == XTR7_CallcentermaskeCY.ewDataType.dtBoolean) {
+			if (Fld.FldDataType == XTR7_CallcentermaskeCY.EW_DATATYPE_BOOLEAN) {
 				if (ew_NotEmpty(FldVal)) FldVal = (FldVal == "1") ? "1" : "0";
-			} else if (Fld.FldDataType == XTR7_CallcentermaskeCY.ewDataType.dtDate) {
+			} else if (Fld.FldDataType == XTR7_CallcentermaskeCY.EW_DATATYPE_DATE) {
 				if (ew_NotEmpty(FldVal)) FldVal = ew_UnFormatDateTime(FldVal, Fld.FldDateTimeFormat);
 			}
 			return FldVal;
@@ -1121,7 +1121,7 @@ public partial class QualityCalllist
 			//  Render view codes
 			//
 
-			if (QualityCall.RowType == ewRowType.rtView) {
+			if (QualityCall.RowType == EW_ROWTYPE_VIEW) {
 
 				// CallType
 				if (ew_NotEmpty(QualityCall.CustomersCallType.CurrentValue)) {
@@ -1520,7 +1520,7 @@ public partial class QualityCalllist
 					QualityCall.CustomersLastname.HrefValue = "";
 				}
 				QualityCall.CustomersLastname.TooltipValue = "";
-			} else if (QualityCall.RowType == ewRowType.rtSearch) {
+			} else if (QualityCall.RowType == EW_ROWTYPE_SEARCH) {
 
 				// CallType
 				QualityCall.CustomersCallType.EditCustomAttributes = "";
@@ -1695,7 +1695,7 @@ public partial class QualityCalllist
 				QualityCall.CustomersLastname.EditCustomAttributes = "";
 				QualityCall.CustomersLastname.EditValue = ew_HtmlEncode(QualityCall.CustomersLastname.AdvancedSearch.SearchValue);
 			}
-			if (QualityCall.RowType != XTR7_CallcentermaskeCY.ewRowType.rtAggregateInit) QualityCall.Row_Rendered(); // Render row
+			if (QualityCall.RowType != XTR7_CallcentermaskeCY.EW_ROWTYPE_AGGREGATEINIT) QualityCall.Row_Rendered(); // Render row
 		}
 
 		// Validate search
