@@ -39,5 +39,31 @@ public partial class XTR7_CallcentermaskeCY
 			KeyFields.Add(AdminsID);
 			UserIDField = AdminsID;
 		}
+
+		// Master/detail with Callcenters: templates whose @...@ placeholders the pages fill in with the key
+		public string SqlMasterFilter_Callcenters { get { return "[CallcentersID] = '@CallcentersID@'"; } }
+		public string SqlDetailFilter_Callcenters { get { return "[AdminsCallcenter] = '@AdminsCallcenter@'"; } }
+
+		// User ID filter of the master table, so that a user opens only his own master rows
+		public string AddMasterUserIDFilter(string filter, string masterTable) {
+			if (masterTable == "Callcenters") return new cCallcenters(Page).AddUserIDFilter(filter);
+			return filter;
+		}
+
+		// Users that may be the parent of user userId: the current user and his own users (not userId itself);
+		// a user's own row keeps its parent
+		public string AddParentUserIDFilter(string filter, object userId) {
+			cAdvancedSecurity sec = (Page != null && Page.Security != null) ? Page.Security : new cAdvancedSecurity(Page);
+			if (!sec.IsLoggedIn() || sec.IsAdmin()) return filter;
+			int id = ew_ConvertToInt(sec.CurrentUserID);
+			string wrk;
+			if (ew_NotEmpty(userId) && ew_ConvertToInt(userId) == id) {
+				wrk = ew_NotEmpty(CurrentParentUserID()) ? "[AdminsID] = " + ew_ConvertToInt(CurrentParentUserID()) : "0=1";
+			} else {
+				wrk = "[AdminsID] = " + id + " OR [AdminsParentID] = " + id;
+				if (ew_NotEmpty(userId)) wrk = "(" + wrk + ") AND [AdminsID] <> " + ew_ConvertToInt(userId);
+			}
+			return ew_AddWhere(filter, wrk);
+		}
 	}
 }

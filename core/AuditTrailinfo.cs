@@ -22,5 +22,12 @@ public partial class XTR7_CallcentermaskeCY
 			xNewValue = AddField("xNewValue", EW_DATATYPE_MEMO, -1);
 			KeyFields.Add(xId);
 		}
+
+		// Deletes all entries, for a user that may delete them
+		public void DeleteLogs() {
+			cAdvancedSecurity sec = Page.Security;
+			if (sec == null || (sec.GetPermission(TableVar) & EW_ALLOW_DELETE) == 0) return;
+			Page.Conn.Execute("DELETE FROM [AuditTrail]");
+		}
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Data.Odbc;
 
 public partial class XTR7_CallcentermaskeCY
 {
@@ -25,6 +26,45 @@ public partial class XTR7_CallcentermaskeCY
 			CallcentersAccount = AddField("CallcentersAccount", EW_DATATYPE_STRING, -1);
 			CallcentersDate = AddField("CallcentersDate", EW_DATATYPE_DATE, 7);
 			KeyFields.Add(CallcentersID);
+			UserIDField = CallcentersAdmin;
+		}
+
+		// Values of the row that the reader stands on (the master row of a detail list)
+		public void LoadListRowValues(ref OdbcDataReader rs) {
+			bool row = rs != null && !rs.IsClosed && rs.HasRows;
+			foreach (cField f in Fields) {
+				f.CurrentValue = row ? rs[f.FldName] : DBNull.Value;
+				f.DbValue = f.CurrentValue;
+			}
+		}
+
+		// View values of the master row
+		public void RenderListRow() {
+			Row_Rendering();
+			CallcentersID.ViewValue = CallcentersID.CurrentValue;
+			CallcentersName.ViewValue = Convert.ToString(CallcentersName.CurrentValue).ToUpper();
+			CallcentersCode.ViewValue = Convert.ToString(CallcentersCode.CurrentValue).ToUpper();
+			CallcentersActive.ViewValue = ew_ConvertToBool(CallcentersActive.CurrentValue) ? "+" : "-";
+			CallcentersParentID.ViewValue = Lookup("SELECT [CallcentersName] FROM [Callcenters] WHERE [CallcentersID] = ?", CallcentersParentID.CurrentValue).ToUpper();
+			CallcentersAdmin.ViewValue = Lookup("SELECT [AdminsName] FROM [Admins] WHERE [AdminsID] = ?", CallcentersAdmin.CurrentValue).ToUpper();
+			CallcentersPerson.ViewValue = Convert.ToString(CallcentersPerson.CurrentValue).ToUpper();
+			CallcentersPhone.ViewValue = Convert.ToString(CallcentersPhone.CurrentValue).Trim();
+			CallcentersEmail.ViewValue = Convert.ToString(CallcentersEmail.CurrentValue).ToLower();
+			CallcentersAddress.ViewValue = Convert.ToString(CallcentersAddress.CurrentValue).Trim();
+			CallcentersBank.ViewValue = Convert.ToString(CallcentersBank.CurrentValue).ToUpper();
+			CallcentersBankCode.ViewValue = Convert.ToString(CallcentersBankCode.CurrentValue).Trim();
+			CallcentersAccount.ViewValue = Convert.ToString(CallcentersAccount.CurrentValue).Trim();
+			CallcentersDate.ViewValue = ew_FormatDateTime(CallcentersDate.CurrentValue, 7);
+			Row_Rendered();
+		}
+
+		// Name of a referenced row, or the ID itself when there is none
+		string Lookup(string sql, object id) {
+			if (ew_Empty(id) || Page == null || Page.Conn == null) return Convert.ToString(id);
+			OdbcCommand cmd = Page.Conn.GetCommand(sql);
+			cmd.Parameters.AddWithValue("id", ew_ConvertToInt(id));
+			object v = cmd.ExecuteScalar();
+			return (v == null || Convert.IsDBNull(v)) ? Convert.ToString(id) : Convert.ToString(v);
 		}
 	}
 }

@@ -14,5 +14,9 @@ public partial class XTR7_CallcentermaskeCY
 			UserLevelName = AddField("UserLevelName", EW_DATATYPE_STRING, -1);
 			KeyFields.Add(UserLevelID);
 		}
+
+		// Key of the row in inline edit, kept in the session
+		public string GetKey(string fld) { return Convert.ToString(ew_Session[EW_PROJECT_NAME + "_" + TableVar + "_Key_" + fld]); }
+		public void SetKey(string fld, object value) { ew_Session[EW_PROJECT_NAME + "_" + TableVar + "_Key_" + fld] = Convert.ToString(value); }
 	}
 }

@@ -34,7 +34,9 @@ public partial class XTR7_CallcentermaskeCY
 		public int FldDataType, FldDateTimeFormat;
 		public bool FldIsVirtual;
 		public bool Visible = true;
-		public object CurrentValue, OldValue, DbValue, EditValue, EditValue2, ViewValue, HrefValue = "", TooltipValue = "";
+		public object CurrentValue, OldValue, DbValue, EditValue, EditValue2, ViewValue, HrefValue = "", HrefValue2 = "", TooltipValue = "";
+		public double Total; // sum of a report column
+		public int Count;
 		public string CssStyle = "", CssClass = "", CellCssStyle = "", CellCssClass = "", ViewCustomAttributes = "", EditCustomAttributes = "", CellStyles = "";
 		public cAttributes ViewAttrs = new cAttributes(), EditAttrs = new cAttributes(), CellAttrs = new cAttributes();
 		public cAdvancedSearch AdvancedSearch = new cAdvancedSearch();
@@ -119,7 +121,7 @@ public partial class XTR7_CallcentermaskeCY
 		public bool UseTokenInUrl = false;
 		public string Export = "";
 		public bool ExportAll = true, ExportOriginalValue = false, SendEmail, EventCancelled;
-		public string CancelMessage = "", CurrentAction = "", CurrentFilter = "", MasterFilter = "", DetailFilter = "", SearchWhere = "";
+		public string CancelMessage = "", CurrentAction = "", CurrentFilter = "";
 		public string CssClass = "", CssStyle = "", RowStyles = "";
 		public cAttributes RowAttrs = new cAttributes();
 		public int RowType, RowCnt;
@@ -149,6 +151,9 @@ public partial class XTR7_CallcentermaskeCY
 		string Session(string name) { return EW_PROJECT_NAME + "_" + TableVar + "_" + name; }
 		public string SessionWhere { get { return Convert.ToString(ew_Session[Session("Where")]); } set { ew_Session[Session("Where")] = value; } }
 		public string SessionOrderBy { get { return Convert.ToString(ew_Session[Session("OrderBy")]); } set { ew_Session[Session("OrderBy")] = value; } }
+		public string MasterFilter { get { return Convert.ToString(ew_Session[Session("MasterFilter")]); } set { ew_Session[Session("MasterFilter")] = value; } }
+		public string DetailFilter { get { return Convert.ToString(ew_Session[Session("DetailFilter")]); } set { ew_Session[Session("DetailFilter")] = value; } }
+		public string SearchWhere { get { return Convert.ToString(ew_Session[Session("SearchWhere")]); } set { ew_Session[Session("SearchWhere")] = value; } }
 		public string CurrentMasterTable { get { return Convert.ToString(ew_Session[Session("MasterTable")]); } set { ew_Session[Session("MasterTable")] = value; } }
 		public int RecordsPerPage { get { return ew_ConvertToInt(ew_Session[Session(EW_TABLE_REC_PER_PAGE)]); } set { ew_Session[Session(EW_TABLE_REC_PER_PAGE)] = value; } }
 		public int StartRecordNumber { get { return ew_ConvertToInt(ew_Session[Session(EW_TABLE_START_REC)]); } set { ew_Session[Session(EW_TABLE_START_REC)] = value; } }
@@ -224,9 +229,13 @@ public partial class XTR7_CallcentermaskeCY
 				return "SELECT COUNT(*) FROM (" + BuildSql(SqlSelect + TableFrom, where, "") + ") CountTable";
 			}
 		}
+		// Rows of the filter, or null when there are none
 		public OdbcDataReader LoadRs(string filter) {
 			CurrentFilter = filter;
-			return Page.Conn.GetDataReader(SQL);
+			OdbcDataReader dr = Page.Conn.GetDataReader(SQL);
+			if (dr.HasRows) return dr;
+			dr.Close();
+			return null;
 		}
 
 		// Sort by a field: a click toggles the order, other fields are cleared

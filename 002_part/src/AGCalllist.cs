@@ -2606,7 +2606,7 @@ public class AGCalllist : XTR7_CallcentermaskeCY, System.Web.SessionState.IRequi
 
                         odwrk = (OrderedDictionary)RsWrk[iwrk];
 
-                        AGCall.AGCallProduct.ViewValue = AGCall.AGCallProduct.ViewValue + odwrk["ProductsName"];
+                        AGCall.AGCallProduct.ViewValue = AGCall.AGCallProduct.ViewValue + "" + odwrk["ProductsName"];
 
                         AGCall.AGCallProduct.ViewValue += XTR7_CallcentermaskeCY.ew_ValueSeparator(iwrk) + odwrk["ProductsPrice"];
 

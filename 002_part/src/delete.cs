@@ -858,7 +858,7 @@ public class cAddressPool_delete : XTR7Page, IDisposable
 				AddressPool.CustomersProduct.ViewValue = "";
 				for (int i = 0;i < RsWrk.Count;i++) {
 					odwrk = (OrderedDictionary)RsWrk[i];
-					AddressPool.CustomersProduct.ViewValue += odwrk["ProductsName"];
+					AddressPool.CustomersProduct.ViewValue += "" + odwrk["ProductsName"];
 	                if (i < RsWrk.Count - 1)
 						AddressPool.CustomersProduct.ViewValue += ew_ViewOptionSeparator(i);
 				}

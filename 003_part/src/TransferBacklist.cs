@@ -1398,7 +1398,7 @@ public class TransferBacklist : XTR7_CallcentermaskeCY
                     TransferBack.CustomersProduct.ViewValue = "";
                     for (int iwrk = 0; iwrk <= RsWrk.Count - 1; iwrk++) {
                         odwrk = (OrderedDictionary)RsWrk[iwrk];
-                        TransferBack.CustomersProduct.ViewValue += odwrk["ProductsName"];
+                        TransferBack.CustomersProduct.ViewValue += "" + odwrk["ProductsName"];
                         if (iwrk < RsWrk.Count - 1)
                             TransferBack.CustomersProduct.ViewValue += ew_ViewOptionSeparator(iwrk);
                     }

@@ -1079,7 +1079,7 @@ public partial class QualityCalledit : XTR7_CallcentermaskeCY {
                     for (int iwrk = 0; iwrk < RsWrk.Count; iwrk++)
                     {
                         odwrk = (System.Collections.Specialized.OrderedDictionary)RsWrk[iwrk];
-                        QualityCall.CustomersProduct.ViewValue = QualityCall.CustomersProduct.ViewValue + odwrk["ProductsName"];
+                        QualityCall.CustomersProduct.ViewValue = QualityCall.CustomersProduct.ViewValue + "" + odwrk["ProductsName"];
                         QualityCall.CustomersProduct.ViewValue = QualityCall.CustomersProduct.ViewValue + ew_ValueSeparator(iwrk) + odwrk["ProductsPrice"];
                         if (iwrk < RsWrk.Count - 1)
                             QualityCall.CustomersProduct.ViewValue = QualityCall.CustomersProduct.ViewValue + ew_ViewOptionSeparator(iwrk);

@@ -1267,7 +1267,7 @@ public partial class QualityVorlagenedit: XTR7_CallcentermaskeCY, System.Web.Ses
                         odwrk = (OrderedDictionary)RsWrk[wrkId];
                         // Each product is shown as name, value separator, price. Separators go
                         // only between products, not after the last one.
-                        this.QualityVorlagen.CustomersProduct.ViewValue += odwrk["ProductsName"];
+                        this.QualityVorlagen.CustomersProduct.ViewValue += "" + odwrk["ProductsName"];
                         this.QualityVorlagen.CustomersProduct.ViewValue += ew_ValueSeparator(wrkId) + odwrk["ProductsPrice"];
                         if (wrkId < RsWrk.Count - 1)
                             this.QualityVorlagen.CustomersProduct.ViewValue += ew_ViewOptionSeparator(wrkId);

@@ -1584,7 +1584,7 @@ CustomersExport_list.WriteAuditTrailDummy("Browse");
                         CustomersExport.CustomersProduct.ViewValue = "";
                         for(int wrkcnt = 0; wrkcnt < RsWrk.Count; wrkcnt++){
                             odwrk = (OrderedDictionary)RsWrk[wrkcnt];
-                            CustomersExport.CustomersProduct.ViewValue = CustomersExport.CustomersProduct.ViewValue + odwrk["ProductsName"];
+                            CustomersExport.CustomersProduct.ViewValue = CustomersExport.CustomersProduct.ViewValue + "" + odwrk["ProductsName"];
                             if (wrkcnt < (RsWrk.Count - 1)) CustomersExport.CustomersProduct.ViewValue = CustomersExport.CustomersProduct.ViewValue + ew_ViewOptionSeparator(wrkcnt);
                         }
                     } else {
