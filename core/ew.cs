@@ -186,7 +186,7 @@ public partial class XTR7_CallcentermaskeCY : System.Web.UI.Page
 
 	// Audit trail
 	public static void ew_WriteAuditTrailOnLogInOut(string action, string user) {
-		ew_WriteAuditTrail("log", DateTime.Now, ew_CurrentPage(), user, action, ew_CurrentUserIP(), "", "", "", "");
+		ew_WriteAuditTrail("log", DateTime.Now, ew_CurrentPage(), user, action, "", ew_CurrentUserIP(), "", "", "");
 	}
 	public static void ew_WriteAuditTrail(string pfx, object dt, string script, string user, string action, string table, string field, object keyvalue, object oldvalue, object newvalue) {
 		using (cConnection c = new cConnection()) {

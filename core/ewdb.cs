@@ -55,9 +55,8 @@ public partial class XTR7_CallcentermaskeCY
 
 		public object GetLastInsertId() { return ExecuteScalar("SELECT LAST_INSERT_ID()"); }
 
-		// Row as a dictionary of column name to value, or null
+		// Current row of the reader as a dictionary of column name to value
 		public OrderedDictionary GetRow(ref OdbcDataReader dr) {
-			if (!dr.Read()) return null;
 			OrderedDictionary row = new OrderedDictionary(StringComparer.OrdinalIgnoreCase);
 			for (int i = 0; i < dr.FieldCount; i++)
 				row[dr.GetName(i)] = dr.GetValue(i);
@@ -66,7 +65,7 @@ public partial class XTR7_CallcentermaskeCY
 
 		public OrderedDictionary GetRow(string sql) {
 			OdbcDataReader dr = GetDataReader(sql);
-			try { return GetRow(ref dr); } finally { dr.Close(); }
+			try { return dr.Read() ? GetRow(ref dr) : null; } finally { dr.Close(); }
 		}
 
 		// All rows; each holds its values by position ("0", "1", ...), then by column name

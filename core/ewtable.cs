@@ -34,7 +34,7 @@ public partial class XTR7_CallcentermaskeCY
 		public int FldDataType, FldDateTimeFormat;
 		public bool FldIsVirtual;
 		public bool Visible = true;
-		public object CurrentValue, OldValue, DbValue, EditValue, EditValue2, ViewValue, HrefValue = "", HrefValue2 = "", TooltipValue = "";
+		public object CurrentValue, OldValue, EditValue, EditValue2, ViewValue, HrefValue = "", HrefValue2 = "", TooltipValue = "";
 		public double Total; // sum of a report column
 		public int Count;
 		public string CssStyle = "", CssClass = "", CellCssStyle = "", CellCssClass = "", ViewCustomAttributes = "", EditCustomAttributes = "", CellStyles = "";
@@ -67,6 +67,13 @@ public partial class XTR7_CallcentermaskeCY
 			}
 		}
 		public string ExportCaption { get { return FldCaption; } }
+
+		// Value read from the database; it becomes the current value
+		private object m_DbValue;
+		public object DbValue {
+			get { return m_DbValue; }
+			set { m_DbValue = value; CurrentValue = value; }
+		}
 
 		public string FormValue {
 			get { return m_FormValue; }
