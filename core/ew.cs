@@ -48,7 +48,12 @@ public partial class XTR7_CallcentermaskeCY : System.Web.UI.Page
 	public void Page_Loading() { }
 	public void Page_Unloaded() { }
 
-	public bool AllowList(string TableName) { return new cAdvancedSecurity(null).AllowList(TableName); }
+	// Rights of the signed-in user, loaded once a request
+	private cAdvancedSecurity m_Security;
+	public bool AllowList(string TableName) {
+		if (m_Security == null) m_Security = new cAdvancedSecurity(null);
+		return m_Security.AllowList(TableName);
+	}
 
 	public static void GetTableNames(ref string[] names) { names = (string[])EW_USER_LEVEL_TABLE_NAME.Clone(); }
 	public static void GetTableCaptions(ref string[] captions) { captions = new string[0]; }
