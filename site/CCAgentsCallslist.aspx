@@ -4,6 +4,7 @@
 <asp:Content ContentPlaceHolderID="Content" runat="server">
 <% var p = CCAgentsCalls_list; var t = p.CCAgentsCalls; string x = t.Export;
 var cols = new[] { t.AdminsCallcenter, t.AdminsName, t.TotalCalls, t.OKCalls, t.NECalls, t.KICalls, t.FNCalls, t.WVCalls, t.QCOK, t.QCNE, t.QCST, t.QCWV, t.QCEV, t.BankOK, t.WDR, t.RLS, t.AdminsParentID };
+var sums = new[] { t.TotalCalls, t.OKCalls, t.NECalls, t.KICalls, t.FNCalls, t.WVCalls, t.QCOK, t.QCNE, t.QCST, t.QCWV, t.QCEV, t.BankOK, t.WDR, t.RLS };
 if (x == "csv" || x == "excel" || x == "word" || x == "html" || x == "xml") {
 	Response.Clear();
 	if (x == "excel" || x == "word" || x == "csv") Response.BinaryWrite(new byte[] { 0xEF, 0xBB, 0xBF });
@@ -63,8 +64,8 @@ if (x == "csv" || x == "excel" || x == "word" || x == "html" || x == "xml") {
 <% foreach (var f in cols) { %><td><%= f.ViewValue %></td><% } %>
 </tr>
 <% } if (rs != null) rs.Close(); t.RowType = XTR7_CallcentermaskeCY.EW_ROWTYPE_AGGREGATE; p.RenderRow(); %>
-<tr class="ewTableFooter"><td><%= p.Language.Phrase("Total") %></td><td></td>
-<% for (int i = 2; i < cols.Length - 1; i++) { %><td><%= cols[i].ViewValue %></td><% } %><td></td>
+<tr class="ewTableFooter"><%= p.ListOptions.Render("body", true) %>
+<% foreach (var f in cols) { %><td><%= f == cols[0] ? p.Language.Phrase("Total") : System.Array.IndexOf(sums, f) >= 0 ? f.ViewValue : "" %></td><% } %>
 </tr>
 </table>
 <%= new XTR7_CallcentermaskeCY.cNumericPager(p.lStartRec, p.lDisplayRecs, p.lTotalRecs, p.lRecRange).Render("CCAgentsCallslist.aspx") %>

@@ -1,0 +1,69 @@
+<%@ Page Language="C#" MasterPageFile="MasterPage.master" Inherits="QCAgentCallslist" %>
+<%@ Import Namespace="System.Data.Odbc" %>
+<%@ Import Namespace="System.Collections.Specialized" %>
+<asp:Content ContentPlaceHolderID="Content" runat="server">
+<% var p = QCAgentCalls_list; var t = p.QCAgentCalls; string x = t.Export;
+var cols = new[] { t.AdminsCallcenter, t.AdminsName, t.WaitingQC, t.TotalCalls, t.OKCalls, t.NECalls, t.STCalls, t.WVCalls, t.EVCalls, t.AdminsParentID };
+var sums = new[] { t.TotalCalls, t.OKCalls, t.NECalls, t.STCalls, t.WVCalls, t.EVCalls };
+if (x == "csv" || x == "excel" || x == "word" || x == "html" || x == "xml") {
+	Response.Clear();
+	if (x == "excel" || x == "word" || x == "csv") Response.BinaryWrite(new byte[] { 0xEF, 0xBB, 0xBF });
+	if (x == "excel" || x == "word" || x == "html") Response.Write("<meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\">");
+	if (x == "excel") { Response.ContentType = "application/vnd.ms-excel;charset=utf-8"; Response.AddHeader("Content-Disposition", "attachment; filename=" + gsExportFile + ".xls"); }
+	if (x == "word") { Response.ContentType = "application/vnd.ms-word;charset=utf-8"; Response.AddHeader("Content-Disposition", "attachment; filename=" + gsExportFile + ".doc"); }
+	if (x == "csv") { Response.ContentType = "application/csv;charset=utf-8"; Response.AddHeader("Content-Disposition", "attachment; filename=" + gsExportFile + ".csv"); }
+	OdbcDataReader ers = p.LoadRecordset();
+	var xml = new XTR7_CallcentermaskeCY.cXMLDocument();
+	string line = "";
+	if (x != "xml") {
+		Response.Write(XTR7_CallcentermaskeCY.ew_ExportHeader(x));
+		foreach (var f in cols) XTR7_CallcentermaskeCY.ew_ExportAddValue(ref line, f.ExportCaption, x, "");
+		Response.Write(XTR7_CallcentermaskeCY.ew_ExportLine(line, x, ""));
+	}
+	while (ers != null && ers.Read()) {
+		p.LoadRowValues(ref ers); t.RowType = XTR7_CallcentermaskeCY.EW_ROWTYPE_VIEW; p.RenderRow();
+		line = "";
+		if (x == "xml") xml.AddRow();
+		foreach (var f in cols) {
+			if (x == "xml") xml.AddField(f.FldName, f.ExportValue(x, t.ExportOriginalValue));
+			else XTR7_CallcentermaskeCY.ew_ExportAddValue(ref line, f.ExportValue(x, t.ExportOriginalValue), x, "");
+		}
+		if (x != "xml") Response.Write(XTR7_CallcentermaskeCY.ew_ExportLine(line, x, ""));
+	}
+	if (ers != null) ers.Close();
+	if (x == "xml") xml.Output(); else Response.Write(XTR7_CallcentermaskeCY.ew_ExportFooter(x));
+	XTR7_CallcentermaskeCY.ew_End();
+} %>
+<h2><%= p.Language.TablePhrase("QCAgentCalls", "TblCaption") %></h2>
+<% p.ShowMessage(); %>
+<% if (p.Security.CanSearch) { p.LoadAdvancedSearch(); t.RowType = XTR7_CallcentermaskeCY.EW_ROWTYPE_SEARCH; p.RenderRow(); %>
+<form name="fQCAgentCallslistsrch" action="QCAgentCallslist.aspx" method="get">
+<table class="ewSearch">
+<tr><td><%= t.AdminsCallcenter.FldCaption %></td><td><input type="hidden" name="z_AdminsCallcenter" value="=" /><select name="x_AdminsCallcenter">
+<% foreach (OrderedDictionary o in (System.Collections.ArrayList)t.AdminsCallcenter.EditValue) { %><option value="<%= XTR7_CallcentermaskeCY.ew_HtmlEncode(o[0]) %>"<%= XTR7_CallcentermaskeCY.ew_SameStr(o[0], t.AdminsCallcenter.AdvancedSearch.SearchValue) ? " selected=\"selected\"" : "" %>><%= o[1] %></option><% } %>
+</select></td></tr>
+<tr><td><%= t.QCCallDate.FldCaption %></td><td><input type="hidden" name="z_QCCallDate" value="BETWEEN" /><input type="text" name="x_QCCallDate" value="<%= t.QCCallDate.EditValue %>" /> - <input type="text" name="y_QCCallDate" value="<%= t.QCCallDate.EditValue2 %>" /></td></tr>
+</table>
+<input type="submit" value="<%= p.Language.Phrase("SearchBtn") %>" /> <a href="QCAgentCallslist.aspx?cmd=reset"><%= p.Language.Phrase("ShowAll") %></a>
+</form>
+<% } %>
+<p><a href="<%= p.ExportHtmlUrl %>"><%= p.Language.Phrase("ExportToHtml") %></a> <a href="<%= p.ExportExcelUrl %>"><%= p.Language.Phrase("ExportToExcel") %></a> <a href="<%= p.ExportWordUrl %>"><%= p.Language.Phrase("ExportToWord") %></a> <a href="<%= p.ExportXmlUrl %>"><%= p.Language.Phrase("ExportToXml") %></a> <a href="<%= p.ExportCsvUrl %>"><%= p.Language.Phrase("ExportToCsv") %></a></p>
+<% OdbcDataReader rs = p.LoadRecordset(); p.SetUpStartRec(); t.RowType = XTR7_CallcentermaskeCY.EW_ROWTYPE_AGGREGATEINIT; p.RenderRow(); %>
+<table class="ewTable">
+<tr class="ewTableHeader"><%= p.ListOptions.Render("header", true) %>
+<% foreach (var f in cols) { %><th><a href="QCAgentCallslist.aspx?order=<%= f.FldName %>"><%= f.FldCaption %></a></th><% } %>
+</tr>
+<% for (int n = 1; rs != null && rs.Read(); n++) {
+	if (n < p.lStartRec) continue;
+	if (p.lDisplayRecs > 0 && n >= p.lStartRec + p.lDisplayRecs) break;
+	p.lRowCnt++; p.LoadRowValues(ref rs); t.RowType = XTR7_CallcentermaskeCY.EW_ROWTYPE_VIEW; p.RenderRow(); p.RenderListOptions(); %>
+<tr><%= p.ListOptions.Render("body", true) %>
+<% foreach (var f in cols) { %><td><%= f.ViewValue %></td><% } %>
+</tr>
+<% } if (rs != null) rs.Close(); t.RowType = XTR7_CallcentermaskeCY.EW_ROWTYPE_AGGREGATE; p.RenderRow(); %>
+<tr class="ewTableFooter"><%= p.ListOptions.Render("body", true) %>
+<% foreach (var f in cols) { %><td><%= f == cols[0] ? p.Language.Phrase("Total") : System.Array.IndexOf(sums, f) >= 0 ? f.ViewValue : "" %></td><% } %>
+</tr>
+</table>
+<%= new XTR7_CallcentermaskeCY.cNumericPager(p.lStartRec, p.lDisplayRecs, p.lTotalRecs, p.lRecRange).Render("QCAgentCallslist.aspx") %>
+</asp:Content>
