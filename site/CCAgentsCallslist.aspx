@@ -36,6 +36,7 @@ if (x == "csv" || x == "excel" || x == "word" || x == "html" || x == "xml") {
 } %>
 <h2><%= p.Language.TablePhrase("CCAgentsCalls", "TblCaption") %></h2>
 <% p.ShowMessage(); %>
+<% if (XTR7_CallcentermaskeCY.CurrentUserLevel() == -1) { %><p><a href="CCAgentsCallslist.aspx?cmd=close"><%= p.Language.TablePhrase("CCAgentsCalls", "CloseAll") %></a></p><% } %>
 <% if (p.Security.CanSearch) { p.LoadAdvancedSearch(); t.RowType = XTR7_CallcentermaskeCY.EW_ROWTYPE_SEARCH; p.RenderRow(); %>
 <form name="fCCAgentsCallslistsrch" action="CCAgentsCallslist.aspx" method="get">
 <table class="ewSearch">
