@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Specialized;
 
 public partial class XTR7_CallcentermaskeCY
 {
@@ -21,5 +22,15 @@ public partial class XTR7_CallcentermaskeCY
 			KeyFields.Add(ExcelFilesID);
 			UserIDField = ExcelFilesAdmin;
 		}
+
+		// The uploaded file is kept in the row as well, for the content view
+		public override bool Row_Inserting(ref OrderedDictionary rsnew) {
+			if (ExcelFilesName.Upload.Value is byte[]) {
+				rsnew["ExcelFilesContent"] = ExcelFilesName.Upload.Value;
+				rsnew["ExcelFilesType"] = ExcelFilesName.Upload.ContentType;
+			}
+			return true;
+		}
+		public override bool Row_Updating(OrderedDictionary rsold, ref OrderedDictionary rsnew) { return Row_Inserting(ref rsnew); }
 	}
 }

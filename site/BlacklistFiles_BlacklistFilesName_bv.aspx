@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="BlacklistFiles_BlacklistFilesName_bv" %>
