@@ -254,7 +254,7 @@ public class BlacklistFiles_BlacklistFilesName_bv : XTR7_CallcentermaskeCY, IReq
 				HttpContext.Current.Response.ContentType = "image/bmp";
 				if (ew_NotEmpty(rs["BlacklistFilesName"]))
 					HttpContext.Current.Response.AddHeader("Content-Disposition", "attachment; filename=\"" + Convert.ToString(rs["BlacklistFilesName"]) + "\"");
-				byte[] filebytes = (byte[])rs["BlacklistFilesName"];
+				byte[] filebytes = System.IO.File.ReadAllBytes(ew_UploadPathEx(true, BlacklistFiles.BlacklistFilesName.UploadPath) + Convert.ToString(rs["BlacklistFilesName"]));
 				if (resizethumb)
 					ew_ResizeBinary(ref filebytes, ref newwidth, ref newheight, intInterpolationMode);
 				HttpContext.Current.Response.BinaryWrite(filebytes);
