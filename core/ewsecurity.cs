@@ -27,11 +27,12 @@ public partial class XTR7_CallcentermaskeCY
 		public object CurrentUserID { get { return XTR7_CallcentermaskeCY.CurrentUserID(); } }
 		public int CurrentUserLevel { get { return XTR7_CallcentermaskeCY.CurrentUserLevel(); } }
 
-		// Last page asked for before the sign-in
+		// Last page asked for before the sign-in; a signed-in user sent away has none, so the
+		// sign-in page sends it home instead of back
 		public string LastUrl { get { return ew_Cookie["lasturl"]; } }
 		public void SaveLastUrl() {
 			string url = ew_CurrentUrl();
-			if (ew_GetPageName(url).ToLower() == "login.aspx") url = "";
+			if (IsLoggedIn() || ew_GetPageName(url).ToLower() == "login.aspx") url = "";
 			ew_Cookie["lasturl"] = url;
 		}
 

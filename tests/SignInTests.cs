@@ -25,6 +25,7 @@ public class SignInTests
         var r = await PostLogin(site, "admin", "master");
         // default.aspx sends a user who may see every list on to the first of them
         Assert.EndsWith("/CCAgentsCallslist.aspx", Site.FinalUrl(r));
+        Assert.Matches("href=[\"']logout\\.aspx", await r.Content.ReadAsStringAsync());
         Assert.Equal("1", Db.Scalar("SELECT COUNT(*) > 0 FROM AuditTrail WHERE xUser = 'admin' AND xAction = 'login'"));
     }
 
