@@ -245,9 +245,11 @@ public partial class XTR7_CallcentermaskeCY
 			return null;
 		}
 
-		// Sort by a field: a click toggles the order, other fields are cleared
+		// Sort by a field: a click toggles the order once per request (the lists set up the sort twice), other fields are cleared
+		private bool m_SortUpdated;
 		public void UpdateSort(cField fld) {
-			if (CurrentOrder != fld.FldName) return;
+			if (CurrentOrder != fld.FldName || m_SortUpdated) return;
+			m_SortUpdated = true;
 			string sort = (CurrentOrderType != "") ? CurrentOrderType : (fld.Sort == "ASC" ? "DESC" : "ASC");
 			foreach (cField f in Fields) f.Sort = "";
 			fld.Sort = sort;
