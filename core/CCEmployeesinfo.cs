@@ -30,7 +30,7 @@ public partial class XTR7_CallcentermaskeCY
 			AdminsBankCode = AddField("AdminsBankCode", EW_DATATYPE_STRING, -1);
 			AdminsAccount = AddField("AdminsAccount", EW_DATATYPE_STRING, -1);
 			AdminsBranches = AddField("AdminsBranches", EW_DATATYPE_STRING, -1);
-			AdminsCommission = AddField("AdminsCommission", EW_DATATYPE_NUMBER, -1);
+			AdminsCommission = AddField("AdminsCommission", EW_DATATYPE_BOOLEAN, -1);
 			AdminsTCKimlik = AddField("AdminsTCKimlik", EW_DATATYPE_STRING, -1);
 			AdminsSSKNumber = AddField("AdminsSSKNumber", EW_DATATYPE_STRING, -1);
 			AdminsSSKStartDate = AddField("AdminsSSKStartDate", EW_DATATYPE_DATE, 7);

@@ -1,0 +1,17 @@
+<%@ Page Language="C#" MasterPageFile="MasterPage.master" Inherits="CCEmployeesadd" %>
+<!-- #include file="ewform.inc" -->
+<asp:Content ContentPlaceHolderID="Content" runat="server">
+<% var p = CCEmployees_add; var t = p.CCEmployees; %>
+<h2><%= p.Language.Phrase("Add") %> <%= p.Language.TablePhrase("CCEmployees", "TblCaption") %></h2>
+<% p.ShowMessage(); %>
+<form method="post" action="CCEmployeesadd.aspx">
+<input type="hidden" name="t" value="CCEmployees" />
+<input type="hidden" name="a_add" value="A" />
+<table class="ewTable">
+<% foreach (XTR7_CallcentermaskeCY.cField f in new[] { t.AdminsLevel, t.AdminsActive, t.AdminsCallcenter, t.AdminsName, t.AdminsNickname, t.AdminsUser, t.AdminsPass, t.AdminsEmail, t.AdminsBirthDate, t.AdminsPhone, t.AdminsHandy, t.AdminsAddress, t.AdminsDate, t.AdminsBank, t.AdminsBankCode, t.AdminsAccount, t.AdminsTCKimlik, t.AdminsSSKNumber, t.AdminsSSKStartDate, t.AdminsSSKEndDate, t.AdminsParentID }) { %>
+<tr><td><%= f.FldCaption %></td><td><%= Input(f) %></td></tr>
+<% } %>
+</table>
+<input type="submit" value="<%= p.Language.Phrase("AddBtn") %>" />
+</form>
+</asp:Content>
