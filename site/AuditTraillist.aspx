@@ -1,0 +1,34 @@
+<%@ Page Language="C#" MasterPageFile="MasterPage.master" Inherits="AuditTraillist" %>
+<%@ Import Namespace="System.Data.Odbc" %>
+<asp:Content ContentPlaceHolderID="Content" runat="server">
+<% var p = AuditTrail_list; var t = p.AuditTrail;
+	XTR7_CallcentermaskeCY.cField[] ef = { t.xId, t.xDateTime, t.xScript, t.xUser, t.xAction, t.xTable, t.xField, t.xKeyValue, t.xOldValue, t.xNewValue }; %>
+<!-- #include file="ewexport.inc" -->
+<h2><%= p.Language.TablePhrase("AuditTrail", "TblCaption") %></h2>
+<% p.ShowMessage(); %>
+<% if (p.Security.CanSearch) { %>
+<form method="get" action="AuditTraillist.aspx">
+<% foreach (XTR7_CallcentermaskeCY.cField f in new[] { t.xTable, t.xKeyValue, t.xAction, t.xUser }) { %>
+<%= f.FldCaption %> <input type="hidden" name="z_<%= f.FldName %>" value="=" /><input type="text" name="x_<%= f.FldName %>" size="12" value="<%= XTR7_CallcentermaskeCY.ew_HtmlEncode(f.AdvancedSearch.SearchValue) %>" />
+<% } %>
+<input type="submit" value="<%= p.Language.Phrase("SearchBtn") %>" /> <a href="AuditTraillist.aspx?cmd=reset"><%= p.Language.Phrase("ShowAll") %></a>
+</form>
+<% } %>
+<p><% if (p.Security.CanAdd) { %><a href="<%= p.AddUrl %>"><%= p.Language.Phrase("AddLink") %></a> <% } %>
+<a href="<%= p.ExportCsvUrl %>">CSV</a> <a href="<%= p.ExportExcelUrl %>">Excel</a> <a href="<%= p.ExportWordUrl %>">Word</a> <a href="<%= p.ExportHtmlUrl %>">HTML</a> <a href="<%= p.ExportXmlUrl %>">XML</a></p>
+<% OdbcDataReader rs = p.LoadRecordset(); p.SetUpStartRec(); %>
+<table class="ewTable">
+<tr class="ewTableHeader"><%= p.ListOptions.Render("header", true) %>
+<% foreach (XTR7_CallcentermaskeCY.cField f in ef) { %><th><a href="AuditTraillist.aspx?order=<%= f.FldName %>"><%= f.FldCaption %></a></th><% } %>
+</tr>
+<% for (int n = 1; rs != null && rs.Read(); n++) {
+	if (n < p.lStartRec) continue;
+	if (p.lDisplayRecs > 0 && n >= p.lStartRec + p.lDisplayRecs) break;
+	p.lRowCnt++; p.LoadRowValues(ref rs); t.RowType = XTR7_CallcentermaskeCY.EW_ROWTYPE_VIEW; p.RenderRow(); p.RenderListOptions(); %>
+<tr><%= p.ListOptions.Render("body", true) %>
+<% foreach (XTR7_CallcentermaskeCY.cField f in ef) { %><td><%= f.ViewValue %></td><% } %>
+</tr>
+<% } if (rs != null) rs.Close(); %>
+</table>
+<%= new XTR7_CallcentermaskeCY.cNumericPager(p.lStartRec, p.lDisplayRecs, p.lTotalRecs, p.lRecRange).Render("AuditTraillist.aspx") %>
+</asp:Content>
