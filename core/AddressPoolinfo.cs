@@ -9,7 +9,8 @@ public partial class XTR7_CallcentermaskeCY
 	{
 		public cField CustomersID, CustomersCallType, CustomersProduct, CustomersCampaign, CustomersGender, CustomersTitle, CustomersFirstname, CustomersLastname, CustomersBirthDate, CustomersStreet, CustomersZipCode, CustomersState, CustomersCountry, CustomersAreaCode, CustomersPhone, CustomersPhoneNumber, CustomersEmail, CustomersBankName, CustomersBankCode, CustomersAccountNumber, CustomersAccountOwner, CustomersAddedDate, CustomersCallcenter, CustomersCCAdmin, CustomersAGResult, CustomersAGCallDate, CustomersQCResult, CustomersQCCallDate, CustomersBankOK;
 
-		public cAddressPool(XTR7Page page) : base(page, "AddressPool", "[AddressPool]") {
+		// The pages name the rows as Customers.Field, so the view is read under that name
+		public cAddressPool(XTR7Page page) : base(page, "AddressPool", "[AddressPool] Customers") {
 			CustomersID = AddField("CustomersID", EW_DATATYPE_NUMBER, -1);
 			CustomersCallType = AddField("CustomersCallType", EW_DATATYPE_NUMBER, -1);
 			CustomersProduct = AddField("CustomersProduct", EW_DATATYPE_STRING, -1);
@@ -41,6 +42,7 @@ public partial class XTR7_CallcentermaskeCY
 			CustomersBankOK = AddField("CustomersBankOK", EW_DATATYPE_NUMBER, -1);
 			KeyFields.Add(CustomersID);
 			UserIDField = CustomersCCAdmin;
+			SqlOrderBy = "[CustomersID] DESC";
 		}
 
 		// Number of rows of the pool, with an optional filter

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="Customers_CustomersVoiceFile2_bv" %>
