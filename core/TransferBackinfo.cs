@@ -9,7 +9,8 @@ public partial class XTR7_CallcentermaskeCY
 	{
 		public cField CustomersID, CustomersCallType, CustomersProduct, CustomersCampaign, CustomersOrigin, CustomersFirstname, CustomersLastname, CustomersPhoneNumber, CustomersAddedDate, CustomersCallcenter, CustomersCCAdmin, CustomersAGResult, CustomersAGCallDate, CustomersQCResult, CustomersQCCallDate, CustomersBookDate, CustomersCancelDate, CustomersPayAmount, CustomersPayMonthPeriod, CustomersBankOK;
 
-		public cTransferBack(XTR7Page page) : base(page, "TransferBack", "[TransferBack]") {
+		// The pages name the rows as Customers.Field, so the view is read under that name
+		public cTransferBack(XTR7Page page) : base(page, "TransferBack", "[TransferBack] Customers") {
 			CustomersID = AddField("CustomersID", EW_DATATYPE_NUMBER, -1);
 			CustomersCallType = AddField("CustomersCallType", EW_DATATYPE_NUMBER, -1);
 			CustomersProduct = AddField("CustomersProduct", EW_DATATYPE_STRING, -1);
