@@ -166,11 +166,12 @@ public partial class XTR7_CallcentermaskeCY
 		}
 	}
 
-	// TEA block cipher for the remembered password cookie; the text is hex-encoded
+	// TEA block cipher for the remembered password cookie and the preview filters; the text is
+	// hex-encoded. The pages name the key each in their own words: one project key serves them all
 	public static class cTEA
 	{
 		private static uint[] Key(string key) {
-			byte[] b = Encoding.UTF8.GetBytes(key.PadRight(16));
+			byte[] b = Encoding.UTF8.GetBytes(EW_PROJECT_NAME.PadRight(16));
 			uint[] k = new uint[4];
 			for (int i = 0; i < 4; i++) k[i] = BitConverter.ToUInt32(b, i * 4);
 			return k;

@@ -1401,7 +1401,7 @@ public class cQualityVorlagen_list: XTR7Page, IDisposable {
 			// CustomersPhoneNumber
 			QualityVorlagen.CustomersPhoneNumber.HrefValue = "";
 			if (!DBNull.Value.Equals(QualityVorlagen.CustomersID.CurrentValue)) {
-				QualityVorlagen.CustomersPhoneNumber.HrefValue = (!String.IsNullOrEmpty(Convert.ToString(QualityVorlagen.CustomersID.ViewValue))) ? Convert.ToString(QualityVorlagen.CustomersID.ViewValue) : Convert.ToString(QualityVorlagen.CustomersID.CurrentValue); // Add prefix/suffix
+				QualityVorlagen.CustomersPhoneNumber.HrefValue = "QualityVorlagenedit.aspx?CustomersID=" + ((!String.IsNullOrEmpty(Convert.ToString(QualityVorlagen.CustomersID.ViewValue))) ? Convert.ToString(QualityVorlagen.CustomersID.ViewValue) : Convert.ToString(QualityVorlagen.CustomersID.CurrentValue)); // Add prefix/suffix
 				if (QualityVorlagen.Export != "") QualityVorlagen.CustomersPhoneNumber.HrefValue = ew_ConvertFullUrl(Convert.ToString(QualityVorlagen.CustomersPhoneNumber.HrefValue));
 			}
 			QualityVorlagen.CustomersPhoneNumber.TooltipValue = "";
@@ -1481,7 +1481,7 @@ public class cQualityVorlagen_list: XTR7Page, IDisposable {
 			// CustomersFirstname
 			QualityVorlagen.CustomersFirstname.HrefValue = "";
 			if (!DBNull.Value.Equals(QualityVorlagen.CustomersID.CurrentValue)) {
-				QualityVorlagen.CustomersFirstname.HrefValue = (!String.IsNullOrEmpty(Convert.ToString(QualityVorlagen.CustomersID.ViewValue))) ? Convert.ToString(QualityVorlagen.CustomersID.ViewValue) : Convert.ToString(QualityVorlagen.CustomersID.CurrentValue); // Add prefix/suffix
+				QualityVorlagen.CustomersFirstname.HrefValue = "QualityVorlagenedit.aspx?CustomersID=" + ((!String.IsNullOrEmpty(Convert.ToString(QualityVorlagen.CustomersID.ViewValue))) ? Convert.ToString(QualityVorlagen.CustomersID.ViewValue) : Convert.ToString(QualityVorlagen.CustomersID.CurrentValue)); // Add prefix/suffix
 				if (QualityVorlagen.Export != "") QualityVorlagen.CustomersFirstname.HrefValue = ew_ConvertFullUrl(Convert.ToString(QualityVorlagen.CustomersFirstname.HrefValue));
 			}
 			QualityVorlagen.CustomersFirstname.TooltipValue = "";
@@ -1489,7 +1489,7 @@ public class cQualityVorlagen_list: XTR7Page, IDisposable {
 			// CustomersLastname
 			QualityVorlagen.CustomersLastname.HrefValue = "";
 			if (!DBNull.Value.Equals(QualityVorlagen.CustomersID.CurrentValue)) {
-				QualityVorlagen.CustomersLastname.HrefValue = (!String.IsNullOrEmpty(Convert.ToString(QualityVorlagen.CustomersID.ViewValue))) ? Convert.ToString(QualityVorlagen.CustomersID.ViewValue) : Convert.ToString(QualityVorlagen.CustomersID.CurrentValue); // Add prefix/suffix
+				QualityVorlagen.CustomersLastname.HrefValue = "QualityVorlagenedit.aspx?CustomersID=" + ((!String.IsNullOrEmpty(Convert.ToString(QualityVorlagen.CustomersID.ViewValue))) ? Convert.ToString(QualityVorlagen.CustomersID.ViewValue) : Convert.ToString(QualityVorlagen.CustomersID.CurrentValue)); // Add prefix/suffix
 				if (QualityVorlagen.Export != "") QualityVorlagen.CustomersLastname.HrefValue = ew_ConvertFullUrl(Convert.ToString(QualityVorlagen.CustomersLastname.HrefValue));
 			}
 			QualityVorlagen.CustomersLastname.TooltipValue = "";

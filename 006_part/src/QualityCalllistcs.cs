@@ -1439,7 +1439,7 @@ public partial class QualityCalllist
 
 				// PhoneNumber
 				if (!System.Convert.IsDBNull(QualityCall.CustomersID.CurrentValue)) {
-					QualityCall.CustomersPhoneNumber.HrefValue = ew_NotEmpty(QualityCall.CustomersID.ViewValue) ? Convert.ToString(QualityCall.CustomersID.ViewValue) : Convert.ToString(QualityCall.CustomersID.CurrentValue); // Add prefix/suffix
+					QualityCall.CustomersPhoneNumber.HrefValue = "QualityCalledit.aspx?CustomersID=" + (ew_NotEmpty(QualityCall.CustomersID.ViewValue) ? Convert.ToString(QualityCall.CustomersID.ViewValue) : Convert.ToString(QualityCall.CustomersID.CurrentValue)); // Add prefix/suffix
 					if (QualityCall.Export != "") QualityCall.CustomersPhoneNumber.HrefValue = ew_ConvertFullUrl(Convert.ToString(QualityCall.CustomersPhoneNumber.HrefValue));
 				} else {
 					QualityCall.CustomersPhoneNumber.HrefValue = "";
@@ -1505,7 +1505,7 @@ public partial class QualityCalllist
 
 				// Firstname
 				if (!System.Convert.IsDBNull(QualityCall.CustomersID.CurrentValue)) {
-					QualityCall.CustomersFirstname.HrefValue = ew_NotEmpty(QualityCall.CustomersID.ViewValue) ? Convert.ToString(QualityCall.CustomersID.ViewValue) : Convert.ToString(QualityCall.CustomersID.CurrentValue); // Add prefix/suffix
+					QualityCall.CustomersFirstname.HrefValue = "QualityCalledit.aspx?CustomersID=" + (ew_NotEmpty(QualityCall.CustomersID.ViewValue) ? Convert.ToString(QualityCall.CustomersID.ViewValue) : Convert.ToString(QualityCall.CustomersID.CurrentValue)); // Add prefix/suffix
 					if (QualityCall.Export != "") QualityCall.CustomersFirstname.HrefValue = ew_ConvertFullUrl(Convert.ToString(QualityCall.CustomersFirstname.HrefValue));
 				} else {
 					QualityCall.CustomersFirstname.HrefValue = "";
@@ -1514,7 +1514,7 @@ public partial class QualityCalllist
 
 				// Lastname
 				if (!System.Convert.IsDBNull(QualityCall.CustomersID.CurrentValue)) {
-					QualityCall.CustomersLastname.HrefValue = ew_NotEmpty(QualityCall.CustomersID.ViewValue) ? Convert.ToString(QualityCall.CustomersID.ViewValue) : Convert.ToString(QualityCall.CustomersID.CurrentValue); // Add prefix/suffix
+					QualityCall.CustomersLastname.HrefValue = "QualityCalledit.aspx?CustomersID=" + (ew_NotEmpty(QualityCall.CustomersID.ViewValue) ? Convert.ToString(QualityCall.CustomersID.ViewValue) : Convert.ToString(QualityCall.CustomersID.CurrentValue)); // Add prefix/suffix
 					if (QualityCall.Export != "") QualityCall.CustomersLastname.HrefValue = ew_ConvertFullUrl(Convert.ToString(QualityCall.CustomersLastname.HrefValue));
 				} else {
 					QualityCall.CustomersLastname.HrefValue = "";

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="QCCall_QCCallVoiceFile2_bv" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="QualityVorlagen_CustomersVoiceFile2_bv" %>
