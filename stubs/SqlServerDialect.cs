@@ -1,7 +1,8 @@
 // Stand-in for SQL Server's T-SQL dialect on MariaDB.
 // The session runs with sql_mode MSSQL,NO_BACKSLASH_ESCAPES, so [names] and '' quoting
-// already work; only two forms MariaDB lacks are rewritten here:
+// already work; only the forms MariaDB lacks are rewritten here:
 //   SELECT TOP n ...                       -> SELECT ... LIMIT n
+//   [Column]+'text' (string concatenation) -> CONCAT([Column], 'text')
 //   IF [NOT] EXISTS(...) stmt [ELSE stmt]  -> BEGIN NOT ATOMIC IF [NOT] EXISTS(...) THEN stmt; [ELSE stmt;] END IF; END
 // Anything else is passed on unchanged.
 
@@ -13,12 +14,13 @@ public static class SqlServerDialect
 	static readonly Regex TopRegex = new Regex(@"\GSELECT\s+TOP\s+(\d+)\s+", RegexOptions.IgnoreCase);
 	static readonly Regex IfRegex = new Regex(@"^\s*IF\s+(NOT\s+)?EXISTS\s*\(", RegexOptions.IgnoreCase);
 	static readonly Regex WordRegex = new Regex(@"\G[A-Za-z_]+");
+	static readonly Regex ConcatRegex = new Regex(@"(\[\w+\])\s*\+\s*('(?:[^']|'')*')");
 
 	public static string ToMariaDb(string sql)
 	{
 		if (string.IsNullOrEmpty(sql))
 			return sql;
-		return RewriteTop(RewriteIf(sql));
+		return ConcatRegex.Replace(RewriteTop(RewriteIf(sql)), "CONCAT($1, $2)");
 	}
 
 	// SELECT TOP n ... -> SELECT ... LIMIT n (LIMIT goes before the closing parenthesis of a subquery,
