@@ -124,6 +124,16 @@ public partial class XTR7_CallcentermaskeCY
 		return sb.ToString();
 	}
 
+	// Check boxes of a lookup edit value, those in the comma-separated current value checked
+	public static string ew_CheckOptions(string name, object editValue, object current) {
+		StringBuilder sb = new StringBuilder();
+		List<string> cur = new List<string>(Convert.ToString(current).Split(','));
+		if (editValue is ArrayList)
+			foreach (System.Collections.Specialized.OrderedDictionary o in (ArrayList)editValue)
+				sb.Append("<label><input type=\"checkbox\" name=\"" + name + "\" value=\"" + ew_HtmlEncode(o[0]) + "\"" + (cur.Contains(Convert.ToString(o[0])) ? " checked" : "") + " />" + ew_HtmlEncode(o[1]) + "</label> ");
+		return sb.ToString();
+	}
+
 	// Rows written as an XML document
 	public class cXMLDocument
 	{

@@ -1,10 +1,12 @@
 <%@ Page Language="C#" MasterPageFile="MasterPage.master" Inherits="CallTypeslist" %>
 <%@ Import Namespace="System.Data.Odbc" %>
 <asp:Content ContentPlaceHolderID="Content" runat="server">
-<% var p = CallTypes_list; var t = p.CallTypes; %>
+<% var p = CallTypes_list; var t = p.CallTypes;
+if (t.Export != "") ew_ExportList(p.LoadRecordset(), r => { p.LoadRowValues(ref r); t.RowType = EW_ROWTYPE_VIEW; p.RenderRow(); }, t.CallTypesID, t.CallTypesType); %>
 <h2><%= p.Language.TablePhrase("CallTypes", "TblCaption") %></h2>
 <% p.ShowMessage(); %>
-<% if (p.Security.CanAdd) { %><p><a href="<%= t.AddUrl %>"><%= p.Language.Phrase("AddLink") %></a></p><% } %>
+<p><% if (p.Security.CanAdd) { %><a href="<%= t.AddUrl %>"><%= p.Language.Phrase("AddLink") %></a> <% } %>
+<a href="CallTypeslist.aspx?export=csv"><%= p.Language.Phrase("ExportToCsv") %></a> <a href="CallTypeslist.aspx?export=excel"><%= p.Language.Phrase("ExportToExcel") %></a> <a href="CallTypeslist.aspx?export=word"><%= p.Language.Phrase("ExportToWord") %></a> <a href="CallTypeslist.aspx?export=html"><%= p.Language.Phrase("ExportToHtml") %></a> <a href="CallTypeslist.aspx?export=xml"><%= p.Language.Phrase("ExportToXml") %></a></p>
 <% OdbcDataReader rs = p.LoadRecordset(); p.SetUpStartRec(); %>
 <table class="ewTable">
 <tr class="ewTableHeader"><%= p.ListOptions.Render("header", true) %>
