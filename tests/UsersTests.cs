@@ -33,27 +33,6 @@ public class UsersTests
 	static string[] Column(string page, string prefix) =>
 		Regex.Matches(page, "<td>(" + prefix + "[^<]*)</td>", RegexOptions.IgnoreCase).Select(m => m.Groups[1].Value).ToArray();
 
-	// TEA as the preview page decrypts its filter: blocks of 8 bytes, the last byte the padding length, hex
-	static string Encrypt(string data)
-	{
-		var b = Encoding.UTF8.GetBytes(data);
-		var p = new byte[(b.Length / 8 + 1) * 8];
-		b.CopyTo(p, 0);
-		p[^1] = (byte)(p.Length - b.Length);
-		var k = Enumerable.Range(0, 4).Select(i => BitConverter.ToUInt32(Encoding.UTF8.GetBytes(new string(' ', 16)), i * 4)).ToArray();
-		for (int i = 0; i < p.Length; i += 8) {
-			uint v0 = BitConverter.ToUInt32(p, i), v1 = BitConverter.ToUInt32(p, i + 4), sum = 0;
-			for (int n = 0; n < 32; n++) {
-				sum += 0x9E3779B9;
-				v0 += ((v1 << 4) + k[0]) ^ (v1 + sum) ^ ((v1 >> 5) + k[1]);
-				v1 += ((v0 << 4) + k[2]) ^ (v0 + sum) ^ ((v0 >> 5) + k[3]);
-			}
-			BitConverter.GetBytes(v0).CopyTo(p, i);
-			BitConverter.GetBytes(v1).CopyTo(p, i + 4);
-		}
-		return Convert.ToHexString(p);
-	}
-
 	[Fact]
 	public async Task AdminsListSearchesSortsAndPages()
 	{
@@ -134,7 +113,10 @@ public class UsersTests
 		Assert.Contains("<td>RENAMED</td>", page);
 		Assert.Contains($"<td>{user}</td>", page);
 
-		page = await site.GetText("Adminspreview.aspx?f=" + Encrypt("[AdminsCallcenter]=" + cc));
+		// the preview link of the call centre's row in its list
+		var ccName = Db.Scalar($"SELECT CallcentersName FROM Callcenters WHERE CallcentersID = {cc}");
+		var list = await site.GetText($"Callcenterslist.aspx?z_CallcentersName=LIKE&x_CallcentersName={ccName}");
+		page = await site.GetText(Regex.Match(list, @"Adminspreview\.aspx\?f=[0-9A-F]+").Value);
 		Assert.Contains($"<td>{user}</td>", page);
 		Assert.DoesNotContain("ewMenu", page);
 	}
@@ -145,6 +127,7 @@ public class UsersTests
 		var cc = AddCallcenter();
 		var admin = Unique("c");
 		var employee = Unique("m");
+		Db.Exec("INSERT IGNORE INTO UserLevels (UserLevelID, UserLevelName) VALUES (4, 'Employee')"); // a level the employee page offers
 		using var site = await Admin();
 
 		Assert.Contains("name=\"x_AdminsLevel\" value=\"1\"", await site.GetText("CCAdminsadd.aspx"));
