@@ -94,4 +94,25 @@ public class SignInTests
         (await site.Get("logout.aspx")).Dispose();
         Assert.True(int.Parse(Db.Scalar($"SELECT COUNT(*) FROM AuditTrail WHERE xUser = '{user}'")) >= 2);
     }
+
+    [Fact]
+    public async Task BlankSignInPageSignsIn()
+    {
+        using var site = new Site();
+        var r = await site.Post("loginblank.aspx", ("Username", AddAgent("secret")), ("Password", "secret"));
+        Assert.EndsWith("/default.aspx", Site.FinalUrl(r));
+    }
+
+    [Fact]
+    public async Task NumberCheckTellsBlacklistedDuplicateAndFreeNumbers()
+    {
+        var n = DateTime.Now.Ticks.ToString();
+        Db.Exec($"INSERT INTO Sperrliste (Telefonnummer) VALUES ('{n}1')");
+        Db.Exec($"INSERT INTO Customers (CustomersPhoneNumber) VALUES ('{n}2')");
+        using var site = new Site();
+        await site.SignIn("admin", "master");
+        Assert.Contains("Sperrliste Nummer", await site.GetText($"forbidden.aspx?id={n}1"));
+        Assert.Contains("Duplikat Nummer", await site.GetText($"forbidden.aspx?id={n}2"));
+        Assert.Contains("Nummer ist OK", await site.GetText($"forbidden.aspx?id={n}3"));
+    }
 }
