@@ -188,8 +188,8 @@ CREATE TABLE IF NOT EXISTS Customers (
   CustomersQCAgainDate INT DEFAULT 0,
   CustomersQCAgainTime INT DEFAULT 0,
   CustomersQCRemarks TEXT,
-  CustomersVoiceFile LONGBLOB,
-  CustomersVoiceFile2 LONGBLOB,
+  CustomersVoiceFile VARCHAR(255),
+  CustomersVoiceFile2 VARCHAR(255),
   CustomersBookDate INT DEFAULT 0,
   CustomersCancelDate INT DEFAULT 0,
   CustomersPayAmount DECIMAL(18,2) DEFAULT 0,
@@ -232,8 +232,8 @@ CREATE TABLE IF NOT EXISTS QCCall (
   QCCallTime INT DEFAULT 0,
   QCCallBookDate INT DEFAULT 0,
   QCCallRemarks TEXT,
-  QCCallVoiceFile LONGBLOB,
-  QCCallVoiceFile2 LONGBLOB
+  QCCallVoiceFile VARCHAR(255),
+  QCCallVoiceFile2 VARCHAR(255)
 );
 
 CREATE TABLE IF NOT EXISTS ExcelFiles (

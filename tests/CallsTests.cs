@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
+using System.Net.Http;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 
@@ -123,11 +124,21 @@ public class CallsTests
 	{
 		string name = Unique();
 		var customer = AddCustomer(name, 1, 4);
-		var call = AddQcCall(customer, "qc" + name);
 		using var site = await Admin();
-		Assert.Equal("q1qc" + name, await site.GetText($"QCCall_QCCallVoiceFile_bv.aspx?QCCallID={call}"));
-		Assert.Equal("q2qc" + name, await site.GetText($"QCCall_QCCallVoiceFile2_bv.aspx?QCCallID={call}"));
-		foreach (var table in new[] { "QualityCall", "QualityVorlagen" }) {
+		// Both files uploaded on the customer's edit page (a phone number of its own: an AG-OK number is refused when already OK);
+		// the QC call names the customer's files, as the QC history does
+		var fields = With(FormFields(await site.GetText($"Customersedit.aspx?CustomersID={customer}")),
+			("x_CustomersPhone", name), ("ax_CustomersVoiceFile", "3"), ("ax_CustomersVoiceFile2", "3"));
+		var form = new MultipartFormDataContent();
+		foreach (var (field, value) in fields)
+			form.Add(new StringContent(value), field);
+		form.Add(new StringContent("v1" + name), "x_CustomersVoiceFile", name + "1.wav");
+		form.Add(new StringContent("v2" + name), "x_CustomersVoiceFile2", name + "2.wav");
+		Assert.EndsWith("/Customerslist.aspx", Site.FinalUrl(await site.Post("Customersedit.aspx", form)));
+		var call = Db.Scalar($"INSERT INTO QCCall (QCCallCustomer, QCCallVoiceFile, QCCallVoiceFile2) SELECT CustomersID, CustomersVoiceFile, CustomersVoiceFile2 FROM Customers WHERE CustomersID = {customer}; SELECT LAST_INSERT_ID()");
+		Assert.Equal("v1" + name, await site.GetText($"QCCall_QCCallVoiceFile_bv.aspx?QCCallID={call}"));
+		Assert.Equal("v2" + name, await site.GetText($"QCCall_QCCallVoiceFile2_bv.aspx?QCCallID={call}"));
+		foreach (var table in new[] { "Customers", "QualityCall", "QualityVorlagen" }) {
 			Assert.Equal("v1" + name, await site.GetText($"{table}_CustomersVoiceFile_bv.aspx?CustomersID={customer}"));
 			Assert.Equal("v2" + name, await site.GetText($"{table}_CustomersVoiceFile2_bv.aspx?CustomersID={customer}"));
 		}

@@ -97,15 +97,16 @@ public class CustomersTests
 		using var client = await Browser();
 		Assert.Contains("Customersedit.aspx", await client.GetStringAsync($"Customersedit.aspx?CustomersID={id}"));
 
-		var r = await PostEdit(client, id, "edited", file, new byte[] { 82, 73, 70, 70 });
+		var data = new byte[] { 82, 73, 70, 70 };
+		var r = await PostEdit(client, id, "edited", file, data);
 		Assert.EndsWith("/Customerslist.aspx", Site.FinalUrl(r));
 		Assert.Equal("edited", Column(id, "CustomersFirstname"));
-		Assert.Equal(file, Column(id, "CAST(CustomersVoiceFile AS CHAR)"));
+		Assert.Equal(file, Column(id, "CustomersVoiceFile"));
 
-		// The voice-file page sends the field's stored content as an attachment
+		// The column names the file in the upload folder; the voice-file page sends the uploaded bytes as an attachment
 		r = await client.GetAsync($"Customers_CustomersVoiceFile_bv.aspx?CustomersID={id}");
 		Assert.Equal("attachment", r.Content.Headers.ContentDisposition.DispositionType);
-		Assert.Equal(file, await r.Content.ReadAsStringAsync());
+		Assert.Equal(data, await r.Content.ReadAsByteArrayAsync());
 	}
 
 	[Fact]

@@ -24,6 +24,8 @@ class Site : IDisposable
     public Task<HttpResponseMessage> Post(string url, params (string, string)[] fields) =>
         client.PostAsync(url, new FormUrlEncodedContent(fields.ToDictionary(f => f.Item1, f => f.Item2)));
 
+    public Task<HttpResponseMessage> Post(string url, HttpContent content) => client.PostAsync(url, content);
+
     public async Task SignIn(string user, string password) =>
         (await Post("login.aspx", ("Username", user), ("Password", password))).Dispose();
 

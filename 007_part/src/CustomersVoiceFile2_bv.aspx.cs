@@ -298,7 +298,7 @@ public class QualityVorlagen_CustomersVoiceFile2_bv : XTR7_CallcentermaskeCY, Sy
                 // is then read as the byte content.
                 if (ew_NotEmpty(rs["CustomersVoiceFile2"]))
                     System.Web.HttpContext.Current.Response.AddHeader("Content-Disposition", "attachment; filename=\"" + Convert.ToString(rs["CustomersVoiceFile2"]) + "\"");
-                byte[] content = (byte[])rs["CustomersVoiceFile2"];
+                byte[] content = System.IO.File.ReadAllBytes(ew_UploadPathEx(true, this.QualityVorlagen.CustomersVoiceFile2.UploadPath) + Convert.ToString(rs["CustomersVoiceFile2"]));
                 if (bResize)
                 {
                     // Width and height are passed by ref, so the resize can change them.

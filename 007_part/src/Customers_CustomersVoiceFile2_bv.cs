@@ -270,7 +270,7 @@ public class Customers_CustomersVoiceFile2_bv : XTR7_CallcentermaskeCY, IRequire
 				HttpContext.Current.Response.ContentType = "image/bmp";
 				if (ew_NotEmpty(rs["CustomersVoiceFile2"]))
 					HttpContext.Current.Response.AddHeader("Content-Disposition", "attachment; filename=\"" + Convert.ToString(rs["CustomersVoiceFile2"]) + "\"");
-				byte[] filebytes = (byte[])rs["CustomersVoiceFile2"];
+				byte[] filebytes = System.IO.File.ReadAllBytes(ew_UploadPathEx(true, Customers.CustomersVoiceFile2.UploadPath) + Convert.ToString(rs["CustomersVoiceFile2"]));
 				if (resizethumb)
 					ew_ResizeBinary(ref filebytes, ref newwidth, ref newheight, intInterpolationMode);
 				HttpContext.Current.Response.BinaryWrite(filebytes);

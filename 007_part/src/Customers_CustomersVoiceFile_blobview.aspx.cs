@@ -316,7 +316,7 @@ public partial class Customers_CustomersVoiceFile_bv : XTR7_CallcentermaskeCY {
 				if (ew_NotEmpty(rsblob["CustomersVoiceFile"])) {
 					HttpContext.Current.Response.AddHeader("Content-Disposition", "attachment; filename=\"" + Convert.ToString(rsblob["CustomersVoiceFile"]) + "\"");
 				}
-				byte[] data = (byte[])rsblob["CustomersVoiceFile"];
+				byte[] data = System.IO.File.ReadAllBytes(ew_UploadPathEx(true, Customers.CustomersVoiceFile.UploadPath) + Convert.ToString(rsblob["CustomersVoiceFile"]));
 
 				// Resize image
 				if (bResize) {

@@ -308,7 +308,7 @@ public class cQCCall_QCCallVoiceFile2_blobview : XTR7Page, System.IDisposable
     OdbcDataReader dr = Conn.GetDataReader(sSql);
     if (dr.Read()) {
       System.Web.HttpContext.Current.Response.ContentType = "image/bmp";
-      byte[] _LocalRawData = (byte[])dr["QCCallVoiceFile2"];
+      byte[] _LocalRawData = System.IO.File.ReadAllBytes(ew_UploadPathEx(true, QCCall.QCCallVoiceFile2.UploadPath) + Convert.ToString(dr["QCCallVoiceFile2"]));
       if (bThumb)
         ew_ResizeBinary(ref _LocalRawData, ref iWidth, ref iHeight, iInterpolation);
       System.Web.HttpContext.Current.Response.BinaryWrite(_LocalRawData);

@@ -261,7 +261,7 @@ public partial class cQCCall_QCCallVoiceFile_blobview : XTR7Page, IDisposable {
         System.Data.Odbc.OdbcDataReader dr = Conn.GetDataReader(sSql);
         if (dr.Read()) {
             System.Web.HttpContext.Current.Response.ContentType = "image/bmp";
-            byte[] image = (byte[])dr["QCCallVoiceFile"];
+            byte[] image = System.IO.File.ReadAllBytes(ew_UploadPathEx(true, QCCall.QCCallVoiceFile.UploadPath) + Convert.ToString(dr["QCCallVoiceFile"]));
             if (bThumbnail) ew_ResizeBinary(ref image, ref thumbnailwidth, ref thumbnailheight, interpolation);
             System.Web.HttpContext.Current.Response.BinaryWrite(image);
         }

@@ -279,12 +279,12 @@ public class QualityCall_CustomersVoiceFile2_bv : XTR7_CallcentermaskeCY, System
 				if (ew_NotEmpty(rsax["CustomersVoiceFile2"]))
 					HttpContext.Current.Response.AddHeader("Content-Disposition", "attachment; filename=\"" + Convert.ToString(rsax["CustomersVoiceFile2"]) + "\"" );
 				if (bShowThumbnail) {
-					byte[] imagedata = (byte[])(rsax["CustomersVoiceFile2"]);
+					byte[] imagedata = System.IO.File.ReadAllBytes(ew_UploadPathEx(true, QualityCall.CustomersVoiceFile2.UploadPath) + Convert.ToString(rsax["CustomersVoiceFile2"]));
 					ew_ResizeBinary(ref imagedata, ref iWidth, ref iHeight, iInterpolation);
 					HttpContext.Current.Response.BinaryWrite((Byte[])imagedata);
 				}
 				else
-					HttpContext.Current.Response.BinaryWrite((Byte[])(rsax["CustomersVoiceFile2"]));
+					HttpContext.Current.Response.BinaryWrite(System.IO.File.ReadAllBytes(ew_UploadPathEx(true, QualityCall.CustomersVoiceFile2.UploadPath) + Convert.ToString(rsax["CustomersVoiceFile2"])));
 			}
 			rsax.Close();
 			rsax.Dispose();

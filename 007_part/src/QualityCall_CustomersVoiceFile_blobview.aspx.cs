@@ -305,7 +305,7 @@ if (QualityCall_CustomersVoiceFile_blobview != null) QualityCall_CustomersVoiceF
 				if (ew_NotEmpty(rsblob["CustomersVoiceFile"])) {
 					HttpContext.Current.Response.AddHeader("Content-Disposition", "attachment; filename=\"" + Convert.ToString(rsblob["CustomersVoiceFile"]) + "\"");
 				}
-				byte[] data = (byte[])rsblob["CustomersVoiceFile"];
+				byte[] data = System.IO.File.ReadAllBytes(ew_UploadPathEx(true, QualityCall.CustomersVoiceFile.UploadPath) + Convert.ToString(rsblob["CustomersVoiceFile"]));
 
 				// Resize image
 				if (bResize) {

@@ -279,12 +279,12 @@ public class QualityVorlagen_CustomersVoiceFile_bv : XTR7_CallcentermaskeCY, Sys
 				if (ew_NotEmpty(rsax["CustomersVoiceFile"]))
 					HttpContext.Current.Response.AddHeader("Content-Disposition", "attachment; filename=\"" + Convert.ToString(rsax["CustomersVoiceFile"]) + "\"" );
 				if (bShowThumbnail) {
-					byte[] imagedata = (byte[])(rsax["CustomersVoiceFile"]);
+					byte[] imagedata = System.IO.File.ReadAllBytes(ew_UploadPathEx(true, QualityVorlagen.CustomersVoiceFile.UploadPath) + Convert.ToString(rsax["CustomersVoiceFile"]));
 					ew_ResizeBinary(ref imagedata, ref iWidth, ref iHeight, iInterpolation);
 					HttpContext.Current.Response.BinaryWrite((Byte[])imagedata);
 				}
 				else
-					HttpContext.Current.Response.BinaryWrite((Byte[])(rsax["CustomersVoiceFile"]));
+					HttpContext.Current.Response.BinaryWrite(System.IO.File.ReadAllBytes(ew_UploadPathEx(true, QualityVorlagen.CustomersVoiceFile.UploadPath) + Convert.ToString(rsax["CustomersVoiceFile"])));
 			}
 			rsax.Close();
 			rsax.Dispose();
