@@ -79,61 +79,6 @@ public partial class XTR7_CallcentermaskeCY
 		return ew_ExportLine(line, export, "");
 	}
 
-	// Export of a list whose page only sets gsExport and gsExportFile: the output so far is dropped and
-	// only the rows from the reader are sent, as the header of an exporting page writes them, then the response ends
-	public void ew_ExportList(System.Data.Odbc.OdbcDataReader rs, Action<System.Data.Odbc.OdbcDataReader> render, params cField[] fields) {
-		HttpResponse r = HttpContext.Current.Response;
-		string export = gsExport, line = "";
-		r.Clear();
-		if (export == "xml") {
-			cXMLDocument doc = new cXMLDocument();
-			while (rs != null && rs.Read()) {
-				render(rs);
-				doc.AddRow();
-				foreach (cField f in fields) doc.AddField(f.FldName, f.ExportValue(export, false));
-			}
-			doc.Output();
-		} else {
-			if (export == "excel" || export == "word" || export == "csv") r.BinaryWrite(new byte[] { 0xEF, 0xBB, 0xBF });
-			if (export != "csv") r.Write("<meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\">");
-			string ext = (export == "excel") ? "xls" : (export == "word") ? "doc" : (export == "csv") ? "csv" : "";
-			if (ext != "") {
-				r.ContentType = (export == "excel") ? "application/vnd.ms-excel;charset=utf-8" : (export == "word") ? "application/vnd.ms-word;charset=utf-8" : "application/csv;charset=utf-8";
-				r.AddHeader("Content-Disposition", "attachment; filename=" + gsExportFile + "." + ext);
-			}
-			foreach (cField f in fields) ew_ExportAddValue(ref line, f.ExportCaption, export, "");
-			StringBuilder sb = new StringBuilder(ew_ExportHeader(export) + ew_ExportLine(line, export, ""));
-			while (rs != null && rs.Read()) {
-				render(rs);
-				line = "";
-				foreach (cField f in fields) ew_ExportAddValue(ref line, f.ExportValue(export, false), export, f.CellStyles);
-				sb.Append(ew_ExportLine(line, export, ""));
-			}
-			r.Write(sb.Append(ew_ExportFooter(export)).ToString());
-		}
-		if (rs != null) rs.Close();
-		ew_End();
-	}
-
-	// <option>s of a lookup edit value (rows of value, display) with the current value selected
-	public static string ew_SelectOptions(object editValue, object current) {
-		StringBuilder sb = new StringBuilder();
-		if (editValue is ArrayList)
-			foreach (System.Collections.Specialized.OrderedDictionary o in (ArrayList)editValue)
-				sb.Append("<option value=\"" + ew_HtmlEncode(o[0]) + "\"" + (ew_SameStr(o[0], current) ? " selected" : "") + ">" + ew_HtmlEncode(o[1]) + "</option>");
-		return sb.ToString();
-	}
-
-	// Check boxes of a lookup edit value, those in the comma-separated current value checked
-	public static string ew_CheckOptions(string name, object editValue, object current) {
-		StringBuilder sb = new StringBuilder();
-		List<string> cur = new List<string>(Convert.ToString(current).Split(','));
-		if (editValue is ArrayList)
-			foreach (System.Collections.Specialized.OrderedDictionary o in (ArrayList)editValue)
-				sb.Append("<label><input type=\"checkbox\" name=\"" + name + "\" value=\"" + ew_HtmlEncode(o[0]) + "\"" + (cur.Contains(Convert.ToString(o[0])) ? " checked" : "") + " />" + ew_HtmlEncode(o[1]) + "</label> ");
-		return sb.ToString();
-	}
-
 	// Rows written as an XML document
 	public class cXMLDocument
 	{

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Data.Odbc;
 using System.Text;
@@ -10,8 +11,10 @@ using System.Web;
 public partial class XTR7_CallcentermaskeCY
 {
 	// Export of a list whose page has no ExportData of its own: every row of the recordset,
-	// rendered by the page, sent alone as csv, excel, word, html or xml; the response ends here
-	public static void ew_ExportList(cTable table, cField[] cols, OdbcDataReader rs, Action<OdbcDataReader> renderRow) {
+	// rendered by the page, sent alone as csv, excel, word, html or xml; the response ends here.
+	// csv, excel and word are utf-8 attachments named after the table and start with a byte order
+	// mark; excel, word and html start with a meta line naming utf-8, unless metaLine is false
+	public static void ew_ExportList(cTable table, cField[] cols, OdbcDataReader rs, Action<OdbcDataReader> renderRow, bool metaLine = true) {
 		HttpResponse r = HttpContext.Current.Response;
 		string export = table.Export, file = table.TableVar;
 		r.Clear();
@@ -24,17 +27,13 @@ public partial class XTR7_CallcentermaskeCY
 			}
 			doc.Output();
 		} else {
-			if (export == "csv") {
-				r.ContentType = "application/csv";
-				r.AddHeader("Content-Disposition", "attachment; filename=" + file + ".csv");
-			} else if (export == "excel") {
-				r.ContentType = "application/vnd.ms-excel";
-				r.AddHeader("Content-Disposition", "attachment; filename=" + file + ".xls");
-			} else if (export == "word") {
-				r.ContentType = "application/vnd.ms-word";
-				r.AddHeader("Content-Disposition", "attachment; filename=" + file + ".doc");
+			string ext = (export == "csv") ? "csv" : (export == "excel") ? "xls" : (export == "word") ? "doc" : "";
+			if (ext != "") {
+				r.ContentType = ((export == "csv") ? "application/csv" : (export == "excel") ? "application/vnd.ms-excel" : "application/vnd.ms-word") + ";charset=utf-8";
+				r.AddHeader("Content-Disposition", "attachment; filename=" + file + "." + ext);
+				r.BinaryWrite(new byte[] { 0xEF, 0xBB, 0xBF });
 			}
-			if (export != "csv") r.Write("<meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\">");
+			if (export != "csv" && metaLine) r.Write("<meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\">");
 			r.Write(ew_ExportHeader(export));
 			string line = "";
 			foreach (cField f in cols) ew_ExportAddValue(ref line, f.ExportCaption, export, "");
@@ -57,13 +56,13 @@ public partial class XTR7_CallcentermaskeCY
 		return (href != "") ? "<a href=\"" + ew_HtmlEncode(href) + "\">" + v + "</a>" : v;
 	}
 
-	// Options of a select whose edit value is a list of (value "0", label "1") pairs; the current
-	// value is kept as an option when the list does not hold it
-	public static string ew_SelectOptions(cField fld) {
+	// <option>s of a lookup edit value (rows of value "0", label "1") with the current value selected;
+	// the current value is kept as an option when the list does not hold it
+	public static string ew_SelectOptions(object editValue, object current) {
 		StringBuilder sb = new StringBuilder();
-		string cur = Convert.ToString(fld.CurrentValue);
+		string cur = Convert.ToString(current);
 		bool found = false;
-		ArrayList list = fld.EditValue as ArrayList;
+		ArrayList list = editValue as ArrayList;
 		if (list != null) {
 			foreach (OrderedDictionary o in list) {
 				string v = (o.Count > 0) ? Convert.ToString(o[0]) : "";
@@ -73,6 +72,16 @@ public partial class XTR7_CallcentermaskeCY
 			}
 		}
 		if (!found && cur != "") sb.Append("<option value=\"" + ew_HtmlEncode(cur) + "\" selected>" + ew_HtmlEncode(cur) + "</option>");
+		return sb.ToString();
+	}
+
+	// Check boxes of a lookup edit value, those in the comma-separated current value checked
+	public static string ew_CheckOptions(string name, object editValue, object current) {
+		StringBuilder sb = new StringBuilder();
+		List<string> cur = new List<string>(Convert.ToString(current).Split(','));
+		if (editValue is ArrayList)
+			foreach (OrderedDictionary o in (ArrayList)editValue)
+				sb.Append("<label><input type=\"checkbox\" name=\"" + name + "\" value=\"" + ew_HtmlEncode(o[0]) + "\"" + (cur.Contains(Convert.ToString(o[0])) ? " checked" : "") + " />" + ew_HtmlEncode(o[1]) + "</label> ");
 		return sb.ToString();
 	}
 }

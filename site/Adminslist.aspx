@@ -3,8 +3,9 @@
 <%@ Import Namespace="System.Data.Odbc" %>
 <asp:Content ContentPlaceHolderID="Content" runat="server">
 <% var p = Admins_list; var t = p.Admins;
-	XTR7_CallcentermaskeCY.cField[] ef = { t.AdminsID, t.AdminsActive, t.AdminsLevel, t.AdminsCallcenter, t.AdminsName, t.AdminsNickname, t.AdminsUser, t.AdminsEmail, t.AdminsPhone }; %>
-<!-- #include file="ewexport.inc" -->
+	XTR7_CallcentermaskeCY.cField[] ef = { t.AdminsID, t.AdminsActive, t.AdminsLevel, t.AdminsCallcenter, t.AdminsName, t.AdminsNickname, t.AdminsUser, t.AdminsEmail, t.AdminsPhone };
+	if (t.Export == "csv" || t.Export == "excel" || t.Export == "word" || t.Export == "html" || t.Export == "xml")
+		XTR7_CallcentermaskeCY.ew_ExportList(t, ef, p.LoadRecordset(), r => { p.LoadRowValues(ref r); t.RowType = XTR7_CallcentermaskeCY.EW_ROWTYPE_VIEW; p.RenderRow(); }); %>
 <% if (t.CurrentMasterTable == "Callcenters" && p.bMasterRecordExists) { %><ew:Callcentersmaster ID="MasterTable_Callcenters" runat="server" /><% } %>
 <h2><%= p.Language.TablePhrase("Admins", "TblCaption") %></h2>
 <% p.ShowMessage(); %>

@@ -2,8 +2,9 @@
 <%@ Import Namespace="System.Data.Odbc" %>
 <asp:Content ContentPlaceHolderID="Content" runat="server">
 <% var p = AuditTrail_list; var t = p.AuditTrail;
-	XTR7_CallcentermaskeCY.cField[] ef = { t.xId, t.xDateTime, t.xScript, t.xUser, t.xAction, t.xTable, t.xField, t.xKeyValue, t.xOldValue, t.xNewValue }; %>
-<!-- #include file="ewexport.inc" -->
+	XTR7_CallcentermaskeCY.cField[] ef = { t.xId, t.xDateTime, t.xScript, t.xUser, t.xAction, t.xTable, t.xField, t.xKeyValue, t.xOldValue, t.xNewValue };
+	if (t.Export == "csv" || t.Export == "excel" || t.Export == "word" || t.Export == "html" || t.Export == "xml")
+		XTR7_CallcentermaskeCY.ew_ExportList(t, ef, p.LoadRecordset(), r => { p.LoadRowValues(ref r); t.RowType = XTR7_CallcentermaskeCY.EW_ROWTYPE_VIEW; p.RenderRow(); }); %>
 <h2><%= p.Language.TablePhrase("AuditTrail", "TblCaption") %></h2>
 <% p.ShowMessage(); %>
 <% if (p.Security.CanSearch) { %>

@@ -2,8 +2,8 @@
 <%@ Import Namespace="System.Data.Odbc" %>
 <asp:Content ContentPlaceHolderID="Content" runat="server">
 <% var p = BankHistory_list; var t = p.BankHistory;
-if (t.Export != "") ew_ExportList(p.LoadRecordset(), r => { p.LoadRowValues(ref r); t.RowType = EW_ROWTYPE_VIEW; p.RenderRow(); },
-	t.BankHistoryCallcenter, t.BankHistoryBank, t.BankHistoryStatus, t.BankHistoryCallType, t.BankHistoryAGDate, t.BankHistoryEndDate, t.BankHistoryReason, t.BankHistoryProduct, t.BankHistoryCampaign, t.BankHistoryAgent, t.BankHistoryCustomer, t.BankHistoryAdmin);
+if (t.Export != "") ew_ExportList(t, new[] { t.BankHistoryCallcenter, t.BankHistoryBank, t.BankHistoryStatus, t.BankHistoryCallType, t.BankHistoryAGDate, t.BankHistoryEndDate, t.BankHistoryReason, t.BankHistoryProduct, t.BankHistoryCampaign, t.BankHistoryAgent, t.BankHistoryCustomer, t.BankHistoryAdmin },
+	p.LoadRecordset(), r => { p.LoadRowValues(ref r); t.RowType = EW_ROWTYPE_VIEW; p.RenderRow(); });
 t.RowType = EW_ROWTYPE_SEARCH; p.RenderRow(); %>
 <h2><%= p.Language.TablePhrase("BankHistory", "TblCaption") %></h2>
 <% p.ShowMessage(); %>

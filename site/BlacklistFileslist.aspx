@@ -2,35 +2,7 @@
 <%@ Import Namespace="System.Data.Odbc" %>
 <asp:Content ContentPlaceHolderID="Content" runat="server">
 <% var p = BlacklistFiles_list; var t = p.BlacklistFiles; var fields = new[] { t.BlacklistFilesDescription, t.BlacklistFilesName, t.BlacklistFilesDate, t.BlacklistFilesAdmin };
-if (t.Export != "") {
-	// Export: only the rows, without the master page
-	OdbcDataReader ers = p.LoadRecordset();
-	Response.Clear();
-	XTR7_CallcentermaskeCY.cXMLDocument xml = (t.Export == "xml") ? new XTR7_CallcentermaskeCY.cXMLDocument() : null;
-	string[] types = { "csv", "text/csv", ".csv", "excel", "application/vnd.ms-excel", ".xls", "word", "application/vnd.ms-word", ".doc", "html", "text/html", "" };
-	int ti = Array.IndexOf(types, t.Export);
-	if (ti >= 0) Response.ContentType = types[ti + 1];
-	if (ti >= 0 && types[ti + 2] != "") Response.AddHeader("Content-Disposition", "attachment; filename=" + gsExportFile + types[ti + 2]);
-	if (xml == null) {
-		string line = "";
-		foreach (var f in fields) XTR7_CallcentermaskeCY.ew_ExportAddValue(ref line, f.ExportCaption, t.Export, "");
-		Response.Write(XTR7_CallcentermaskeCY.ew_ExportHeader(t.Export) + XTR7_CallcentermaskeCY.ew_ExportLine(line, t.Export, ""));
-	}
-	while (ers != null && ers.Read()) {
-		p.LoadRowValues(ref ers); t.RowType = XTR7_CallcentermaskeCY.EW_ROWTYPE_VIEW; p.RenderRow();
-		if (xml != null) {
-			xml.AddRow();
-			foreach (var f in fields) xml.AddField(f.FldName, f.ExportValue(t.Export, t.ExportOriginalValue));
-		} else {
-			string line = "";
-			foreach (var f in fields) XTR7_CallcentermaskeCY.ew_ExportAddValue(ref line, f.ExportValue(t.Export, t.ExportOriginalValue), t.Export, "");
-			Response.Write(XTR7_CallcentermaskeCY.ew_ExportLine(line, t.Export, ""));
-		}
-	}
-	if (ers != null) ers.Close();
-	if (xml != null) xml.Output(); else Response.Write(XTR7_CallcentermaskeCY.ew_ExportFooter(t.Export));
-	XTR7_CallcentermaskeCY.ew_End();
-} %>
+if (t.Export != "") XTR7_CallcentermaskeCY.ew_ExportList(t, fields, p.LoadRecordset(), r => { p.LoadRowValues(ref r); t.RowType = XTR7_CallcentermaskeCY.EW_ROWTYPE_VIEW; p.RenderRow(); }); %>
 <h2><%= p.Language.TablePhrase("BlacklistFiles", "TblCaption") %></h2>
 <% p.ShowMessage(); %>
 <% if (p.Security.CanAdd) { %><p><a href="<%= p.AddUrl %>"><%= p.Language.Phrase("AddLink") %></a></p><% } %>

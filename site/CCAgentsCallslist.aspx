@@ -5,35 +5,8 @@
 <% var p = CCAgentsCalls_list; var t = p.CCAgentsCalls; string x = t.Export;
 var cols = new[] { t.AdminsCallcenter, t.AdminsName, t.TotalCalls, t.OKCalls, t.NECalls, t.KICalls, t.FNCalls, t.WVCalls, t.QCOK, t.QCNE, t.QCST, t.QCWV, t.QCEV, t.BankOK, t.WDR, t.RLS, t.AdminsParentID };
 var sums = new[] { t.TotalCalls, t.OKCalls, t.NECalls, t.KICalls, t.FNCalls, t.WVCalls, t.QCOK, t.QCNE, t.QCST, t.QCWV, t.QCEV, t.BankOK, t.WDR, t.RLS };
-if (x == "csv" || x == "excel" || x == "word" || x == "html" || x == "xml") {
-	Response.Clear();
-	if (x == "excel" || x == "word" || x == "csv") Response.BinaryWrite(new byte[] { 0xEF, 0xBB, 0xBF });
-	if (x == "excel" || x == "word" || x == "html") Response.Write("<meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\">");
-	if (x == "excel") { Response.ContentType = "application/vnd.ms-excel;charset=utf-8"; Response.AddHeader("Content-Disposition", "attachment; filename=" + gsExportFile + ".xls"); }
-	if (x == "word") { Response.ContentType = "application/vnd.ms-word;charset=utf-8"; Response.AddHeader("Content-Disposition", "attachment; filename=" + gsExportFile + ".doc"); }
-	if (x == "csv") { Response.ContentType = "application/csv;charset=utf-8"; Response.AddHeader("Content-Disposition", "attachment; filename=" + gsExportFile + ".csv"); }
-	OdbcDataReader ers = p.LoadRecordset();
-	var xml = new XTR7_CallcentermaskeCY.cXMLDocument();
-	string line = "";
-	if (x != "xml") {
-		Response.Write(XTR7_CallcentermaskeCY.ew_ExportHeader(x));
-		foreach (var f in cols) XTR7_CallcentermaskeCY.ew_ExportAddValue(ref line, f.ExportCaption, x, "");
-		Response.Write(XTR7_CallcentermaskeCY.ew_ExportLine(line, x, ""));
-	}
-	while (ers != null && ers.Read()) {
-		p.LoadRowValues(ref ers); t.RowType = XTR7_CallcentermaskeCY.EW_ROWTYPE_VIEW; p.RenderRow();
-		line = "";
-		if (x == "xml") xml.AddRow();
-		foreach (var f in cols) {
-			if (x == "xml") xml.AddField(f.FldName, f.ExportValue(x, t.ExportOriginalValue));
-			else XTR7_CallcentermaskeCY.ew_ExportAddValue(ref line, f.ExportValue(x, t.ExportOriginalValue), x, "");
-		}
-		if (x != "xml") Response.Write(XTR7_CallcentermaskeCY.ew_ExportLine(line, x, ""));
-	}
-	if (ers != null) ers.Close();
-	if (x == "xml") xml.Output(); else Response.Write(XTR7_CallcentermaskeCY.ew_ExportFooter(x));
-	XTR7_CallcentermaskeCY.ew_End();
-} %>
+if (x == "csv" || x == "excel" || x == "word" || x == "html" || x == "xml")
+	XTR7_CallcentermaskeCY.ew_ExportList(t, cols, p.LoadRecordset(), r => { p.LoadRowValues(ref r); t.RowType = XTR7_CallcentermaskeCY.EW_ROWTYPE_VIEW; p.RenderRow(); }); %>
 <h2><%= p.Language.TablePhrase("CCAgentsCalls", "TblCaption") %></h2>
 <% p.ShowMessage(); %>
 <% if (XTR7_CallcentermaskeCY.CurrentUserLevel() == -1) { %><p><a href="CCAgentsCallslist.aspx?cmd=close"><%= p.Language.TablePhrase("CCAgentsCalls", "CloseAll") %></a></p><% } %>

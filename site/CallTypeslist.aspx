@@ -2,7 +2,7 @@
 <%@ Import Namespace="System.Data.Odbc" %>
 <asp:Content ContentPlaceHolderID="Content" runat="server">
 <% var p = CallTypes_list; var t = p.CallTypes;
-if (t.Export != "") ew_ExportList(p.LoadRecordset(), r => { p.LoadRowValues(ref r); t.RowType = EW_ROWTYPE_VIEW; p.RenderRow(); }, t.CallTypesID, t.CallTypesType); %>
+if (t.Export != "") ew_ExportList(t, new[] { t.CallTypesID, t.CallTypesType }, p.LoadRecordset(), r => { p.LoadRowValues(ref r); t.RowType = EW_ROWTYPE_VIEW; p.RenderRow(); }); %>
 <h2><%= p.Language.TablePhrase("CallTypes", "TblCaption") %></h2>
 <% p.ShowMessage(); %>
 <p><% if (p.Security.CanAdd) { %><a href="<%= t.AddUrl %>"><%= p.Language.Phrase("AddLink") %></a> <% } %>

@@ -2,8 +2,8 @@
 <%@ Import Namespace="System.Data.Odbc" %>
 <asp:Content ContentPlaceHolderID="Content" runat="server">
 <% var p = Callcenters_list; var t = p.Callcenters;
-if (t.Export != "") ew_ExportList(p.LoadRecordset(), r => { p.LoadRowValues(ref r); t.RowType = EW_ROWTYPE_VIEW; p.RenderRow(); },
-	t.CallcentersID, t.CallcentersActive, t.CallcentersParentID, t.CallcentersCode, t.CallcentersName, t.CallcentersDate, t.CallcentersPerson, t.CallcentersPhone, t.CallcentersEmail, t.CallcentersAdmin);
+if (t.Export != "") ew_ExportList(t, new[] { t.CallcentersID, t.CallcentersActive, t.CallcentersParentID, t.CallcentersCode, t.CallcentersName, t.CallcentersDate, t.CallcentersPerson, t.CallcentersPhone, t.CallcentersEmail, t.CallcentersAdmin },
+	p.LoadRecordset(), r => { p.LoadRowValues(ref r); t.RowType = EW_ROWTYPE_VIEW; p.RenderRow(); });
 t.RowType = EW_ROWTYPE_SEARCH; p.RenderRow(); %>
 <h2><%= p.Language.TablePhrase("Callcenters", "TblCaption") %></h2>
 <% p.ShowMessage(); %>

@@ -2,8 +2,8 @@
 <%@ Import Namespace="System.Data.Odbc" %>
 <asp:Content ContentPlaceHolderID="Content" runat="server">
 <% var p = Campaigns_list; var t = p.Campaigns;
-if (t.Export != "") ew_ExportList(p.LoadRecordset(), r => { p.LoadRowValues(ref r); t.RowType = EW_ROWTYPE_VIEW; p.RenderRow(); },
-	t.CampaignsID, t.CampaignsActive, t.CampaignsName, t.CampaignsAdmin);
+if (t.Export != "") ew_ExportList(t, new[] { t.CampaignsID, t.CampaignsActive, t.CampaignsName, t.CampaignsAdmin },
+	p.LoadRecordset(), r => { p.LoadRowValues(ref r); t.RowType = EW_ROWTYPE_VIEW; p.RenderRow(); });
 t.RowType = EW_ROWTYPE_SEARCH; p.RenderRow(); %>
 <h2><%= p.Language.TablePhrase("Campaigns", "TblCaption") %></h2>
 <% p.ShowMessage(); %>

@@ -2,8 +2,8 @@
 <%@ Import Namespace="System.Data.Odbc" %>
 <asp:Content ContentPlaceHolderID="Content" runat="server">
 <% var p = PayAmounts_list; var t = p.PayAmounts;
-if (t.Export != "") ew_ExportList(p.LoadRecordset(), r => { p.LoadRowValues(ref r); t.RowType = EW_ROWTYPE_VIEW; p.RenderRow(); },
-	t.PayActive, t.PayPrice, t.PayCallTypes);
+if (t.Export != "") ew_ExportList(t, new[] { t.PayActive, t.PayPrice, t.PayCallTypes },
+	p.LoadRecordset(), r => { p.LoadRowValues(ref r); t.RowType = EW_ROWTYPE_VIEW; p.RenderRow(); });
 %>
 <h2><%= p.Language.TablePhrase("PayAmounts", "TblCaption") %></h2>
 <% p.ShowMessage(); %>

@@ -2,8 +2,8 @@
 <%@ Import Namespace="System.Data.Odbc" %>
 <asp:Content ContentPlaceHolderID="Content" runat="server">
 <% var p = ProductHistory_list; var t = p.ProductHistory;
-if (t.Export != "") ew_ExportList(p.LoadRecordset(), r => { p.LoadRowValues(ref r); t.RowType = EW_ROWTYPE_VIEW; p.RenderRow(); },
-	t.ProductHistoryCallcenter, t.ProductHistoryProduct, t.ProductHistoryDate, t.ProductHistoryCustomer, t.ProductHistoryAdmin);
+if (t.Export != "") ew_ExportList(t, new[] { t.ProductHistoryCallcenter, t.ProductHistoryProduct, t.ProductHistoryDate, t.ProductHistoryCustomer, t.ProductHistoryAdmin },
+	p.LoadRecordset(), r => { p.LoadRowValues(ref r); t.RowType = EW_ROWTYPE_VIEW; p.RenderRow(); });
 t.RowType = EW_ROWTYPE_SEARCH; p.RenderRow(); %>
 <h2><%= p.Language.TablePhrase("ProductHistory", "TblCaption") %></h2>
 <% p.ShowMessage(); %>

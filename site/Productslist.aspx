@@ -2,8 +2,8 @@
 <%@ Import Namespace="System.Data.Odbc" %>
 <asp:Content ContentPlaceHolderID="Content" runat="server">
 <% var p = Products_list; var t = p.Products;
-if (t.Export != "") ew_ExportList(p.LoadRecordset(), r => { p.LoadRowValues(ref r); t.RowType = EW_ROWTYPE_VIEW; p.RenderRow(); },
-	t.ProductsID, t.ProductsActive, t.ProductsCode, t.ProductsName, t.ProductsPrice, t.ProductsCommission, t.ProductsCallcenters);
+if (t.Export != "") ew_ExportList(t, new[] { t.ProductsID, t.ProductsActive, t.ProductsCode, t.ProductsName, t.ProductsPrice, t.ProductsCommission, t.ProductsCallcenters },
+	p.LoadRecordset(), r => { p.LoadRowValues(ref r); t.RowType = EW_ROWTYPE_VIEW; p.RenderRow(); });
 %>
 <h2><%= p.Language.TablePhrase("Products", "TblCaption") %></h2>
 <% p.ShowMessage(); %>

@@ -2,8 +2,9 @@
 <%@ Import Namespace="System.Data.Odbc" %>
 <asp:Content ContentPlaceHolderID="Content" runat="server">
 <% var p = UserLevelPermissions_list; var t = p.UserLevelPermissions;
-	XTR7_CallcentermaskeCY.cField[] ef = { t.UserLevelID, t.UserLevelTableName, t.UserLevelPermission }; %>
-<!-- #include file="ewexport.inc" -->
+	XTR7_CallcentermaskeCY.cField[] ef = { t.UserLevelID, t.UserLevelTableName, t.UserLevelPermission };
+	if (t.Export == "csv" || t.Export == "excel" || t.Export == "word" || t.Export == "html" || t.Export == "xml")
+		XTR7_CallcentermaskeCY.ew_ExportList(t, ef, p.LoadRecordset(), r => { p.LoadRowValues(ref r); t.RowType = XTR7_CallcentermaskeCY.EW_ROWTYPE_VIEW; p.RenderRow(); }); %>
 <h2><%= p.Language.TablePhrase("UserLevelPermissions", "TblCaption") %></h2>
 <% p.ShowMessage(); %>
 <p><% if (p.Security.CanAdd) { %><a href="<%= p.AddUrl %>"><%= p.Language.Phrase("AddLink") %></a> <% } %>

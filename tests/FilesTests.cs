@@ -201,7 +201,7 @@ public class FilesTests
 		var desc = Unique("af");
 		await AddFile(client, "ExcelFiles", desc, desc + ".csv", new byte[] { 65 });
 		(await client.GetAsync($"ExcelFileslist.aspx?x_ExcelFilesDescription={desc}&z_ExcelFilesDescription=LIKE")).Dispose();
-		foreach (var (export, type, start) in new[] { ("csv", "text/csv", "\"ExcelFilesDescription\""), ("excel", "application/vnd.ms-excel", "<table"), ("word", "application/vnd.ms-word", "<table"), ("html", "text/html", "<table"), ("xml", "text/xml", "<?xml") }) {
+		foreach (var (export, type, start) in new[] { ("csv", "application/csv", "\"ExcelFilesDescription\""), ("excel", "application/vnd.ms-excel", "<table"), ("word", "application/vnd.ms-word", "<table"), ("html", "text/html", "<table"), ("xml", "text/xml", "<?xml") }) {
 			var r = await client.GetAsync("ExcelFileslist.aspx?export=" + export);
 			var text = await r.Content.ReadAsStringAsync();
 			Assert.Equal(type, r.Content.Headers.ContentType.MediaType);
