@@ -9,7 +9,10 @@ public partial class XTR7_CallcentermaskeCY
 	{
 		public cField AdminsID, AdminsUser, AdminsPass, AdminsLevel, AdminsName, AdminsNickname, AdminsActive, AdminsParentID, AdminsCallcenter, AdminsCallType, AdminsEmail, AdminsPhone, AdminsHandy, AdminsAddress, AdminsBirthDate, AdminsDate, AdminsBank, AdminsBankCode, AdminsAccount, AdminsBranches, AdminsCommission, AdminsTCKimlik, AdminsSSKNumber, AdminsSSKStartDate, AdminsSSKEndDate, AdminsProfile;
 
-		public cAdmins(XTR7Page page) : base(page, "Admins", "[Admins]") {
+		public cAdmins(XTR7Page page) : this(page, "Admins", "[Admins]") { }
+
+		// The views over Admins show its rows under their own names
+		protected cAdmins(XTR7Page page, string tableVar, string tableFrom) : base(page, tableVar, tableFrom) {
 			AdminsID = AddField("AdminsID", EW_DATATYPE_NUMBER, -1);
 			AdminsUser = AddField("AdminsUser", EW_DATATYPE_STRING, -1);
 			AdminsPass = AddField("AdminsPass", EW_DATATYPE_STRING, -1);

@@ -10,7 +10,10 @@ public partial class XTR7_CallcentermaskeCY
 	{
 		public cField CustomersID, CustomersCallType, CustomersProduct, CustomersCampaign, CustomersOrigin, CustomersGender, CustomersTitle, CustomersFirstname, CustomersLastname, CustomersBirthDate, CustomersStreet, CustomersZipCode, CustomersState, CustomersCountry, CustomersAreaCode, CustomersPhone, CustomersPhoneNumber, CustomersEmail, CustomersPass, CustomersBankName, CustomersBankCode, CustomersAccountNumber, CustomersAccountOwner, CustomersIDNumber, CustomersIDCity, CustomersIDDate, CustomersHasDog, CustomersDogsName, CustomersLotto, CustomersIsLocked, CustomersArchive, CustomersWashed, CustomersAddedDate, CustomersLastIP, CustomersCallcenter, CustomersCCAdmin, CustomersAGAgent, CustomersAGResult, CustomersAGCallDate, CustomersAGCallTime, CustomersAGAgainDate, CustomersAGAgainTime, CustomersAGRemarks, CustomersQCAgent, CustomersQCResult, CustomersQCCallDate, CustomersQCCallTime, CustomersQCAgainDate, CustomersQCAgainTime, CustomersQCRemarks, CustomersVoiceFile, CustomersVoiceFile2, CustomersBookDate, CustomersCancelDate, CustomersPayAmount, CustomersPayMonthPeriod, CustomersBankOK, CustomersOpenedBy, CustomersOpenDateTime, CustomersModifiedBy, CustomersModifiedDateTime;
 
-		public cCustomers(XTR7Page page) : base(page, "Customers", "[Customers]") {
+		public cCustomers(XTR7Page page) : this(page, "Customers", "[Customers]") { }
+
+		// The views over Customers show its rows under their own names
+		protected cCustomers(XTR7Page page, string tableVar, string tableFrom) : base(page, tableVar, tableFrom) {
 			CustomersID = AddField("CustomersID", EW_DATATYPE_NUMBER, -1);
 			CustomersCallType = AddField("CustomersCallType", EW_DATATYPE_NUMBER, -1);
 			CustomersProduct = AddField("CustomersProduct", EW_DATATYPE_STRING, -1);
@@ -109,6 +112,13 @@ public partial class XTR7_CallcentermaskeCY
 		// The record is free again for editing
 		public void CloseOpenRecord(int id) {
 			Page.Conn.ExecuteParams("UPDATE [Customers] SET [CustomersOpenedBy] = 0, [CustomersOpenDateTime] = NULL WHERE [CustomersID] = ?", id);
+		}
+
+		// Quality history: one QCCall row for the check, dated now
+		public void UpdateQCHistory(int callcenter, int result, string product, int campaign, int agAgent, int agDate, int agent, int customer, int admin, string remarks, int bookDate, string voiceFile, string voiceFile2) {
+			Page.Conn.ExecuteParams("INSERT INTO [QCCall] ([QCCallCustomer], [QCCallCallType], [QCCallCallcenter], [QCCallCampaign], [QCCallProduct], [QCCallAGAgent], [QCCallAGDate], [QCCallAgent], [QCCallAdmin], [QCCallResult], [QCCallDate], [QCCallTime], [QCCallBookDate], [QCCallRemarks], [QCCallVoiceFile], [QCCallVoiceFile2]) VALUES (?, (SELECT [CustomersCallType] FROM [Customers] WHERE [CustomersID] = ?), ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)",
+				customer, customer, callcenter, campaign, product ?? "", agAgent, agDate, agent, admin, result, ew_ConvertToInt(ew_CurrentDate()), ew_ConvertToInt(ew_CurrentTime()), bookDate, remarks ?? "",
+				ew_Empty(voiceFile) ? (object)DBNull.Value : voiceFile, ew_Empty(voiceFile2) ? (object)DBNull.Value : voiceFile2);
 		}
 
 		// Whether another record with this phone number and product is already OK (AG result 1)
