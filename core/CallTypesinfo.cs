@@ -16,15 +16,6 @@ public partial class XTR7_CallcentermaskeCY
 			KeyFields.Add(CallTypesID);
 		}
 
-		// Values of the row that the reader stands on (the master row of a detail list)
-		public void LoadListRowValues(ref OdbcDataReader rs) {
-			bool row = rs != null && !rs.IsClosed && rs.HasRows;
-			foreach (cField f in Fields) {
-				f.CurrentValue = row ? rs[f.FldName] : DBNull.Value;
-				f.DbValue = f.CurrentValue;
-			}
-		}
-
 		// View values of the master row
 		public void RenderListRow() {
 			Row_Rendering();

@@ -29,15 +29,6 @@ public partial class XTR7_CallcentermaskeCY
 			UserIDField = CallcentersAdmin;
 		}
 
-		// Values of the row that the reader stands on (the master row of a detail list)
-		public void LoadListRowValues(ref OdbcDataReader rs) {
-			bool row = rs != null && !rs.IsClosed && rs.HasRows;
-			foreach (cField f in Fields) {
-				f.CurrentValue = row ? rs[f.FldName] : DBNull.Value;
-				f.DbValue = f.CurrentValue;
-			}
-		}
-
 		// View values of the master row
 		public void RenderListRow() {
 			Row_Rendering();

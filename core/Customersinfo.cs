@@ -100,9 +100,27 @@ public partial class XTR7_CallcentermaskeCY
 			return "t=" + TableVar + ((parm != "") ? "&" + parm : "");
 		}
 
-		// Master row: values of the row read and their display
-		public void LoadListRowValues(ref OdbcDataReader rs) { TableLoadRow(this, rs); }
-		public void RenderListRow() { TableRenderRow(this); }
+		// Display of the master row: dates yyyymmdd and times hhmmss formatted, 0 shown empty
+		public void RenderListRow() {
+			Row_Rendering();
+			foreach (cField f in Fields) {
+				object v = f.CurrentValue;
+				if (f.FldDataType == EW_DATATYPE_DATE) {
+					f.ViewValue = (ew_Empty(v) || ew_SameStr(v, "0")) ? "" : ew_FormatDateTime(v, f.FldDateTimeFormat);
+				} else if (f.FldDataType == EW_DATATYPE_TIME) {
+					f.ViewValue = ew_Empty(v) ? "" : ew_FormatTime(v, f.FldDateTimeFormat);
+				} else if (f.FldDataType == EW_DATATYPE_BOOLEAN) {
+					string s = ew_ConvertToBool(v) ? "Yes" : "No";
+					f.ViewValue = (Language != null) ? Language.Phrase(s) : s;
+				} else if (f.FldDataType == EW_DATATYPE_BLOB) {
+					f.ViewValue = "";
+				} else {
+					f.ViewValue = v;
+				}
+				f.HrefValue = "";
+			}
+			Row_Rendered();
+		}
 
 		// A record shown for editing is marked as opened by the current user
 		public void EditRowOnEnter(int id) {
@@ -129,40 +147,5 @@ public partial class XTR7_CallcentermaskeCY
 			cmd.Parameters.AddWithValue("p3", id);
 			return ew_ConvertToInt(cmd.ExecuteScalar()) > 0;
 		}
-	}
-
-	// Values of a row read from a data reader; no row leaves the fields empty
-	internal static void TableLoadRow(cTable table, OdbcDataReader rs) {
-		bool hasRow = rs != null && rs.HasRows;
-		foreach (cField f in table.Fields) {
-			object v = null;
-			if (hasRow) {
-				try { v = rs[f.FldName]; } catch (IndexOutOfRangeException) { v = null; } catch (InvalidOperationException) { v = null; }
-			}
-			f.DbValue = v;
-			f.CurrentValue = v;
-		}
-	}
-
-	// Display values of the fields: dates yyyymmdd and times hhmmss formatted, 0 shown empty
-	internal static void TableRenderRow(cTable table) {
-		table.Row_Rendering();
-		foreach (cField f in table.Fields) {
-			object v = f.CurrentValue;
-			if (f.FldDataType == EW_DATATYPE_DATE) {
-				f.ViewValue = (ew_Empty(v) || ew_SameStr(v, "0")) ? "" : ew_FormatDateTime(v, f.FldDateTimeFormat);
-			} else if (f.FldDataType == EW_DATATYPE_TIME) {
-				f.ViewValue = ew_Empty(v) ? "" : ew_FormatTime(v, f.FldDateTimeFormat);
-			} else if (f.FldDataType == EW_DATATYPE_BOOLEAN) {
-				string s = ew_ConvertToBool(v) ? "Yes" : "No";
-				f.ViewValue = (table.Language != null) ? table.Language.Phrase(s) : s;
-			} else if (f.FldDataType == EW_DATATYPE_BLOB) {
-				f.ViewValue = "";
-			} else {
-				f.ViewValue = v;
-			}
-			f.HrefValue = "";
-		}
-		table.Row_Rendered();
 	}
 }

@@ -245,6 +245,12 @@ public partial class XTR7_CallcentermaskeCY
 			return null;
 		}
 
+		// Values of the row that the reader stands on (the master row of a detail list); none leaves them empty
+		public void LoadListRowValues(ref OdbcDataReader rs) {
+			bool row = rs != null && !rs.IsClosed && rs.HasRows;
+			foreach (cField f in Fields) f.DbValue = row ? rs[f.FldName] : DBNull.Value;
+		}
+
 		// Sort by a field: a click toggles the order once per request (the lists set up the sort twice), other fields are cleared
 		private bool m_SortUpdated;
 		public void UpdateSort(cField fld) {
