@@ -171,7 +171,8 @@ public partial class XTR7_CallcentermaskeCY
 	// hex-encoded. The pages name the key each in their own words: one project key serves them all
 	public static class cTEA
 	{
-		private static uint[] Key(string key) {
+		private static readonly uint[] ProjectKey = Key();
+		private static uint[] Key() {
 			byte[] b = Encoding.UTF8.GetBytes(EW_PROJECT_NAME.PadRight(16));
 			uint[] k = new uint[4];
 			for (int i = 0; i < 4; i++) k[i] = BitConverter.ToUInt32(b, i * 4);
@@ -201,7 +202,7 @@ public partial class XTR7_CallcentermaskeCY
 			p[p.Length - 1] = (byte)(p.Length - b.Length);
 			uint[] v = new uint[p.Length / 4];
 			System.Buffer.BlockCopy(p, 0, v, 0, p.Length);
-			uint[] k = Key(key);
+			uint[] k = ProjectKey;
 			for (int i = 0; i < v.Length; i += 2) Block(v, i, k, true);
 			System.Buffer.BlockCopy(v, 0, p, 0, p.Length);
 			return BitConverter.ToString(p).Replace("-", "");
@@ -213,7 +214,7 @@ public partial class XTR7_CallcentermaskeCY
 				for (int i = 0; i < p.Length; i++) p[i] = Convert.ToByte(data.Substring(i * 2, 2), 16);
 				uint[] v = new uint[p.Length / 4];
 				System.Buffer.BlockCopy(p, 0, v, 0, p.Length);
-				uint[] k = Key(key);
+				uint[] k = ProjectKey;
 				for (int i = 0; i < v.Length; i += 2) Block(v, i, k, false);
 				System.Buffer.BlockCopy(v, 0, p, 0, p.Length);
 				return Encoding.UTF8.GetString(p, 0, p.Length - p[p.Length - 1]);
