@@ -76,10 +76,16 @@ public partial class XTR7_CallcentermaskeCY : System.Web.UI.Page
 				HttpCookie c = HttpContext.Current.Request.Cookies[EW_PROJECT_NAME];
 				return (c != null) ? c[name] ?? "" : "";
 			}
-			set {
-				HttpCookie c = HttpContext.Current.Response.Cookies[EW_PROJECT_NAME];
-				c.Path = HttpContext.Current.Request.ApplicationPath;
+			set { // Keeps the other keys the browser sent; a cookie that remembers a user keeps its expiry
+				HttpContext ctx = HttpContext.Current;
+				HttpCookie sent = ctx.Request.Cookies[EW_PROJECT_NAME], c = ctx.Response.Cookies[EW_PROJECT_NAME];
+				if (ctx.Items[EW_PROJECT_NAME + "_Cookie"] == null && sent != null && sent != c)
+					foreach (string key in sent.Values.AllKeys)
+						if (key != null && c.Values[key] == null) c[key] = sent[key];
+				ctx.Items[EW_PROJECT_NAME + "_Cookie"] = c;
+				c.Path = ctx.Request.ApplicationPath;
 				c[name] = value;
+				if (ew_NotEmpty(c["autologin"])) c.Expires = DateTime.Today.AddDays(365);
 			}
 		}
 	}

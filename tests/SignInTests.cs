@@ -68,6 +68,27 @@ public class SignInTests
     }
 
     [Fact]
+    public async Task RememberedUserNameSurvivesSignOut()
+    {
+        var user = AddAgent("secret");
+        using var site = new Site();
+        (await site.Post("login.aspx", ("Username", user), ("Password", "secret"), ("rememberme", "u"))).Dispose();
+        (await site.Get("logout.aspx")).Dispose();
+        site.Restart();
+        Assert.Contains($"value=\"{user}\"", await site.GetText("login.aspx"));
+    }
+
+    [Fact]
+    public async Task AutoLoginSurvivesARefusedPage()
+    {
+        using var site = new Site();
+        (await site.Post("login.aspx", ("Username", AddAgent("secret")), ("Password", "secret"), ("rememberme", "a"))).Dispose();
+        (await site.Get("Adminslist.aspx")).Dispose(); // the level has no rights
+        site.Restart();
+        Assert.EndsWith("/changepwd.aspx", Site.FinalUrl(await site.Get("changepwd.aspx")));
+    }
+
+    [Fact]
     public async Task ChangePassword()
     {
         var user = AddAgent("old1");

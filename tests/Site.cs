@@ -9,10 +9,11 @@ using System.Threading.Tasks;
 class Site : IDisposable
 {
     readonly HttpClient client;
+    readonly CookieContainer cookies = new CookieContainer();
 
     public Site()
     {
-        var handler = new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = true };
+        var handler = new HttpClientHandler { CookieContainer = cookies, AllowAutoRedirect = true };
         var url = Environment.GetEnvironmentVariable("SITE_URL") ?? "http://127.0.0.1:8080/";
         client = new HttpClient(handler) { BaseAddress = new Uri(url), Timeout = TimeSpan.FromMinutes(2) };
     }
@@ -31,6 +32,13 @@ class Site : IDisposable
 
     // Path of the page the response came from, after redirects.
     public static string FinalUrl(HttpResponseMessage response) => response.RequestMessage.RequestUri.AbsolutePath;
+
+    // Closed and opened again: the cookies without an expiry are gone.
+    public void Restart()
+    {
+        foreach (Cookie cookie in cookies.GetAllCookies())
+            if (cookie.Expires == DateTime.MinValue) cookie.Expired = true;
+    }
 
     public void Dispose() => client.Dispose();
 }

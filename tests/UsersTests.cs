@@ -182,7 +182,10 @@ public class UsersTests
 		AddUser(user, user, int.Parse(level), AddCallcenter());
 		using (var site = await Admin()) {
 			// Admins is the fourth of the tables whose rights the levels hold
-			(await site.Post("userpriv.aspx", ("a_edit", "U"), ("x_UserLevelID", level), ("List_3", "8"), ("View_3", "32"))).Dispose();
+			(await site.Post("userpriv.aspx", ("a_edit", "U"), ("x_UserLevelID", level), ("List_3", "8"), ("View_3", "32"), ("Add_3", "1"))).Dispose();
+			// saved again, the rows of the tables left as they were are found, not added twice
+			var again = await site.Post("userpriv.aspx", ("a_edit", "U"), ("x_UserLevelID", level), ("List_3", "8"), ("View_3", "32"));
+			Assert.Equal(HttpStatusCode.OK, again.StatusCode);
 			Assert.Contains("name=\"List_3\" value=\"8\" checked", await site.GetText("userpriv.aspx?UserLevelID=" + level));
 		}
 		Assert.Equal("40", Db.Scalar($"SELECT UserLevelPermission FROM UserLevelPermissions WHERE UserLevelID = {level} AND UserLevelTableName = 'Admins'"));
