@@ -3,7 +3,10 @@
 <%@ Register TagPrefix="ew" TagName="Callcentersmaster" Src="Callcentersmaster.ascx" %>
 <%@ Register TagPrefix="ew" TagName="CallTypesmaster" Src="CallTypesmaster.ascx" %>
 <asp:Content ContentPlaceHolderID="Content" runat="server">
-<% var p = Customers_list; var t = p.Customers; %>
+<% var p = Customers_list; var t = p.Customers;
+if (t.Export != "") ew_ExportList(t, new[] { t.CustomersID, t.CustomersFirstname, t.CustomersLastname, t.CustomersPhoneNumber, t.CustomersProduct, t.CustomersCallcenter, t.CustomersAGResult, t.CustomersAddedDate },
+	p.LoadRecordset(), r => { p.LoadRowValues(ref r); t.RowType = EW_ROWTYPE_VIEW; p.RenderRow(); });
+%>
 <h2><%= p.Language.TablePhrase("Customers", "TblCaption") %></h2>
 <% if (t.CurrentMasterTable == "Callcenters") { %><ew:Callcentersmaster ID="MasterTable_Callcenters" runat="server" /><% } %>
 <% if (t.CurrentMasterTable == "CallTypes") { %><ew:CallTypesmaster ID="MasterTable_CallTypes" runat="server" /><% } %>
@@ -16,7 +19,8 @@
 <a href="Customerslist.aspx?cmd=reset"><%= p.Language.Phrase("ShowAll") %></a>
 <a href="Customerssrch.aspx"><%= p.Language.Phrase("Search") %></a>
 </form>
-<% if (p.Security.CanAdd) { %><p><a href="<%= p.AddUrl %>"><%= p.Language.Phrase("AddLink") %></a></p><% } %>
+<p><% if (p.Security.CanAdd) { %><a href="<%= p.AddUrl %>"><%= p.Language.Phrase("AddLink") %></a> <% } %>
+<a href="<%= p.ExportCsvUrl %>"><%= p.Language.Phrase("ExportToCsv") %></a> <a href="<%= p.ExportExcelUrl %>"><%= p.Language.Phrase("ExportToExcel") %></a> <a href="<%= p.ExportWordUrl %>"><%= p.Language.Phrase("ExportToWord") %></a> <a href="<%= p.ExportHtmlUrl %>"><%= p.Language.Phrase("ExportToHtml") %></a> <a href="<%= p.ExportXmlUrl %>"><%= p.Language.Phrase("ExportToXml") %></a></p>
 <% OdbcDataReader rs = p.LoadRecordset(); p.SetUpStartRec(); %>
 <form method="post" action="<%= p.MultiDeleteUrl %>">
 <table class="ewTable">

@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+
+public class ListViewsTests
+{
+	static string Unique() => "w" + Guid.NewGuid().ToString("N").Substring(0, 12);
+
+	static string Insert(string sql) => Db.Scalar(sql + "; SELECT LAST_INSERT_ID()");
+
+	static async Task<Site> Admin()
+	{
+		var site = new Site();
+		await site.SignIn("admin", "master");
+		return site;
+	}
+
+	// What the browser sends for the form that holds the marker: its inputs and the chosen option of each select
+	static List<(string, string)> Form(string html, string marker)
+	{
+		var form = Regex.Matches(html, "<form.*?</form>", RegexOptions.Singleline).Select(m => m.Value).First(f => f.Contains(marker));
+		var fields = new List<(string, string)>();
+		foreach (Match m in Regex.Matches(form, "<input type=\"(?:hidden|text)\" name=\"([^\"]+)\"[^>]*?value=\"([^\"]*)\""))
+			fields.Add((m.Groups[1].Value, WebUtility.HtmlDecode(m.Groups[2].Value)));
+		foreach (Match m in Regex.Matches(form, "<select name=\"([^\"]+)\">(.*?)</select>", RegexOptions.Singleline))
+			fields.Add((m.Groups[1].Value, WebUtility.HtmlDecode(Regex.Match(m.Groups[2].Value, "<option value=\"([^\"]*)\" selected").Groups[1].Value)));
+		return fields;
+	}
+
+	static (string, string)[] With(List<(string, string)> fields, params (string, string)[] values) =>
+		fields.Where(f => !values.Any(v => v.Item1 == f.Item1)).Concat(values).ToArray();
+
+	static string Query(IEnumerable<(string, string)> fields) => string.Join("&", fields.Select(f => f.Item1 + "=" + Uri.EscapeDataString(f.Item2)));
+
+	static string AddCustomer(string first, string cc, string last = "L", string campaign = "0") =>
+		Insert("INSERT INTO Customers (CustomersFirstname, CustomersLastname, CustomersPhoneNumber, CustomersCallcenter, CustomersCampaign, CustomersProduct) " +
+			$"VALUES ('{first}', '{last}', '{first}', {cc}, {campaign}, '')");
+
+	[Fact]
+	public async Task CustomersListExportsTheRowsOfItsSearch()
+	{
+		string name = Unique(), other = Unique();
+		AddCustomer(name, "0");
+		AddCustomer(other, "0");
+		using var site = await Admin();
+		var search = Form(await site.GetText("Customerslist.aspx"), "x_CustomersFirstname");
+		var list = await site.GetText("Customerslist.aspx?" + Query(With(search, ("x_CustomersFirstname", name))));
+
+		var links = Regex.Matches(list, "href=\"(Customerslist\\.aspx\\?export=\\w+)\"").Select(m => m.Groups[1].Value).ToList();
+		Assert.Equal(5, links.Count);
+		foreach (var link in links) {
+			var body = await site.GetText(link);
+			Assert.Contains(name, body, StringComparison.OrdinalIgnoreCase);
+			Assert.DoesNotContain(other, body, StringComparison.OrdinalIgnoreCase);
+			Assert.DoesNotContain("<form", body);
+		}
+	}
+}
