@@ -16,6 +16,8 @@
 <form method="get" action="TransferBacklist.aspx">
 <input type="hidden" name="Transfer" value="1" />
 <input type="hidden" name="z_CustomersCallcenter" value="=" />
+<input type="hidden" name="z_CustomersCampaign" value="=" /><input type="hidden" name="x_CustomersCampaign" value="<%= XTR7_CallcentermaskeCY.ew_HtmlEncode(t.CustomersCampaign.AdvancedSearch.SearchValue) %>" />
+<input type="hidden" name="z_CustomersLastname" value="LIKE" /><input type="hidden" name="x_CustomersLastname" value="<%= XTR7_CallcentermaskeCY.ew_HtmlEncode(t.CustomersLastname.AdvancedSearch.SearchValue) %>" />
 <%= t.CustomersCallcenter.FldCaption %> <input type="text" name="x_CustomersCallcenter" value="<%= XTR7_CallcentermaskeCY.ew_HtmlEncode(t.CustomersCallcenter.AdvancedSearch.SearchValue) %>" />
 <%= p.Language.TablePhrase("AddressPool", "TransferCount") %> <input type="text" name="x_TransferCount" value="<%= p.lTotalRecs %>" />
 <input type="submit" value="<%= p.Language.TablePhrase("TransferBack", "TblCaption") %>" />

@@ -39,6 +39,8 @@ public class ListViewsTests
 		Insert("INSERT INTO Customers (CustomersFirstname, CustomersLastname, CustomersPhoneNumber, CustomersCallcenter, CustomersCampaign, CustomersProduct) " +
 			$"VALUES ('{first}', '{last}', '{first}', {cc}, {campaign}, '')");
 
+	static string AddCallcenter() => Insert($"INSERT INTO Callcenters (CallcentersName, CallcentersActive, CallcentersParentID) VALUES ('{Unique()}', 1, 1)");
+
 	[Fact]
 	public async Task CustomersListExportsTheRowsOfItsSearch()
 	{
@@ -57,5 +59,22 @@ public class ListViewsTests
 			Assert.DoesNotContain(other, body, StringComparison.OrdinalIgnoreCase);
 			Assert.DoesNotContain("<form", body);
 		}
+	}
+
+	[Fact]
+	public async Task TransferBackMovesOnlyTheCustomersOfTheSearch()
+	{
+		var cc = AddCallcenter();
+		string last = Unique();
+		var other = AddCustomer(Unique(), cc);
+		var found = AddCustomer(Unique(), cc, last);
+		using var site = await Admin();
+		var search = Form(await site.GetText("TransferBacklist.aspx"), "x_CustomersLastname");
+		var list = await site.GetText("TransferBacklist.aspx?" + Query(With(search, ("x_CustomersCallcenter", cc), ("x_CustomersLastname", last))));
+
+		var page = await site.GetText("TransferBacklist.aspx?" + Query(Form(list, "name=\"Transfer\"")));
+		Assert.Contains("1 Transfer succeeded", page);
+		Assert.Equal("0", Db.Scalar($"SELECT CustomersCallcenter FROM Customers WHERE CustomersID = {found}"));
+		Assert.Equal(cc, Db.Scalar($"SELECT CustomersCallcenter FROM Customers WHERE CustomersID = {other}"));
 	}
 }
