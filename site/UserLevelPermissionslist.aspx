@@ -12,7 +12,7 @@
 <% OdbcDataReader rs = p.LoadRecordset(); p.SetUpStartRec(); %>
 <table class="ewTable">
 <tr class="ewTableHeader"><%= p.ListOptions.Render("header", true) %>
-<% foreach (XTR7_CallcentermaskeCY.cField f in ef) { %><th><a href="UserLevelPermissionslist.aspx?order=<%= f.FldName %>"><%= f.FldCaption %></a></th><% } %>
+<% foreach (XTR7_CallcentermaskeCY.cField f in ef) { %><th><%= f.FldCaption %></th><% } %>
 </tr>
 <% for (int n = 1; rs != null && rs.Read(); n++) {
 	if (n < p.lStartRec) continue;

@@ -10,18 +10,25 @@
 <p><% if (p.Security.CanAdd) { %><a href="<%= p.AddUrl %>"><%= p.Language.Phrase("AddLink") %></a> <% } %>
 <a href="<%= p.ExportCsvUrl %>">CSV</a> <a href="<%= p.ExportExcelUrl %>">Excel</a> <a href="<%= p.ExportWordUrl %>">Word</a> <a href="<%= p.ExportHtmlUrl %>">HTML</a> <a href="<%= p.ExportXmlUrl %>">XML</a></p>
 <% OdbcDataReader rs = p.LoadRecordset(); p.SetUpStartRec(); %>
+<script type="text/javascript">var UserLevels_list = new ew_Page("UserLevels_list");</script>
+<form id="fUserLevelslist" name="fUserLevelslist" action="UserLevelslist.aspx" method="post">
 <table class="ewTable">
 <tr class="ewTableHeader"><%= p.ListOptions.Render("header", true) %>
-<% foreach (XTR7_CallcentermaskeCY.cField f in ef) { %><th><a href="UserLevelslist.aspx?order=<%= f.FldName %>"><%= f.FldCaption %></a></th><% } %>
+<% foreach (XTR7_CallcentermaskeCY.cField f in ef) { %><th><%= f.FldCaption %></th><% } %>
 </tr>
 <% for (int n = 1; rs != null && rs.Read(); n++) {
 	if (n < p.lStartRec) continue;
 	if (p.lDisplayRecs > 0 && n >= p.lStartRec + p.lDisplayRecs) break;
-	p.lRowCnt++; p.LoadRowValues(ref rs); t.RowType = XTR7_CallcentermaskeCY.EW_ROWTYPE_VIEW; p.RenderRow(); p.RenderListOptions(); %>
+	p.lRowCnt++; p.LoadRowValues(ref rs);
+	bool edit = t.CurrentAction == "edit" && XTR7_CallcentermaskeCY.ew_SameStr(t.UserLevelID.CurrentValue, t.GetKey("UserLevelID"));
+	if (edit && t.EventCancelled) p.RestoreFormValues();
+	t.RowType = edit ? XTR7_CallcentermaskeCY.EW_ROWTYPE_EDIT : XTR7_CallcentermaskeCY.EW_ROWTYPE_VIEW; p.RenderRow(); p.RenderListOptions(); %>
 <tr><%= p.ListOptions.Render("body", true) %>
-<% foreach (XTR7_CallcentermaskeCY.cField f in ef) { %><td><%= f.ViewValue %></td><% } %>
+<% if (edit) { %><td><%= t.UserLevelID.EditValue %><input type="hidden" name="x1_UserLevelID" value="<%= t.UserLevelID.EditValue %>" /></td><td><input type="text" name="x1_UserLevelName" value="<%= t.UserLevelName.EditValue %>" /></td>
+<% } else foreach (XTR7_CallcentermaskeCY.cField f in ef) { %><td><%= f.ViewValue %></td><% } %>
 </tr>
 <% } if (rs != null) rs.Close(); %>
 </table>
+</form>
 <%= new XTR7_CallcentermaskeCY.cNumericPager(p.lStartRec, p.lDisplayRecs, p.lTotalRecs, p.lRecRange).Render("UserLevelslist.aspx") %>
 </asp:Content>

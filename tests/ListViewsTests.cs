@@ -77,4 +77,22 @@ public class ListViewsTests
 		Assert.Equal("0", Db.Scalar($"SELECT CustomersCallcenter FROM Customers WHERE CustomersID = {found}"));
 		Assert.Equal(cc, Db.Scalar($"SELECT CustomersCallcenter FROM Customers WHERE CustomersID = {other}"));
 	}
+
+	[Fact]
+	public async Task UserLevelIsRenamedInline()
+	{
+		var id = new Random().Next(100000, 999999).ToString();
+		var name = Unique();
+		Db.Exec($"INSERT INTO UserLevels (UserLevelID, UserLevelName) VALUES ({id}, '{name}')");
+		using var site = await Admin();
+		var list = await site.GetText("UserLevelslist.aspx");
+		Assert.DoesNotContain("?order=", list);
+		Assert.DoesNotContain("?order=", await site.GetText("UserLevelPermissionslist.aspx"));
+
+		var edit = Regex.Match(list, $"href=\"(UserLevelslist\\.aspx\\?a=edit&UserLevelID={id})").Groups[1].Value;
+		var form = Form(await site.GetText(edit), "fUserLevelslist");
+		var r = await site.Post("UserLevelslist.aspx", With(form, ("x1_UserLevelName", "r" + name)));
+		Assert.Contains("Update succeeded", await r.Content.ReadAsStringAsync());
+		Assert.Equal("r" + name, Db.Scalar($"SELECT UserLevelName FROM UserLevels WHERE UserLevelID = {id}"));
+	}
 }
