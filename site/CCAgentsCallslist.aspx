@@ -3,10 +3,12 @@
 <%@ Import Namespace="System.Collections.Specialized" %>
 <asp:Content ContentPlaceHolderID="Content" runat="server">
 <% var p = CCAgentsCalls_list; var t = p.CCAgentsCalls; string x = t.Export;
-var cols = new[] { t.AdminsCallcenter, t.AdminsName, t.TotalCalls, t.OKCalls, t.NECalls, t.KICalls, t.FNCalls, t.WVCalls, t.QCOK, t.QCNE, t.QCST, t.QCWV, t.QCEV, t.BankOK, t.WDR, t.RLS, t.AdminsParentID };
+var cols = new[] { t.AdminsCallcenter, t.AdminsName, t.TotalCalls, t.OKCalls, t.NECalls, t.KICalls, t.FNCalls, t.WVCalls, t.QCOK, t.QCNE, t.QCST, t.QCWV, t.QCEV, t.BankOK, t.WDR, t.RLS, t.AGCallDate, t.AdminsParentID, t.AGCallCampaign };
 var sums = new[] { t.TotalCalls, t.OKCalls, t.NECalls, t.KICalls, t.FNCalls, t.WVCalls, t.QCOK, t.QCNE, t.QCST, t.QCWV, t.QCEV, t.BankOK, t.WDR, t.RLS };
+// a row as the page renders it, with the columns that its LoadRowValues leaves out
+Action<OdbcDataReader> row = r => { p.LoadRowValues(ref r); t.AGCallDate.DbValue = r["AGCallDate"]; t.AGCallCampaign.DbValue = r["AGCallCampaign"]; t.RowType = XTR7_CallcentermaskeCY.EW_ROWTYPE_VIEW; p.RenderRow(); };
 if (x == "csv" || x == "excel" || x == "word" || x == "html" || x == "xml")
-	XTR7_CallcentermaskeCY.ew_ExportList(t, cols, p.LoadRecordset(), r => { p.LoadRowValues(ref r); t.RowType = XTR7_CallcentermaskeCY.EW_ROWTYPE_VIEW; p.RenderRow(); }); %>
+	XTR7_CallcentermaskeCY.ew_ExportList(t, cols, p.LoadRecordset(), row); %>
 <h2><%= p.Language.TablePhrase("CCAgentsCalls", "TblCaption") %></h2>
 <% p.ShowMessage(); %>
 <% if (XTR7_CallcentermaskeCY.CurrentUserLevel() == -1) { %><p><a href="CCAgentsCallslist.aspx?cmd=close"><%= p.Language.TablePhrase("CCAgentsCalls", "CloseAll") %></a></p><% } %>
@@ -33,7 +35,7 @@ if (x == "csv" || x == "excel" || x == "word" || x == "html" || x == "xml")
 <% for (int n = 1; rs != null && rs.Read(); n++) {
 	if (n < p.lStartRec) continue;
 	if (p.lDisplayRecs > 0 && n >= p.lStartRec + p.lDisplayRecs) break;
-	p.lRowCnt++; p.LoadRowValues(ref rs); t.RowType = XTR7_CallcentermaskeCY.EW_ROWTYPE_VIEW; p.RenderRow(); p.RenderListOptions(); %>
+	p.lRowCnt++; row(rs); p.RenderListOptions(); %>
 <tr><%= p.ListOptions.Render("body", true) %>
 <% foreach (var f in cols) { %><td><%= f.ViewValue %></td><% } %>
 </tr>

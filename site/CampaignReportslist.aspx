@@ -3,10 +3,12 @@
 <%@ Import Namespace="System.Collections.Specialized" %>
 <asp:Content ContentPlaceHolderID="Content" runat="server">
 <% var p = CampaignReports_list; var t = p.CampaignReports; string x = t.Export;
-var cols = new[] { t.AGCallCallcenter, t.CampaignsName, t.OKCount, t.NECount, t.KICount, t.FNCount, t.WVCount, t.QCCount, t.UnbeCount, t.FreiCount, t.PoolCount, t.VertCount, t.TotalCount, t.CampaignsAdmin };
+var cols = new[] { t.AGCallCallcenter, t.CampaignsName, t.OKCount, t.NECount, t.KICount, t.FNCount, t.WVCount, t.QCCount, t.UnbeCount, t.FreiCount, t.PoolCount, t.VertCount, t.TotalCount, t.AGCallAgent, t.AGCallDate, t.CampaignsAdmin };
 var sums = new[] { t.OKCount, t.NECount, t.KICount, t.FNCount, t.WVCount, t.QCCount, t.UnbeCount, t.FreiCount, t.PoolCount, t.VertCount, t.TotalCount };
+// a row as the page renders it, with the columns that its LoadRowValues leaves out
+Action<OdbcDataReader> row = r => { p.LoadRowValues(ref r); t.AGCallAgent.DbValue = r["AGCallAgent"]; t.AGCallDate.DbValue = r["AGCallDate"]; t.RowType = XTR7_CallcentermaskeCY.EW_ROWTYPE_VIEW; p.RenderRow(); };
 if (x == "csv" || x == "excel" || x == "word" || x == "html" || x == "xml")
-	XTR7_CallcentermaskeCY.ew_ExportList(t, cols, p.LoadRecordset(), r => { p.LoadRowValues(ref r); t.RowType = XTR7_CallcentermaskeCY.EW_ROWTYPE_VIEW; p.RenderRow(); }); %>
+	XTR7_CallcentermaskeCY.ew_ExportList(t, cols, p.LoadRecordset(), row); %>
 <h2><%= p.Language.TablePhrase("CampaignReports", "TblCaption") %></h2>
 <% p.ShowMessage(); %>
 <% if (p.Security.CanSearch) { p.LoadAdvancedSearch(); t.RowType = XTR7_CallcentermaskeCY.EW_ROWTYPE_SEARCH; p.RenderRow(); %>
@@ -35,7 +37,7 @@ if (x == "csv" || x == "excel" || x == "word" || x == "html" || x == "xml")
 <% for (int n = 1; rs != null && rs.Read(); n++) {
 	if (n < p.lStartRec) continue;
 	if (p.lDisplayRecs > 0 && n >= p.lStartRec + p.lDisplayRecs) break;
-	p.lRowCnt++; p.LoadRowValues(ref rs); t.RowType = XTR7_CallcentermaskeCY.EW_ROWTYPE_VIEW; p.RenderRow(); p.RenderListOptions(); %>
+	p.lRowCnt++; row(rs); p.RenderListOptions(); %>
 <tr><%= p.ListOptions.Render("body", true) %>
 <% foreach (var f in cols) { %><td><%= f.ViewValue %></td><% } %>
 </tr>

@@ -3,10 +3,12 @@
 <%@ Import Namespace="System.Collections.Specialized" %>
 <asp:Content ContentPlaceHolderID="Content" runat="server">
 <% var p = QCAgentCalls_list; var t = p.QCAgentCalls; string x = t.Export;
-var cols = new[] { t.AdminsCallcenter, t.AdminsName, t.WaitingQC, t.TotalCalls, t.OKCalls, t.NECalls, t.STCalls, t.WVCalls, t.EVCalls, t.AdminsParentID };
+var cols = new[] { t.AdminsCallcenter, t.AdminsName, t.WaitingQC, t.TotalCalls, t.OKCalls, t.NECalls, t.STCalls, t.WVCalls, t.EVCalls, t.QCCallDate, t.AdminsParentID };
 var sums = new[] { t.TotalCalls, t.OKCalls, t.NECalls, t.STCalls, t.WVCalls, t.EVCalls };
+// a row as the page renders it, with the columns that its LoadRowValues leaves out
+Action<OdbcDataReader> row = r => { p.LoadRowValues(ref r); t.QCCallDate.DbValue = r["QCCallDate"]; t.RowType = XTR7_CallcentermaskeCY.EW_ROWTYPE_VIEW; p.RenderRow(); };
 if (x == "csv" || x == "excel" || x == "word" || x == "html" || x == "xml")
-	XTR7_CallcentermaskeCY.ew_ExportList(t, cols, p.LoadRecordset(), r => { p.LoadRowValues(ref r); t.RowType = XTR7_CallcentermaskeCY.EW_ROWTYPE_VIEW; p.RenderRow(); }); %>
+	XTR7_CallcentermaskeCY.ew_ExportList(t, cols, p.LoadRecordset(), row); %>
 <h2><%= p.Language.TablePhrase("QCAgentCalls", "TblCaption") %></h2>
 <% p.ShowMessage(); %>
 <% if (p.Security.CanSearch) { p.LoadAdvancedSearch(); t.RowType = XTR7_CallcentermaskeCY.EW_ROWTYPE_SEARCH; p.RenderRow(); %>
@@ -29,7 +31,7 @@ if (x == "csv" || x == "excel" || x == "word" || x == "html" || x == "xml")
 <% for (int n = 1; rs != null && rs.Read(); n++) {
 	if (n < p.lStartRec) continue;
 	if (p.lDisplayRecs > 0 && n >= p.lStartRec + p.lDisplayRecs) break;
-	p.lRowCnt++; p.LoadRowValues(ref rs); t.RowType = XTR7_CallcentermaskeCY.EW_ROWTYPE_VIEW; p.RenderRow(); p.RenderListOptions(); %>
+	p.lRowCnt++; row(rs); p.RenderListOptions(); %>
 <tr><%= p.ListOptions.Render("body", true) %>
 <% foreach (var f in cols) { %><td><%= f.ViewValue %></td><% } %>
 </tr>

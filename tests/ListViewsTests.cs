@@ -11,6 +11,12 @@ public class ListViewsTests
 
 	static string Insert(string sql) => Db.Scalar(sql + "; SELECT LAST_INSERT_ID()");
 
+	static readonly DateTime Today = DateTime.Today, Yesterday = DateTime.Today.AddDays(-1);
+
+	static string Num(DateTime d) => d.ToString("yyyyMMdd");
+
+	static string Shown(DateTime d) => d.ToString("dd.MM.yyyy");
+
 	static async Task<Site> Admin()
 	{
 		var site = new Site();
@@ -35,11 +41,31 @@ public class ListViewsTests
 
 	static string Query(IEnumerable<(string, string)> fields) => string.Join("&", fields.Select(f => f.Item1 + "=" + Uri.EscapeDataString(f.Item2)));
 
+	// The rows of the list table
+	static List<string> Rows(string html) =>
+		Regex.Matches(html, "<tr>(.*?)</tr>", RegexOptions.Singleline).Select(m => m.Groups[1].Value).ToList();
+
 	static string AddCustomer(string first, string cc, string last = "L", string campaign = "0") =>
 		Insert("INSERT INTO Customers (CustomersFirstname, CustomersLastname, CustomersPhoneNumber, CustomersCallcenter, CustomersCampaign, CustomersProduct) " +
 			$"VALUES ('{first}', '{last}', '{first}', {cc}, {campaign}, '')");
 
 	static string AddCallcenter() => Insert($"INSERT INTO Callcenters (CallcentersName, CallcentersActive, CallcentersParentID) VALUES ('{Unique()}', 1, 1)");
+
+	static (string id, string name) AddNamed(string sql)
+	{
+		var name = Unique();
+		return (Insert(sql.Replace("@name", name)), name);
+	}
+
+	static (string id, string name) AddStaff(int level, string cc) =>
+		AddNamed($"INSERT INTO Admins (AdminsName, AdminsUser, AdminsPass, AdminsLevel, AdminsActive, AdminsCallcenter) VALUES ('@name', '@name', 'pw', {level}, 1, {cc})");
+
+	static (string id, string name) AddCampaign() => AddNamed("INSERT INTO Campaigns (CampaignsName, CampaignsActive) VALUES ('@name', 1)");
+
+	static void AddAgCall(string agent, string cc, string campaign, int result, DateTime date) =>
+		Db.Exec($"INSERT INTO AGCall (AGCallAgent, AGCallCallcenter, AGCallCampaign, AGCallResult, AGCallDate) VALUES ({agent}, {cc}, {campaign}, {result}, {Num(date)})");
+
+	static string Range(string field) => $"z_{field}=BETWEEN&x_{field}={Shown(Yesterday)}&y_{field}={Shown(Today)}";
 
 	[Fact]
 	public async Task CustomersListExportsTheRowsOfItsSearch()
@@ -94,5 +120,37 @@ public class ListViewsTests
 		var r = await site.Post("UserLevelslist.aspx", With(form, ("x1_UserLevelName", "r" + name)));
 		Assert.Contains("Update succeeded", await r.Content.ReadAsStringAsync());
 		Assert.Equal("r" + name, Db.Scalar($"SELECT UserLevelName FROM UserLevels WHERE UserLevelID = {id}"));
+	}
+
+	[Fact]
+	public async Task ReportsShowTheDayCampaignAndAgentOfEachRow()
+	{
+		var cc = AddCallcenter();
+		var (c1, n1) = AddCampaign();
+		var (c2, n2) = AddCampaign();
+		var agent = AddStaff(5, cc);
+		var second = AddStaff(5, cc);
+		var qc = AddStaff(3, cc);
+		AddAgCall(agent.id, cc, c1, 1, Today);
+		AddAgCall(agent.id, cc, c1, 1, Yesterday);
+		AddAgCall(agent.id, cc, c2, 1, Today);
+		AddAgCall(second.id, cc, c1, 1, Today);
+		foreach (var day in new[] { Today, Yesterday })
+			Db.Exec($"INSERT INTO QCCall (QCCallAgent, QCCallCallcenter, QCCallResult, QCCallDate) VALUES ({qc.id}, {cc}, 1, {Num(day)})");
+		using var site = await Admin();
+
+		var rows = Rows(await site.GetText($"CCAgentsCallslist.aspx?{Range("AGCallDate")}&z_AdminsCallcenter=%3D&x_AdminsCallcenter={cc}"));
+		foreach (var (day, campaign) in new[] { (Today, n1), (Yesterday, n1), (Today, n2) })
+			Assert.Contains(rows, r => r.Contains(agent.name.ToUpper()) && r.Contains(Shown(day)) && r.Contains(campaign));
+		rows = Rows(await site.GetText($"QCAgentCallslist.aspx?{Range("QCCallDate")}&z_AdminsCallcenter=%3D&x_AdminsCallcenter={cc}"));
+		foreach (var day in new[] { Today, Yesterday })
+			Assert.Contains(rows, r => r.Contains(qc.name.ToUpper()) && r.Contains(Shown(day)));
+		rows = Rows(await site.GetText($"CampaignReportslist.aspx?{Range("AGCallDate")}&z_CampaignsName=%3D&x_CampaignsName={n1}"));
+		foreach (var (who, day) in new[] { (agent.name, Today), (agent.name, Yesterday), (second.name, Today) })
+			Assert.Contains(rows, r => r.Contains(who.ToUpper()) && r.Contains(Shown(day)));
+
+		var csv = await site.GetText("CampaignReportslist.aspx?export=csv");
+		Assert.Contains(second.name.ToUpper(), csv);
+		Assert.Contains($"\"{Shown(Yesterday)}\"", csv);
 	}
 }
