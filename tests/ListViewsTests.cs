@@ -45,6 +45,10 @@ public class ListViewsTests
 	static List<string> Rows(string html) =>
 		Regex.Matches(html, "<tr>(.*?)</tr>", RegexOptions.Singleline).Select(m => m.Groups[1].Value).ToList();
 
+	// The cells of the list's footer
+	static string[] Footer(string html) =>
+		Regex.Matches(Regex.Match(html, "<tr class=\"ewTableFooter\">(.*?)</tr>", RegexOptions.Singleline).Groups[1].Value, "<td>(.*?)</td>").Select(m => m.Groups[1].Value).ToArray();
+
 	static string AddCustomer(string first, string cc, string last = "L", string campaign = "0") =>
 		Insert("INSERT INTO Customers (CustomersFirstname, CustomersLastname, CustomersPhoneNumber, CustomersCallcenter, CustomersCampaign, CustomersProduct) " +
 			$"VALUES ('{first}', '{last}', '{first}', {cc}, {campaign}, '')");
@@ -152,5 +156,24 @@ public class ListViewsTests
 		var csv = await site.GetText("CampaignReportslist.aspx?export=csv");
 		Assert.Contains(second.name.ToUpper(), csv);
 		Assert.Contains($"\"{Shown(Yesterday)}\"", csv);
+	}
+
+	[Fact]
+	public async Task CampaignReportsFooterAddsOnlyTheCountsOfTheRows()
+	{
+		var cc = AddCallcenter();
+		var (campaign, name) = AddCampaign();
+		foreach (var center in new[] { "0", "0", "0", cc, cc, cc })
+			AddCustomer(Unique(), center, "L", campaign);
+		var agent = AddStaff(5, cc);
+		AddAgCall(agent.id, cc, campaign, 1, Today);
+		AddAgCall(agent.id, cc, campaign, 2, Yesterday);
+		AddAgCall(AddStaff(5, cc).id, cc, campaign, 1, Today);
+		using var site = await Admin();
+
+		var footer = Footer(await site.GetText($"CampaignReportslist.aspx?{Range("AGCallDate")}&z_CampaignsName=%3D&x_CampaignsName={name}"));
+		// AGCallCallcenter, CampaignsName, OK, NE, KI, FN, WV, QC, Unbe, Frei, Pool, Vert, Total
+		Assert.Equal(new[] { "2", "1" }, footer.Skip(2).Take(2));
+		Assert.Equal(new[] { "", "", "", "", "" }, footer.Skip(8).Take(5));
 	}
 }
