@@ -176,4 +176,18 @@ public class ListViewsTests
 		Assert.Equal(new[] { "2", "1" }, footer.Skip(2).Take(2));
 		Assert.Equal(new[] { "", "", "", "", "" }, footer.Skip(8).Take(5));
 	}
+
+	[Fact]
+	public async Task QcCallPreviewShowsTheRemarksAsStored()
+	{
+		var name = Unique();
+		var customer = Insert($"INSERT INTO Customers (CustomersFirstname, CustomersLastname, CustomersPhoneNumber, CustomersAGResult, CustomersQCResult) VALUES ('{name}', 'L', '030', 1, 0)");
+		using var site = await Admin();
+		var form = Form(await site.GetText($"QualityCalledit.aspx?CustomersID={customer}"), "a_edit");
+		await site.Post("QualityCalledit.aspx", With(form, ("x_CustomersQCResult", "2"), ("x_CustomersQCRemarks", "Tom & Jerry"), ("ax_CustomersVoiceFile", "1"), ("ax_CustomersVoiceFile2", "1")));
+
+		var list = await site.GetText($"QualityCalllist.aspx?x_CustomersFirstname={name}&z_CustomersFirstname=LIKE");
+		var preview = await site.GetText(Regex.Match(list, "QCCallpreview\\.aspx\\?f=[0-9A-F]+").Value);
+		Assert.Contains("<td>Tom &amp; Jerry</td>", preview);
+	}
 }
