@@ -9,7 +9,7 @@
 <input type="hidden" name="t" value="Admins" />
 <input type="hidden" name="a_edit" value="U" />
 <input type="hidden" name="x_AdminsID" value="<%= XTR7_CallcentermaskeCY.ew_HtmlEncode(t.AdminsID.CurrentValue) %>" />
-<input type="hidden" name="x_AdminsProfile" value="<%= t.AdminsProfile.EditValue %>" />
+<%= Hidden(t.AdminsProfile) %>
 <table class="ewTable">
 <tr><td><%= t.AdminsID.FldCaption %></td><td><%= t.AdminsID.CurrentValue %></td></tr>
 <% foreach (XTR7_CallcentermaskeCY.cField f in new[] { t.AdminsActive, t.AdminsCommission, t.AdminsLevel, t.AdminsCallcenter, t.AdminsName, t.AdminsNickname, t.AdminsUser, t.AdminsPass, t.AdminsEmail, t.AdminsBirthDate, t.AdminsPhone, t.AdminsHandy, t.AdminsAddress, t.AdminsDate, t.AdminsBank, t.AdminsBankCode, t.AdminsAccount, t.AdminsTCKimlik, t.AdminsSSKNumber, t.AdminsSSKStartDate, t.AdminsSSKEndDate, t.AdminsParentID, t.AdminsCallType, t.AdminsBranches }) { %>

@@ -7,6 +7,7 @@
 <form method="post" action="CCEmployeesadd.aspx">
 <input type="hidden" name="t" value="CCEmployees" />
 <input type="hidden" name="a_add" value="A" />
+<%= Hidden(t.AdminsCommission) + Hidden(t.AdminsCallType) + Hidden(t.AdminsBranches) %>
 <table class="ewTable">
 <% foreach (XTR7_CallcentermaskeCY.cField f in new[] { t.AdminsLevel, t.AdminsActive, t.AdminsCallcenter, t.AdminsName, t.AdminsNickname, t.AdminsUser, t.AdminsPass, t.AdminsEmail, t.AdminsBirthDate, t.AdminsPhone, t.AdminsHandy, t.AdminsAddress, t.AdminsDate, t.AdminsBank, t.AdminsBankCode, t.AdminsAccount, t.AdminsTCKimlik, t.AdminsSSKNumber, t.AdminsSSKStartDate, t.AdminsSSKEndDate, t.AdminsParentID }) { %>
 <tr><td><%= f.FldCaption %></td><td><%= Input(f) %></td></tr>
