@@ -21,7 +21,7 @@
 <input type="hidden" name="a_add" value="A" />
 <table class="ewTable">
 <tr><td><%= t.CustomersCallType.FldCaption %></td><td><%= Input(t.CustomersCallType) %></td></tr>
-<tr><td><%= t.CustomersCallcenter.FldCaption %></td><td><%= Input(t.CustomersCallcenter) %></td></tr>
+<tr><td><%= t.CustomersCallcenter.FldCaption %></td><td><%= t.CustomersCallcenter.EditValue %><input type="hidden" name="x_CustomersCallcenter" value="<%= XTR7_CallcentermaskeCY.ew_HtmlEncode(t.CustomersCallcenter.CurrentValue) %>" /></td></tr>
 <tr><td><%= t.CustomersProduct.FldCaption %></td><td><%= Input(t.CustomersProduct) %></td></tr>
 <tr><td><%= t.CustomersAGResult.FldCaption %></td><td><%= Input(t.CustomersAGResult) %></td></tr>
 <tr><td><%= t.CustomersAGAgainDate.FldCaption %></td><td><%= Input(t.CustomersAGAgainDate) %></td></tr>

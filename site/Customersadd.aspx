@@ -1,17 +1,5 @@
 <%@ Page Language="C#" MasterPageFile="MasterPage.master" Inherits="Customersadd" %>
-<script runat="server">
-	// An input for a field: a list when the page gives one (ArrayList of value/text rows), else a text box
-	string Input(XTR7_CallcentermaskeCY.cField f) {
-		var list = f.EditValue as System.Collections.ArrayList;
-		if (list == null) return "<input type=\"text\" name=\"" + f.FldVar + "\" value=\"" + Convert.ToString(f.EditValue) + "\" />";
-		var sb = new System.Text.StringBuilder("<select name=\"" + f.FldVar + "\">");
-		foreach (System.Collections.Specialized.OrderedDictionary o in list) {
-			string v = Convert.ToString(o["0"]);
-			sb.Append("<option value=\"" + XTR7_CallcentermaskeCY.ew_HtmlEncode(v) + "\"" + (XTR7_CallcentermaskeCY.ew_SameStr(v, f.CurrentValue) ? " selected=\"selected\"" : "") + ">" + XTR7_CallcentermaskeCY.ew_HtmlEncode(o["1"]) + "</option>");
-		}
-		return sb.Append("</select>").ToString();
-	}
-</script>
+<!-- #include file="ewform.inc" -->
 <asp:Content ContentPlaceHolderID="Content" runat="server">
 <% var p = Customers_add; var t = p.Customers; %>
 <h2><%= p.Language.Phrase("Add") %> <%= p.Language.TablePhrase("Customers", "TblCaption") %></h2>
@@ -67,6 +55,12 @@
 <tr><td><%= t.CustomersIDDate.FldCaption %></td><td><%= Input(t.CustomersIDDate) %></td></tr>
 <tr><td><%= t.CustomersHasDog.FldCaption %></td><td><%= Input(t.CustomersHasDog) %></td></tr>
 <tr><td><%= t.CustomersDogsName.FldCaption %></td><td><%= Input(t.CustomersDogsName) %></td></tr>
+<tr><td><%= t.CustomersBankOK.FldCaption %></td><td><%= Input(t.CustomersBankOK) %></td></tr>
+<tr><td><%= t.CustomersCancelDate.FldCaption %></td><td><%= Input(t.CustomersCancelDate) %></td></tr>
+<tr><td><%= t.CustomersIsLocked.FldCaption %></td><td><%= Input(t.CustomersIsLocked) %></td></tr>
+<tr><td><%= t.CustomersArchive.FldCaption %></td><td><%= Input(t.CustomersArchive) %></td></tr>
+<tr><td><%= t.CustomersWashed.FldCaption %></td><td><%= Input(t.CustomersWashed) %></td></tr>
+<tr><td><%= t.CustomersCCAdmin.FldCaption %></td><td><%= Input(t.CustomersCCAdmin) %></td></tr>
 <tr><td><%= t.CustomersVoiceFile.FldCaption %></td><td><input type="file" name="x_CustomersVoiceFile" /></td></tr>
 <tr><td><%= t.CustomersVoiceFile2.FldCaption %></td><td><input type="file" name="x_CustomersVoiceFile2" /></td></tr>
 </table>

@@ -1,17 +1,5 @@
 <%@ Page Language="C#" MasterPageFile="MasterPage.master" Inherits="Customersedit" %>
-<script runat="server">
-	// An input for a field: a list when the page gives one (ArrayList of value/text rows), else a text box
-	string Input(XTR7_CallcentermaskeCY.cField f) {
-		var list = f.EditValue as System.Collections.ArrayList;
-		if (list == null) return "<input type=\"text\" name=\"" + f.FldVar + "\" value=\"" + Convert.ToString(f.EditValue) + "\" />";
-		var sb = new System.Text.StringBuilder("<select name=\"" + f.FldVar + "\">");
-		foreach (System.Collections.Specialized.OrderedDictionary o in list) {
-			string v = Convert.ToString(o["0"]);
-			sb.Append("<option value=\"" + XTR7_CallcentermaskeCY.ew_HtmlEncode(v) + "\"" + (XTR7_CallcentermaskeCY.ew_SameStr(v, f.CurrentValue) ? " selected=\"selected\"" : "") + ">" + XTR7_CallcentermaskeCY.ew_HtmlEncode(o["1"]) + "</option>");
-		}
-		return sb.Append("</select>").ToString();
-	}
-</script>
+<!-- #include file="ewform.inc" -->
 <asp:Content ContentPlaceHolderID="Content" runat="server">
 <% var p = Customers_edit; var t = p.Customers; %>
 <h2><%= p.Language.Phrase("Edit") %> <%= p.Language.TablePhrase("Customers", "TblCaption") %></h2>
@@ -23,7 +11,7 @@
 <input type="hidden" name="x_CustomersID" value="<%= XTR7_CallcentermaskeCY.ew_HtmlEncode(t.CustomersID.CurrentValue) %>" />
 <table class="ewTable">
 <tr><td><%= t.CustomersID.FldCaption %></td><td><%= t.CustomersID.CurrentValue %></td></tr>
-<tr><td><%= t.CustomersPhoneNumber.FldCaption %></td><td><%= t.CustomersPhoneNumber.EditValue %></td></tr>
+<tr><td><%= t.CustomersPhoneNumber.FldCaption %></td><td><%= t.CustomersPhoneNumber.CurrentValue %><%= Hidden(t.CustomersPhoneNumber) %></td></tr>
 <tr><td><%= t.CustomersCallType.FldCaption %></td><td><%= Input(t.CustomersCallType) %></td></tr>
 <tr><td><%= t.CustomersCallcenter.FldCaption %></td><td><%= Input(t.CustomersCallcenter) %></td></tr>
 <tr><td><%= t.CustomersProduct.FldCaption %></td><td><%= Input(t.CustomersProduct) %></td></tr>
@@ -74,6 +62,7 @@
 <tr><td><%= t.CustomersIsLocked.FldCaption %></td><td><%= Input(t.CustomersIsLocked) %></td></tr>
 <tr><td><%= t.CustomersArchive.FldCaption %></td><td><%= Input(t.CustomersArchive) %></td></tr>
 <tr><td><%= t.CustomersWashed.FldCaption %></td><td><%= Input(t.CustomersWashed) %></td></tr>
+<tr><td><%= t.CustomersCCAdmin.FldCaption %></td><td><%= Input(t.CustomersCCAdmin) %></td></tr>
 <tr><td><%= t.CustomersVoiceFile.FldCaption %></td><td><% if (XTR7_CallcentermaskeCY.ew_NotEmpty(t.CustomersVoiceFile.Upload.DbValue)) { %><a href="Customers_CustomersVoiceFile_bv.aspx?CustomersID=<%= t.CustomersID.CurrentValue %>"><%= XTR7_CallcentermaskeCY.ew_HtmlEncode(t.CustomersVoiceFile.Upload.DbValue) %></a>
 <label><input type="radio" name="ax_CustomersVoiceFile" value="1" checked="checked" /><%= p.Language.Phrase("Keep") %></label> <label><input type="radio" name="ax_CustomersVoiceFile" value="2" /><%= p.Language.Phrase("Remove") %></label> <label><input type="radio" name="ax_CustomersVoiceFile" value="3" /><%= p.Language.Phrase("Replace") %></label>
 <% } else { %><input type="hidden" name="ax_CustomersVoiceFile" value="3" /><% } %><input type="file" name="x_CustomersVoiceFile" /></td></tr>

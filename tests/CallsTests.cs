@@ -13,7 +13,7 @@ public class CallsTests
 	// A customer with a unique first name; AG result 1 puts it among the quality calls, QC result 4 among the quality templates
 	static string AddCustomer(string firstname, int agResult, int qcResult) =>
 		Db.Scalar("INSERT INTO Customers (CustomersFirstname, CustomersLastname, CustomersPhoneNumber, CustomersAGResult, CustomersQCResult, CustomersVoiceFile, CustomersVoiceFile2) " +
-			$"VALUES ('{firstname}', 'L{firstname}', '030', {agResult}, {qcResult}, 'v1{firstname}', 'v2{firstname}'); SELECT LAST_INSERT_ID()");
+			$"VALUES ('{firstname}', 'L{firstname}', '{firstname}', {agResult}, {qcResult}, 'v1{firstname}', 'v2{firstname}'); SELECT LAST_INSERT_ID()");
 
 	static void AddAgCall(string customer, string remarks) =>
 		Db.Exec($"INSERT INTO AGCall (AGCallCustomer, AGCallResult, AGCallDate, AGCallTime, AGCallRemarks) VALUES ({customer}, 1, 20260105, 101500, '{remarks}')");
