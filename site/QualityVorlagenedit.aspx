@@ -26,7 +26,7 @@
 <tr><td><%= t.CustomersQCResult.FldCaption %></td><td><select name="x_CustomersQCResult"><%= XTR7_CallcentermaskeCY.ew_SelectOptions(t.CustomersQCResult.EditValue, t.CustomersQCResult.CurrentValue) %></select></td></tr>
 <tr><td><%= t.CustomersGender.FldCaption %></td><td><select name="x_CustomersGender"><%= XTR7_CallcentermaskeCY.ew_SelectOptions(t.CustomersGender.EditValue, t.CustomersGender.CurrentValue) %></select></td></tr>
 <tr><td><%= t.CustomersPayMonthPeriod.FldCaption %></td><td><select name="x_CustomersPayMonthPeriod"><%= XTR7_CallcentermaskeCY.ew_SelectOptions(t.CustomersPayMonthPeriod.EditValue, t.CustomersPayMonthPeriod.CurrentValue) %></select></td></tr>
-<tr><td><%= t.CustomersHasDog.FldCaption %></td><td><select name="x_CustomersHasDog"><%= XTR7_CallcentermaskeCY.ew_SelectOptions(t.CustomersHasDog.EditValue, t.CustomersHasDog.CurrentValue) %></select></td></tr>
+<tr><td><%= t.CustomersHasDog.FldCaption %></td><td><input type="checkbox" name="x_CustomersHasDog" value="1"<%= XTR7_CallcentermaskeCY.ew_SameStr(t.CustomersHasDog.CurrentValue, "1") ? " checked" : "" %> /></td></tr>
 <tr><td><%= t.CustomersQCAgainDate.FldCaption %></td><td><input type="text" name="x_CustomersQCAgainDate" size="30" value="<%= t.CustomersQCAgainDate.EditValue %>" /></td></tr>
 <tr><td><%= t.CustomersQCAgainTime.FldCaption %></td><td><input type="text" name="x_CustomersQCAgainTime" size="30" value="<%= t.CustomersQCAgainTime.EditValue %>" /></td></tr>
 <tr><td><%= t.CustomersQCRemarks.FldCaption %></td><td><textarea name="x_CustomersQCRemarks" cols="40" rows="4"><%= t.CustomersQCRemarks.EditValue %></textarea></td></tr>
