@@ -65,10 +65,10 @@
 <tr><td><%= t.CustomersCCAdmin.FldCaption %></td><td><%= Input(t.CustomersCCAdmin) %></td></tr>
 <tr><td><%= t.CustomersVoiceFile.FldCaption %></td><td><% if (XTR7_CallcentermaskeCY.ew_NotEmpty(t.CustomersVoiceFile.Upload.DbValue)) { %><a href="Customers_CustomersVoiceFile_bv.aspx?CustomersID=<%= t.CustomersID.CurrentValue %>"><%= XTR7_CallcentermaskeCY.ew_HtmlEncode(t.CustomersVoiceFile.Upload.DbValue) %></a>
 <label><input type="radio" name="ax_CustomersVoiceFile" value="1" checked="checked" /><%= p.Language.Phrase("Keep") %></label> <label><input type="radio" name="ax_CustomersVoiceFile" value="2" /><%= p.Language.Phrase("Remove") %></label> <label><input type="radio" name="ax_CustomersVoiceFile" value="3" /><%= p.Language.Phrase("Replace") %></label>
-<% } else { %><input type="hidden" name="ax_CustomersVoiceFile" value="3" /><% } %><input type="file" name="x_CustomersVoiceFile" /></td></tr>
+<% } else { %><input type="hidden" name="ax_CustomersVoiceFile" value="3" /><% } %><input type="file" name="x_CustomersVoiceFile" onchange="ew_SelectReplace(this)" /></td></tr>
 <tr><td><%= t.CustomersVoiceFile2.FldCaption %></td><td><% if (XTR7_CallcentermaskeCY.ew_NotEmpty(t.CustomersVoiceFile2.Upload.DbValue)) { %><a href="Customers_CustomersVoiceFile2_bv.aspx?CustomersID=<%= t.CustomersID.CurrentValue %>"><%= XTR7_CallcentermaskeCY.ew_HtmlEncode(t.CustomersVoiceFile2.Upload.DbValue) %></a>
 <label><input type="radio" name="ax_CustomersVoiceFile2" value="1" checked="checked" /><%= p.Language.Phrase("Keep") %></label> <label><input type="radio" name="ax_CustomersVoiceFile2" value="2" /><%= p.Language.Phrase("Remove") %></label> <label><input type="radio" name="ax_CustomersVoiceFile2" value="3" /><%= p.Language.Phrase("Replace") %></label>
-<% } else { %><input type="hidden" name="ax_CustomersVoiceFile2" value="3" /><% } %><input type="file" name="x_CustomersVoiceFile2" /></td></tr>
+<% } else { %><input type="hidden" name="ax_CustomersVoiceFile2" value="3" /><% } %><input type="file" name="x_CustomersVoiceFile2" onchange="ew_SelectReplace(this)" /></td></tr>
 </table>
 <input type="submit" value="<%= p.Language.Phrase("EditBtn") %>" />
 </form>

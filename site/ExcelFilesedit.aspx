@@ -15,7 +15,7 @@
 <label><input type="radio" name="a<%= t.ExcelFilesName.FldVar %>" value="1" checked="checked" /><%= p.Language.Phrase("Keep") %></label>
 <label><input type="radio" name="a<%= t.ExcelFilesName.FldVar %>" value="2" /><%= p.Language.Phrase("Remove") %></label>
 <label><input type="radio" name="a<%= t.ExcelFilesName.FldVar %>" value="3" /><%= p.Language.Phrase("Replace") %></label>
-<input type="file" name="x_ExcelFilesName" /></td></tr>
+<input type="file" name="x_ExcelFilesName" onchange="ew_SelectReplace(this)" /></td></tr>
 <tr><td><%= t.ExcelFilesAdmin.FldCaption %></td><td><select name="x_ExcelFilesAdmin"><% foreach (System.Collections.Specialized.OrderedDictionary o in (t.ExcelFilesAdmin.EditValue as ArrayList) ?? new ArrayList()) { %><option value="<%= XTR7_CallcentermaskeCY.ew_HtmlEncode(o["0"]) %>"<%= XTR7_CallcentermaskeCY.ew_SameStr(o["0"], t.ExcelFilesAdmin.CurrentValue) ? " selected=\"selected\"" : "" %>><%= XTR7_CallcentermaskeCY.ew_HtmlEncode(o["1"]) %></option><% } %></select></td></tr>
 </table>
 <input type="submit" value="<%= p.Language.Phrase("EditBtn") %>" />

@@ -36,3 +36,9 @@ function ew_AjaxHideDetails(el) {
 	var div = document.getElementById("ewDetailsDiv");
 	if (div) div.style.display = "none";
 }
+
+// Choosing a file for an upload field ticks its Replace choice (the third of Keep, Remove, Replace)
+function ew_SelectReplace(file) {
+	var choice = file.form.elements["a" + file.name];
+	if (choice && choice.length) choice[2].checked = true;
+}
