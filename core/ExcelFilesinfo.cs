@@ -23,7 +23,7 @@ public partial class XTR7_CallcentermaskeCY
 			UserIDField = ExcelFilesAdmin;
 		}
 
-		// The uploaded file is kept in the row as well, for the content view
+		// The uploaded file is kept in the row as well, for the content view; a removed file leaves none
 		public override bool Row_Inserting(ref OrderedDictionary rsnew) {
 			if (ExcelFilesName.Upload.Value is byte[]) {
 				rsnew["ExcelFilesContent"] = ExcelFilesName.Upload.Value;
@@ -31,6 +31,9 @@ public partial class XTR7_CallcentermaskeCY
 			}
 			return true;
 		}
-		public override bool Row_Updating(OrderedDictionary rsold, ref OrderedDictionary rsnew) { return Row_Inserting(ref rsnew); }
+		public override bool Row_Updating(OrderedDictionary rsold, ref OrderedDictionary rsnew) {
+			if (ExcelFilesName.Upload.Action == "2") rsnew["ExcelFilesContent"] = rsnew["ExcelFilesType"] = DBNull.Value;
+			return Row_Inserting(ref rsnew);
+		}
 	}
 }
