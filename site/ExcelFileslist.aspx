@@ -25,7 +25,7 @@ ArrayList ccs = p.Security.IsAdmin() ? p.Conn.GetRows("SELECT [CallcentersAdmin]
 	p.lRowCnt++; p.LoadRowValues(ref rs); t.RowType = XTR7_CallcentermaskeCY.EW_ROWTYPE_VIEW; p.RenderRow(); p.RenderListOptions(); %>
 <tr><%= p.ListOptions.Render("body", true) %>
 <td><%= t.ExcelFilesDescription.ViewValue %></td>
-<td><a href="<%= t.ExcelFilesName.HrefValue %>"><%= t.ExcelFilesName.ViewValue %></a> <a href="ExcelFiles_ExcelFilesContent_bv.aspx?ExcelFilesID=<%= t.ExcelFilesID.CurrentValue %>"><%= p.Language.TablePhrase("ExcelFiles", "ContentLink") %></a></td>
+<td><a href="<%= t.ExcelFilesName.HrefValue %>"><%= t.ExcelFilesName.ViewValue %></a> <% if (XTR7_CallcentermaskeCY.ew_NotEmpty(t.ExcelFilesName.CurrentValue)) { %><a href="ExcelFiles_ExcelFilesContent_bv.aspx?ExcelFilesID=<%= t.ExcelFilesID.CurrentValue %>"><%= p.Language.TablePhrase("ExcelFiles", "ContentLink") %></a><% } %></td>
 <td><%= t.ExcelFilesDate.ViewValue %></td>
 <td><%= t.ExcelFilesAdmin.ViewValue %></td>
 <td><form method="get" action="importfromexcel.aspx" target="_blank">

@@ -173,5 +173,6 @@ public class FormsTests
 		await Submit(site, "ExcelFilesedit.aspx?ExcelFilesID=" + id, ("ax_ExcelFilesName", "2"));
 		Assert.Equal("1\t1\t1", Db.Scalar($"SELECT ExcelFilesName IS NULL, ExcelFilesType IS NULL, ExcelFilesContent IS NULL FROM ExcelFiles WHERE ExcelFilesID = {id}"));
 		Assert.DoesNotContain(name, await site.GetText("ExcelFiles_ExcelFilesContent_bv.aspx?ExcelFilesID=" + id));
+		Assert.DoesNotContain($"ExcelFiles_ExcelFilesContent_bv.aspx?ExcelFilesID={id}\"", await site.GetText("ExcelFileslist.aspx"));
 	}
 }
