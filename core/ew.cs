@@ -79,10 +79,7 @@ public partial class XTR7_CallcentermaskeCY : System.Web.UI.Page
 			set { // Keeps the other keys the browser sent; a cookie that remembers a user keeps its expiry
 				HttpContext ctx = HttpContext.Current;
 				HttpCookie sent = ctx.Request.Cookies[EW_PROJECT_NAME], c = ctx.Response.Cookies[EW_PROJECT_NAME];
-				if (ctx.Items[EW_PROJECT_NAME + "_Cookie"] == null && sent != null && sent != c)
-					foreach (string key in sent.Values.AllKeys)
-						if (key != null && c.Values[key] == null) c[key] = sent[key];
-				ctx.Items[EW_PROJECT_NAME + "_Cookie"] = c;
+				if (sent != null && sent != c && c.Values.Count == 0) c.Values.Add(sent.Values);
 				c.Path = ctx.Request.ApplicationPath;
 				c[name] = value;
 				if (ew_NotEmpty(c["autologin"])) c.Expires = DateTime.Today.AddDays(365);
