@@ -321,10 +321,10 @@ CustomersExport_list.WriteAuditTrailDummy("Browse");
                 if (Security.IsLoggedIn()) Security.LoadUserID();
                 Security.UserID_Loaded();
                 // A logged-in user with no user ID is stopped, with the message kept in session.
-                // Page_Terminate with "" closes resources but does not redirect.
+                // Page_Terminate closes resources and redirects to login.
                 if (Security.IsLoggedIn() && ew_Empty(Security.CurrentUserID)) {
                     Message = Language.Phrase("NoPermission");
-                    Page_Terminate("");
+                    Page_Terminate("login.aspx");
                 }
 
                 // Validate user profile
@@ -513,9 +513,9 @@ CustomersExport_list.WriteAuditTrailDummy("Browse");
                     // not come back on a later request.
                     if (sSrchAdvanced == "") ResetAdvancedSearchParms();
                     CustomersExport.SearchWhere = sSrchWhere;
-                    // A search restored from session starts again at record 1. A search from the
-                    // request keeps whatever start position paging set.
-                    if (RestoreSearch) {
+                    // A search from the request starts again at record 1. A search restored from
+                    // session keeps whatever start position paging set.
+                    if (!RestoreSearch) {
                         lStartRec = 1;
                          CustomersExport.StartRecordNumber = lStartRec;
                     }
