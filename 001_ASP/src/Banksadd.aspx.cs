@@ -403,7 +403,7 @@ public partial class Banksadd : XTR7_CallcentermaskeCY {
 				rsChk = Banks.LoadRs(sFilter);
 				if (rsChk != null) {
 					string sIdxErrMsg = Language.Phrase("DupKey").Replace("%f","BanksName");
-					sIdxErrMsg = sIdxErrMsg.Replace("%v", Convert.ToString(Banks.BanksName.CurrentValue));
+					sIdxErrMsg = sIdxErrMsg.Replace("%v", ew_HtmlEncode(Convert.ToString(Banks.BanksName.CurrentValue)));
 					Message = sIdxErrMsg;
 					rsChk.Close();
 					rsChk.Dispose();
