@@ -560,7 +560,7 @@ public class Campaignsdelete : XTR7_CallcentermaskeCY, System.Web.SessionState.I
                 if (sWhereWrk != "")
                     sSqlWrk += " WHERE " + sWhereWrk;
                 sSqlWrk += " ORDER BY [CampaignsName] Asc";
-                alwrk = Conn.GetRows(sSqlWrk);
+                alwrk = ew_NotEmpty(Campaigns.CampaignsAdmin.CurrentValue) ? Conn.GetRows(sSqlWrk) : new ArrayList();
                 // A blank "Please select" entry with key "" is put first so a selection list built
                 // from NewCampaigns starts with no choice.
                 alwrk.Insert(0, new OrderedDictionary());
