@@ -2752,6 +2752,7 @@ public partial class Customersadd : XTR7_CallcentermaskeCY
 			}
 
 			// Check for duplicate key
+			Customers.CustomersPhoneNumber.CurrentValue = Customers.CustomersAreaCode.FormValue + Customers.CustomersPhone.FormValue;
 			if (ew_NotEmpty(Customers.CustomersPhoneNumber.CurrentValue)) {
 				string sFilter = "([CustomersPhoneNumber] = '" + ew_AdjustSql(Customers.CustomersPhoneNumber.CurrentValue) + "')";
 				string sKeyErrMsg;
