@@ -3180,10 +3180,10 @@ public partial class Customersedit : XTR7_CallcentermaskeCY
 			if (ew_Get("CallcentersID") != "") {
 						Callcenters.CallcentersID.QueryStringValue = ew_Get("CallcentersID");
 						Customers.CustomersCallcenter.QueryStringValue = Callcenters.CallcentersID.QueryStringValue;
-						Customers.CustomersCallcenter.SessionValue = Customers.CustomersCallcenter.QueryStringValue;
 					// A non-numeric ID makes the master invalid, but the filters are still set
 					// from it.
 					if (!Information.IsNumeric(Callcenters.CallcentersID.QueryStringValue)) _bValidMaster = false;
+					else Customers.CustomersCallcenter.SessionValue = Customers.CustomersCallcenter.QueryStringValue;
 		 			// The master ID replaces the placeholders in both filter templates.
 		 			sDbMasterFilter = sDbMasterFilter.Replace("@CallcentersID@", ew_AdjustSql(Callcenters.CallcentersID.QueryStringValue));
 					sDbDetailFilter = sDbDetailFilter.Replace("@CustomersCallcenter@", ew_AdjustSql(Callcenters.CallcentersID.QueryStringValue));
@@ -3202,8 +3202,8 @@ public partial class Customersedit : XTR7_CallcentermaskeCY
 			if (ew_Get("CallTypesID") != "") {
 						CallTypes.CallTypesID.QueryStringValue = ew_Get("CallTypesID");
 						Customers.CustomersCallType.QueryStringValue = CallTypes.CallTypesID.QueryStringValue;
-						Customers.CustomersCallType.SessionValue = Customers.CustomersCallType.QueryStringValue;
 					if (!Information.IsNumeric(CallTypes.CallTypesID.QueryStringValue)) _bValidMaster = false;
+					else Customers.CustomersCallType.SessionValue = Customers.CustomersCallType.QueryStringValue;
 		 			sDbMasterFilter = sDbMasterFilter.Replace("@CallTypesID@", ew_AdjustSql(CallTypes.CallTypesID.QueryStringValue));
 					sDbDetailFilter = sDbDetailFilter.Replace("@CustomersCallType@", ew_AdjustSql(CallTypes.CallTypesID.QueryStringValue));
 			} else {
