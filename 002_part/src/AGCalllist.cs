@@ -912,9 +912,9 @@ public class AGCalllist : XTR7_CallcentermaskeCY, System.Web.SessionState.IRequi
 
                 AGCall.SearchWhere = sSrchWhere;
 
-                // Criteria restored from the session go back to the first page, because the old
+                // A new search from the query string goes back to the first page, because the old
                 // start position may not exist in the new result.
-                if (RestoreSearch) {
+                if (!RestoreSearch) {
 
                     // Save to session and reload first page
 
