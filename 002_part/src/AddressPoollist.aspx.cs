@@ -972,6 +972,7 @@ public partial class AddressPoollist : XTR7_CallcentermaskeCY
             ew.ew_Session["newWhere"] = sSrchFilter;
 
             if (Convert.ToString(HttpContext.Current.Request.QueryString["Transfer"]) == "1"
+                && Security.CanEdit
                 && Convert.ToString(HttpContext.Current.Request.QueryString["c_CustomersCallcenter"]) != ""
                 && Convert.ToString(HttpContext.Current.Request.QueryString["x_TransferCount"]) != "")
             {
@@ -1419,13 +1420,13 @@ public partial class AddressPoollist : XTR7_CallcentermaskeCY
                         }
                         sFilterWrk = sFilterWrk + "[ProductsID] = " + ew.ew_AdjustSql(sWrk.Trim()) + "";
                     }
-                    string sProductValue = Convert.ToString(AddressPool.CustomersProduct.CurrentValue).Replace("'", "''");
+                    string sCallcenterValue = Convert.ToString(AddressPool.CustomersCallcenter.CurrentValue).Replace("'", "''");
                     sSqlWrk = "SELECT [ProductsName], [ProductsPrice] FROM [Products]";
                     sWhereWrk = "";
                     if (sWhereWrk != "") sWhereWrk = sWhereWrk + " AND ";
                     sWhereWrk = sWhereWrk + "([ProductsActive] = 1)";
                     if (sWhereWrk != "") sWhereWrk = sWhereWrk + " AND ";
-                    sWhereWrk = sWhereWrk + "([ProductsCallcenters] LIKE '%," + sProductValue + ",%' Or [ProductsCallcenters] LIKE '%," + sProductValue + "' Or [ProductsCallcenters] LIKE '" + sProductValue + ",%' Or [ProductsCallcenters] = '" + sProductValue + "')";
+                    sWhereWrk = sWhereWrk + "([ProductsCallcenters] LIKE '%," + sCallcenterValue + ",%' Or [ProductsCallcenters] LIKE '%," + sCallcenterValue + "' Or [ProductsCallcenters] LIKE '" + sCallcenterValue + ",%' Or [ProductsCallcenters] = '" + sCallcenterValue + "')";
                     if (sFilterWrk != "")
                     {
                         if (sWhereWrk != "") sWhereWrk = sWhereWrk + " AND ";
