@@ -1426,6 +1426,10 @@ public partial class Adminsadd : XTR7_CallcentermaskeCY {
 				// The master check runs only when the call center came through the Callcenters
 				// master; otherwise the filter is emptied and the check is skipped.
 				if (ew_NotEmpty(Admins.AdminsCallcenter.CurrentValue) && Admins.CurrentMasterTable == "Callcenters") {
+					if (!Microsoft.VisualBasic.Information.IsNumeric(Admins.AdminsCallcenter.CurrentValue)) {
+						Message = Language.Phrase("UnAuthorizedMasterUserID").Replace("%c", Convert.ToString(Security.CurrentUserID)).Replace("%f", dbwrk);
+						return false;
+					}
 					dbwrk = dbwrk.Replace("@CallcentersID@", ew_AdjustSql(Admins.AdminsCallcenter.CurrentValue));
 				} else {
 					dbwrk = "";
@@ -1460,7 +1464,7 @@ public partial class Adminsadd : XTR7_CallcentermaskeCY {
 					sField1ErrMsg = Language.Phrase("DupField1");
 					// %f becomes the field caption and %v the rejected value.
 					sKeyErrMsg = sKeyErrMsg.Replace("%f", Admins.AdminsUser.FldCaption) + " " + sField1ErrMsg;
-					sKeyErrMsg = sKeyErrMsg.Replace("%v", Convert.ToString(Admins.AdminsUser.CurrentValue));
+					sKeyErrMsg = sKeyErrMsg.Replace("%v", ew_HtmlEncode(Convert.ToString(Admins.AdminsUser.CurrentValue)));
 					Message = sKeyErrMsg;
 					RsChk.Close();
 					RsChk.Dispose();
@@ -1620,11 +1624,12 @@ public partial class Adminsadd : XTR7_CallcentermaskeCY {
 					if (ew_Get("CallcentersID") != "") {
 						Callcenters.CallcentersID.QueryStringValue = ew_Get("CallcentersID");
 						Admins.AdminsCallcenter.QueryStringValue = Callcenters.CallcentersID.QueryStringValue;
-						Admins.AdminsCallcenter.SessionValue = Admins.AdminsCallcenter.QueryStringValue;
 						// A non-numeric call-center ID makes the master invalid, so its filters
 						// are not saved.
 						if (!Microsoft.VisualBasic.Information.IsNumeric(Callcenters.CallcentersID.QueryStringValue))
 							bValidMaster = false;
+						else
+							Admins.AdminsCallcenter.SessionValue = Admins.AdminsCallcenter.QueryStringValue;
 						// The placeholders in both filter templates are replaced with the passed
 						// call-center ID.
 						sDbMasterFilter = sDbMasterFilter.Replace("@CallcentersID@", ew_AdjustSql(Callcenters.CallcentersID.QueryStringValue));
