@@ -387,11 +387,10 @@ public class BlacklistFilesdelete :  XTR7_CallcentermaskeCY, IRequiresSessionSta
 			string sKey = "";
 			foreach (OrderedDictionary rsdelete in rsold) {
 
-				// Get primary key and delete files
+				// Get primary key
 				string sThisKey = "";
 				if (sThisKey != "") sThisKey += ",";
 				sThisKey += System.Convert.ToString(rsdelete["BlacklistFilesID"]);
-				if (ew_NotEmpty(rsdelete["BlacklistFilesName"])) ew_DeleteFile(ew_UploadPathEx(true, BlacklistFiles.BlacklistFilesName.UploadPath) + rsdelete["BlacklistFilesName"]);
 
 				// Delete
 				try {
@@ -414,8 +413,10 @@ public class BlacklistFilesdelete :  XTR7_CallcentermaskeCY, IRequiresSessionSta
 		}
  		if (bDeleteRows) {
  			Conn.CommitTrans(); // Commit transaction
-			foreach (OrderedDictionary rsdelete in rsold)
+			foreach (OrderedDictionary rsdelete in rsold) {
+				if (ew_NotEmpty(rsdelete["BlacklistFilesName"])) ew_DeleteFile(ew_UploadPathEx(true, BlacklistFiles.BlacklistFilesName.UploadPath) + rsdelete["BlacklistFilesName"]);
 				WriteAuditTrailOnDelete(rsdelete); // Write history
+			}
  		} else {
  			Conn.RollbackTrans(); // Rollback transaction		
  		}
