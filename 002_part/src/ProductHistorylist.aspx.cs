@@ -416,9 +416,9 @@ public partial class ProductHistorylist : XTR7_CallcentermaskeCY
             if (sSrchAdvanced == "")
               ResetAdvancedSearchParms();
 						ProductHistory.SearchWhere = sSrchWhere;
-            // RestoreSearch is false when the query string carried new search values. Despite the
-            // name, this block runs only when those values were restored from the session.
-            if (RestoreSearch) {
+            // RestoreSearch is false when the query string carried new search values. This block
+            // runs only for such a new search.
+            if (!RestoreSearch) {
               // Reset start record counter (new search)
               lStartRec = 1;
               ProductHistory.StartRecordNumber = lStartRec;
