@@ -480,7 +480,7 @@ public partial class QCAgentCallslist : XTR7_CallcentermaskeCY
 				QCAgentCalls.SearchWhere = sSrchWhere;
 
 				// Reset start record counter (new search)
-				if (RestoreSearch) {
+				if (!RestoreSearch) {
 					lStartRec = 1;
 					QCAgentCalls.StartRecordNumber = lStartRec;
 				}
