@@ -348,9 +348,9 @@ public class cSperrliste_list : XTR7_CallcentermaskeCY.XTR7Page, System.IDisposa
 			// the clause.
 			if (XTR7_CallcentermaskeCY.ew_Empty(sSrchAdvanced)) ResetAdvancedSearchParms(); // Clear advanced search parameters
 			Sperrliste.SearchWhere = sSrchWhere; // Save to Session
-			// The start counter is reset only when the values were restored from the session, not
-			// when a new x_Telefonnummer arrived in the query string.
-			if (RestoreSearch) {
+			// The start counter is reset only when a new x_Telefonnummer arrived in the query
+			// string, not when the values were restored from the session.
+			if (!RestoreSearch) {
 				lStartRec = 1;
 				Sperrliste.StartRecordNumber = lStartRec; // Reset start record counter (new search)
 			}
