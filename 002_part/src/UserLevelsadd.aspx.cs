@@ -619,8 +619,8 @@ public bool AddRow() {
     string[] Tables = {};
     GetTableNames(ref Tables);
     // One permission row is inserted per table name, all with the same summed value. Nothing is
-    // inserted when the sum is 0 or no table names come back.
-    if (x_ewPriv > 0 && Information.IsArray(Tables)) {
+    // inserted when the level was not added, the sum is 0 or no table names come back.
+    if (functionReturnValue && x_ewPriv > 0 && Information.IsArray(Tables)) {
         var loopTo = Tables.Length - 1;
         for (int i = 0; i <= loopTo; i++) {
             sSql = "INSERT INTO [UserLevelPermissions] ([UserLevelTableName], [UserLevelID], [UserLevelPermission]) VALUES ('" + ew_AdjustSql(Tables[i]) + "', " + UserLevels.UserLevelID.CurrentValue + ", " + x_ewPriv + ")";
