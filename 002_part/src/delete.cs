@@ -367,12 +367,12 @@ public class cAddressPool_delete : XTR7Page, IDisposable
 		// Set up filter (Sql Where Clause)
 		AddressPool.CurrentFilter = sKeyDt;
 
-		// The action defaults to "D", so a request that carries keys deletes straight away unless
-		// it posts a different a_delete value.
+		// The action defaults to "I", so a request that carries keys only displays the records
+		// until a_delete is posted.
 		if (ew_Post("a_delete") != "") { // Get action
 			AddressPool.CurrentAction = ew_Post("a_delete");
 		} else {
-			AddressPool.CurrentAction = "D"; // Delete
+			AddressPool.CurrentAction = "I"; // Display record
 		}
 		switch (AddressPool.CurrentAction) {
 			case "D": // Delete
@@ -843,9 +843,9 @@ public class cAddressPool_delete : XTR7Page, IDisposable
 				if (sWhereWrk != "") sWhereWrk += " AND ";
 				sWhereWrk += "([ProductsActive] = 1)";
 				if (sWhereWrk != "") sWhereWrk += " AND ";
-				// The whole product value is matched against ProductsCallcenters as a comma list:
+				// The customer's call centre is matched against ProductsCallcenters as a comma list:
 				// in the middle, at the end, at the start, or as the only entry.
-				sWhereWrk += "([ProductsCallcenters] LIKE '%," + ew_AdjustSql(AddressPool.CustomersProduct.CurrentValue) + ",%' Or [ProductsCallcenters] LIKE '%," + ew_AdjustSql(AddressPool.CustomersProduct.CurrentValue) + "' Or [ProductsCallcenters] LIKE '" + ew_AdjustSql(AddressPool.CustomersProduct.CurrentValue) + ",%' Or [ProductsCallcenters] = '" + ew_AdjustSql(AddressPool.CustomersProduct.CurrentValue) + "')";
+				sWhereWrk += "([ProductsCallcenters] LIKE '%," + ew_AdjustSql(AddressPool.CustomersCallcenter.CurrentValue) + ",%' Or [ProductsCallcenters] LIKE '%," + ew_AdjustSql(AddressPool.CustomersCallcenter.CurrentValue) + "' Or [ProductsCallcenters] LIKE '" + ew_AdjustSql(AddressPool.CustomersCallcenter.CurrentValue) + ",%' Or [ProductsCallcenters] = '" + ew_AdjustSql(AddressPool.CustomersCallcenter.CurrentValue) + "')";
 				if (sFilterWrk != "") {
 					if (sWhereWrk != "") sWhereWrk += " AND ";
 					sWhereWrk += "(" + sFilterWrk + ")";
