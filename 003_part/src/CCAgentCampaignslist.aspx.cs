@@ -496,7 +496,7 @@ public class CCAgentCampaignslist : XTR7_CallcentermaskeCY
                 if (sSrchAdvanced == "")
                     ResetAdvancedSearchParms();
                 CCAgentCampaigns.SearchWhere = sSrchWhere; // Save to Session
-                if (RestoreSearch) {
+                if (!RestoreSearch) {
                     lStartRec = 1; // Reset start record counter
                     CCAgentCampaigns.StartRecordNumber = lStartRec;
                 }
