@@ -1140,7 +1140,7 @@ public class Callcentersadd : XTR7_CallcentermaskeCY, IRequiresSessionState
                 drParent.Close();
                 drParent.Dispose();
 
-                OdbcDataReader drCallcenterAdmin = Conn.GetDataReader("SELECT Top 1 CallcentersAdmin FROM Callcenters WHERE CallcentersID = " + Convert.ToInt32(Callcenters.CallcentersParentID.CurrentValue));
+                OdbcDataReader drCallcenterAdmin = Conn.GetDataReader("SELECT Top 1 CallcentersAdmin FROM Callcenters WHERE CallcentersID = " + Convert.ToInt32(rsnew["CallcentersParentID"]));
                 if (drCallcenterAdmin.Read())
                 {
                     myCallCenterParent = Convert.ToInt32(drCallcenterAdmin["CallcentersAdmin"]);
@@ -1150,8 +1150,8 @@ public class Callcentersadd : XTR7_CallcentermaskeCY, IRequiresSessionState
 
                 ew_Execute("IF NOT EXISTS(SELECT Top 1 AdminsUser FROM Admins WHERE (AdminsUser = '" + ew_AdjustSql(Convert.ToString(Callcenters.CallcentersName.CurrentValue).ToLower().Replace(" ", "")) + "admin')) INSERT INTO Admins (AdminsCallType, AdminsName, AdminsUser, AdminsPass, AdminsDate, AdminsParentID, AdminsLevel, AdminsActive) VALUES (0, '" + ew_AdjustSql(Convert.ToString(Callcenters.CallcentersName.CurrentValue).ToUpper()) + " ADMIN', '" + ew_AdjustSql(Convert.ToString(Callcenters.CallcentersName.CurrentValue).ToLower().Replace(" ", "")) + "admin', '" + CreateRandomPassword(8) + "', " + ew_CurrentDate() + ", " + myCallCenterParent + ", 1, 1)");
 
-                ew_Execute("UPDATE Admins SET AdminsCallcenter = " + myCallCenter + " WHERE AdminsID = (SELECT Top 1 AdminsID FROM Admins WHERE AdminsLevel = 1 ORDER BY AdminsID DESC)");
-                ew_Execute("UPDATE Callcenters SET CallcentersAdmin = (SELECT Top 1 AdminsID FROM Admins WHERE AdminsLevel = 1 ORDER BY AdminsID DESC) WHERE CallcentersID = " + myCallCenter);
+                ew_Execute("UPDATE Admins SET AdminsCallcenter = " + myCallCenter + " WHERE AdminsID = (SELECT Top 1 AdminsID FROM Admins WHERE AdminsUser = '" + ew_AdjustSql(Convert.ToString(Callcenters.CallcentersName.CurrentValue).ToLower().Replace(" ", "")) + "admin' ORDER BY AdminsID DESC)");
+                ew_Execute("UPDATE Callcenters SET CallcentersAdmin = (SELECT Top 1 AdminsID FROM Admins WHERE AdminsUser = '" + ew_AdjustSql(Convert.ToString(Callcenters.CallcentersName.CurrentValue).ToLower().Replace(" ", "")) + "admin' ORDER BY AdminsID DESC) WHERE CallcentersID = " + myCallCenter);
 
                 int myProductID = 0;
                 string myPropductCallcenters = "";
