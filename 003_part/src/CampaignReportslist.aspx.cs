@@ -961,6 +961,8 @@ public partial class CampaignReportslist : XTR7_CallcentermaskeCY, System.Web.Se
 			CampaignReports.PoolCount.DbValue = RsRow["PoolCount"];
 			CampaignReports.VertCount.DbValue = RsRow["VertCount"];
 			CampaignReports.TotalCount.DbValue = RsRow["TotalCount"];
+			CampaignReports.AGCallAgent.DbValue = RsRow["AGCallAgent"];
+			CampaignReports.AGCallDate.DbValue = RsRow["AGCallDate"];
 			CampaignReports.CampaignsAdmin.DbValue = RsRow["CampaignsAdmin"];
 		}
 
