@@ -249,7 +249,7 @@ public partial class Campaignslist : XTR7_CallcentermaskeCY
 			if (Security.IsLoggedIn() && ew_Empty(Security.CurrentUserID))
 			{
 				Message = Language.Phrase("NoPermission");
-				Page_Terminate("");
+				Page_Terminate("login.aspx");
 			}
 			if (UserProfile.IsValidUser(System.Web.HttpContext.Current.Session.SessionID))
 			{
@@ -813,9 +813,10 @@ public partial class Campaignslist : XTR7_CallcentermaskeCY
 		// Load recordset
 		public OdbcDataReader LoadRecordset()
 		{
-			if (ew_Get("AllowedNe") != "") {
+			int iAllowedNe;
+			if (ew_Get("AllowedNe") != "" && Security.IsAdmin() && int.TryParse(ew_Get("AllowedNe"), out iAllowedNe)) {
 
-				ew_Execute("UPDATE FreePlusNe SET FreeOnly = " + Convert.ToInt32(ew_Get("AllowedNe")));
+				ew_Execute("UPDATE FreePlusNe SET FreeOnly = " + iAllowedNe);
 			}
 			OdbcDataReader isfree = Conn.GetTempDataReader("SELECT FreeOnly FROM FreePlusNe WHERE FreeOnly = 1");
 			if (isfree.Read())
