@@ -149,6 +149,10 @@ public partial class Campaignsadd {
         Security.TablePermission_Loading();
         Security.LoadCurrentUserLevel(this.TableName);
         Security.TablePermission_Loaded();
+      if (!Security.CanAdd) {
+        Message = Language.Phrase("NoPermission"); // No permission
+        this.Page_Terminate("Campaignslist.aspx"); // Return to list
+      }
 
       // User levels (use admin IDs for current login status)
       Security.UserID_Loading();
