@@ -411,7 +411,7 @@ public partial class Customersdelete : XTR7_CallcentermaskeCY {
 			if (ew_Post("a_delete") != "") {
 				Customers.CurrentAction = ew_Post("a_delete"); // Delete action
 			} else {
-				Customers.CurrentAction = "D"; // Delete
+				Customers.CurrentAction = "I"; // Display record
 			}
 			// Only "D" is handled. Any other posted action falls through without deleting or
 			// redirecting.
@@ -479,22 +479,14 @@ public partial class Customersdelete : XTR7_CallcentermaskeCY {
 			}
 			if (DeleteRows) {
 				sKey = "";
-				// Each row's voice files are removed before its record, and only when the column
-				// holds a file name.
+				// Each row's voice files are removed only after the commit below, and only when the
+				// column holds a file name.
 				foreach (OrderedDictionary row in arRecordset) {
 					// The key string is rebuilt for each row. With one key column it is just the
 					// CustomersID value.
 					sThisKey = "";
 					if (sThisKey != "") sThisKey += ",";
 					sThisKey += Convert.ToString(row["CustomersID"]);
-					if (ew_NotEmpty(row["CustomersVoiceFile"])) {
-						// The physical upload folder (first argument true) is joined with the
-						// stored file name.
-						ew_DeleteFile(ew_UploadPathEx(true, Customers.CustomersVoiceFile.UploadPath) + row["CustomersVoiceFile"]);
-					}
-					if (ew_NotEmpty(row["CustomersVoiceFile2"])) {
-						ew_DeleteFile(ew_UploadPathEx(true, Customers.CustomersVoiceFile2.UploadPath) + row["CustomersVoiceFile2"]);
-					}
 
 					// Delete
 					try {
@@ -523,6 +515,14 @@ public partial class Customersdelete : XTR7_CallcentermaskeCY {
 				// are really gone.
 				Conn.CommitTrans(); // Commit the changes
 				foreach (OrderedDictionary row in arRecordset) {
+					if (ew_NotEmpty(row["CustomersVoiceFile"])) {
+						// The physical upload folder (first argument true) is joined with the
+						// stored file name.
+						ew_DeleteFile(ew_UploadPathEx(true, Customers.CustomersVoiceFile.UploadPath) + row["CustomersVoiceFile"]);
+					}
+					if (ew_NotEmpty(row["CustomersVoiceFile2"])) {
+						ew_DeleteFile(ew_UploadPathEx(true, Customers.CustomersVoiceFile2.UploadPath) + row["CustomersVoiceFile2"]);
+					}
 					WriteAuditTrailOnDelete(row);
 				}
 			} else {
