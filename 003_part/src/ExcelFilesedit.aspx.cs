@@ -684,12 +684,13 @@ public partial class ExcelFilesedit : XTR7_CallcentermaskeCY {
 				RsEdit = Conn.GetDataReader(sSql);
 			} catch (Exception e) {
 				Message = e.Message;
-				RsEdit.Close();
+				if (RsEdit != null)
+					RsEdit.Close();
 				result = false;
+				return result;
 			}
-			// If GetDataReader threw above, RsEdit is still null here, and so is the
-			// RsEdit.Close() call in the catch block, so that path ends in a
-			// NullReferenceException rather than a false result.
+			// If GetDataReader threw above, the method has already returned false, so RsEdit is
+			// set here.
 			if (!RsEdit.Read()) {
 				RsEdit.Close();
 				result = false; // Update Failed
@@ -729,6 +730,9 @@ public partial class ExcelFilesedit : XTR7_CallcentermaskeCY {
 				} catch (Exception e) {
 					Message = e.Message;
 					result = false;
+					RsEdit.Close();
+					ExcelFiles.ExcelFilesName.Upload.RemoveFromSession(); // Remove file value from Session
+					return result;
 				}
 				RsEdit.Close();
 
