@@ -236,7 +236,7 @@ public partial class ExcelFileslist : XTR7_CallcentermaskeCY, IRequiresSessionSt
 			// message.
 			if (Security.IsLoggedIn() && ew_Empty(Security.CurrentUserID)) {
 				Message = Language.Phrase("NoPermission");
-				Page_Terminate("");
+				Page_Terminate("login.aspx");
 			}
 
 			// Update last accessed time
