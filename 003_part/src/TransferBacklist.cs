@@ -1040,7 +1040,7 @@ public class TransferBacklist : XTR7_CallcentermaskeCY
             string sSql = TransferBack.ListSQL;
             string sWhere = TransferBack.SessionWhere;
             ew_Session["newWhere"] = sWhere;
-            if(Convert.ToString(HttpContext.Current.Request.QueryString["Transfer"]) == "1" && Convert.ToString(HttpContext.Current.Request.QueryString["x_CustomersCallcenter"]) != "" && Convert.ToString(HttpContext.Current.Request.QueryString["x_TransferCount"]) != ""){
+            if(Security.CanEdit && Convert.ToString(HttpContext.Current.Request.QueryString["Transfer"]) == "1" && Convert.ToString(HttpContext.Current.Request.QueryString["x_CustomersCallcenter"]) != "" && Convert.ToString(HttpContext.Current.Request.QueryString["x_TransferCount"]) != ""){
                 var Counter = 0;
                 var useCCID = Convert.ToInt32(HttpContext.Current.Request.QueryString["x_CustomersCallcenter"]);
                 var Limit = Convert.ToInt32(HttpContext.Current.Request.QueryString["x_TransferCount"]);
