@@ -538,7 +538,8 @@ public class PayAmountsedit : XTR7_CallcentermaskeCY, System.Web.SessionState.IR
                     PayAmounts.PayCallTypes.SetDbValue(ref rsNew, PayAmounts.PayCallTypes.CurrentValue, "", false);
                 } catch (System.Exception ex) {
                     Message = ex.Message;
-                    result = false;
+                    rsEdit.Close();
+                    return false;
                 }
                 // The reader is closed before the update runs so the same connection is free for
                 // the write.
