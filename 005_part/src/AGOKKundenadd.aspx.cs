@@ -1987,6 +1987,11 @@ public class AGOKKundenadd : XTR7_CallcentermaskeCY, System.Web.SessionState.IRe
 			return (ParentPage.gsFormError == "");
 		}
 
+		// Empty or DBNull values count as 0
+		private static int ToIntOrZero(object v) {
+			return ew_NotEmpty(v) ? Convert.ToInt32(v) : 0;
+		}
+
 		// Add record
 		public bool AddRow() {
 			// Builds the column set for the new record, runs Row_Inserting, inserts, writes call
@@ -2143,22 +2148,16 @@ public class AGOKKundenadd : XTR7_CallcentermaskeCY, System.Web.SessionState.IRe
 					AGOKKunden.Insert(ref rsnew);
 			
 					int lCustId = 0;
-                    // The id passed to the call history is taken as the highest CustomersID in the
-                    // Customers table, read right after the insert. That value is used only for
+                    // The id passed to the call history is the identity of this insert, read on
+                    // the same connection right after it. That value is used only for
                     // UpdateAGHistory; CustomersID itself is set later from GetLastInsertId.
-                    String strSQL = "SELECT TOP 1 CustomersID FROM Customers ORDER BY CustomersID DESC";
-                    OdbcDataReader RsWrk = Conn.GetTempDataReader(strSQL);
-                    if (RsWrk.Read())
-                    {
-                        lCustId = Convert.ToInt32(RsWrk["CustomersID"]);
-                    }
-                    Conn.CloseTempDataReader();
+                    lCustId = Convert.ToInt32(Conn.GetLastInsertId());
 
                     // The history entry needs the callcenter, AG result, agent and parent user ID
                     // as integers. Convert.ToInt32 throws on a non-numeric value, the catch below
-                    // then turns the add into a failure and shows the exception text. A value that
-                    // is DBNull converts to 0.
-                    AGOKKunden.UpdateAGHistory(1, Convert.ToInt32(AGOKKunden.CustomersCallcenter.CurrentValue), Convert.ToInt32(AGOKKunden.CustomersAGResult.CurrentValue), sPignow, -1, Convert.ToInt32(XTR7_CallcentermaskeCY.CurrentUserID()), lCustId, Convert.ToInt32(XTR7_CallcentermaskeCY.CurrentParentUserID()), sRemarks);
+                    // then turns the add into a failure and shows the exception text. An empty or
+                    // DBNull callcenter or AG result counts as 0, the same default the record uses.
+                    AGOKKunden.UpdateAGHistory(1, ToIntOrZero(AGOKKunden.CustomersCallcenter.CurrentValue), ToIntOrZero(AGOKKunden.CustomersAGResult.CurrentValue), sPignow, -1, Convert.ToInt32(XTR7_CallcentermaskeCY.CurrentUserID()), lCustId, Convert.ToInt32(XTR7_CallcentermaskeCY.CurrentParentUserID()), sRemarks);
 
                     functionReturnValue = true;
 				}
