@@ -487,7 +487,7 @@ public partial class BankHistorylist : XTR7_CallcentermaskeCY
                 }
                 BankHistory.SearchWhere = sSrchWhere; // Save to Session
                                                       // Reset start record counter (new search)
-                if (RestoreSearch)
+                if (!RestoreSearch)
                 {
                     lStartRec = 1;
                     BankHistory.StartRecordNumber = lStartRec;
