@@ -1193,7 +1193,8 @@ public partial class CCAgentsCallslist : XTR7_CallcentermaskeCY {
                     CCAgentsCalls.AdminsName.ViewCustomAttributes = "";
 
                     // Set up catagory for chart
-                    strCatXML = strCatXML + "<category name='"  +  CCAgentsCalls.AdminsName.ViewValue  +  "' hoverText='"  +  CCAgentsCalls.AdminsName.ViewValue  +  "'/>";
+                    string sCatName = System.Security.SecurityElement.Escape(Convert.ToString(CCAgentsCalls.AdminsName.ViewValue));
+                    strCatXML = strCatXML + "<category name='"  +  sCatName  +  "' hoverText='"  +  sCatName  +  "'/>";
 
                     // TotalCalls
                     CCAgentsCalls.TotalCalls.ViewValue = CCAgentsCalls.TotalCalls.CurrentValue;
