@@ -430,9 +430,9 @@ public partial class QCCalllist : XTR7_CallcentermaskeCY {
 				if (sSrchAdvanced == "")
 					ResetAdvancedSearchParms();
 				QCCall.SearchWhere = sSrchWhere; // Save to Session
-				// A search restored from Session starts again at record 1 instead of keeping the
-				// old page.
-				if (RestoreSearch) {
+				// A new search starts again at record 1 instead of keeping the old page; a search
+				// restored from Session keeps its page.
+				if (!RestoreSearch) {
 					lStartRec = 1;
 					QCCall.StartRecordNumber = lStartRec; // Reset start record counter
 				}
