@@ -1917,7 +1917,7 @@ public partial class QualityCalledit : XTR7_CallcentermaskeCY {
                 QualityCall.CustomersCallType.EditCustomAttributes = "";
                 if (ew_NotEmpty(QualityCall.CustomersCallType.CurrentValue))
                 {
-                    sFilterWrk = "[CallTypesID] = " + ew_AdjustSql(QualityCall.CustomersCallType.CurrentValue) + "";
+                    sFilterWrk = "[CallTypesID] = " + NumericSql(QualityCall.CustomersCallType.CurrentValue) + "";
                     sSqlWrk = "SELECT [CallTypesType] FROM [CallTypes]";
                     sWhereWrk = "";
                     if (sFilterWrk != "")
@@ -1959,7 +1959,7 @@ public partial class QualityCalledit : XTR7_CallcentermaskeCY {
                 QualityCall.CustomersCallcenter.EditCustomAttributes = "";
                 if (ew_NotEmpty(QualityCall.CustomersCallcenter.CurrentValue))
                 {
-                    sFilterWrk = "[CallcentersID] = " + ew_AdjustSql(QualityCall.CustomersCallcenter.CurrentValue) + "";
+                    sFilterWrk = "[CallcentersID] = " + NumericSql(QualityCall.CustomersCallcenter.CurrentValue) + "";
                     sSqlWrk = "SELECT [CallcentersName] FROM [Callcenters]";
                     sWhereWrk = "([CallcentersID] > 1)";
                     if (sWhereWrk != "") sWhereWrk += " AND ";
@@ -2014,7 +2014,7 @@ public partial class QualityCalledit : XTR7_CallcentermaskeCY {
                 QualityCall.CustomersCampaign.EditCustomAttributes = "";
                 if (ew_NotEmpty(QualityCall.CustomersCampaign.CurrentValue))
                 {
-                    sFilterWrk = "[CampaignsID] = " + ew_AdjustSql(QualityCall.CustomersCampaign.CurrentValue) + "";
+                    sFilterWrk = "[CampaignsID] = " + NumericSql(QualityCall.CustomersCampaign.CurrentValue) + "";
                     sSqlWrk = "SELECT [CampaignsName] FROM [Campaigns]";
                     sWhereWrk = "";
                     if (sWhereWrk != "") sWhereWrk += " AND ";
@@ -2086,7 +2086,7 @@ public partial class QualityCalledit : XTR7_CallcentermaskeCY {
                 QualityCall.CustomersAGAgent.EditCustomAttributes = "";
                 if (ew_NotEmpty(QualityCall.CustomersAGAgent.CurrentValue))
                 {
-                    sFilterWrk = "[AdminsID] = " + ew_AdjustSql(QualityCall.CustomersAGAgent.CurrentValue) + "";
+                    sFilterWrk = "[AdminsID] = " + NumericSql(QualityCall.CustomersAGAgent.CurrentValue) + "";
                     sSqlWrk = "SELECT [AdminsName], [AdminsNickname] FROM [Admins]";
                     sWhereWrk = "";
                     if (sWhereWrk != "") sWhereWrk += " AND ";
@@ -2601,6 +2601,13 @@ public partial class QualityCalledit : XTR7_CallcentermaskeCY {
             }
         }
 
+        // Integer id as SQL text, or NULL when the value is not an integer
+        private string NumericSql(object value)
+        {
+            long n;
+            return long.TryParse(Convert.ToString(value).Trim(), out n) ? n.ToString() : "NULL";
+        }
+
         //  Validate form
         public bool ValidateForm()
         {
@@ -2781,7 +2788,10 @@ public partial class QualityCalledit : XTR7_CallcentermaskeCY {
                 catch(Exception ex)
                 {
                     Message = ex.Message;
-                    EditRow = false;
+                    rs.Close();
+                    QualityCall.CustomersVoiceFile.Upload.RemoveFromSession();
+                    QualityCall.CustomersVoiceFile2.Upload.RemoveFromSession();
+                    return false;
                 }
                 // The reader is closed before the Row_Updating event and the file and database
                 // writes, so the update does not run while this reader is still open.
