@@ -1513,6 +1513,8 @@ public partial class Adminsedit : XTR7_CallcentermaskeCY {
                 } catch (System.Exception ex) {
                     Message = ex.Message;
                     EditRow = false;
+                    drRow.Close();
+                    return false;
                 }
                 drRow.Close();
 
