@@ -279,11 +279,10 @@ public class BlacklistFileslist : XTR7_CallcentermaskeCY {
                 Security.LoadUserID();
             }
             Security.UserID_Loaded();
-            // A logged-in user without a user ID gets a message and ends the page with no redirect
-            // target.
+            // A logged-in user without a user ID gets a message and is sent to the login page.
             if (Security.IsLoggedIn() && ew_Empty(Security.CurrentUserID)) {
                 Message = Language.Phrase("NoPermission");
-                Page_Terminate("");
+                Page_Terminate("login.aspx");
             }
             if (UserProfile.IsValidUser(HttpContext.Current.Session.SessionID)) {
                 // System admins' profiles are never written back to the database.
@@ -434,9 +433,9 @@ public class BlacklistFileslist : XTR7_CallcentermaskeCY {
                 }
                 BlacklistFiles.SearchWhere = sSrchWhere; // Save to Session
                 // RestoreSearch is true when the request carried no new description value. Paging
-                // restarts at record 1 whenever a non-empty search is in effect under that
-                // condition.
-                if (RestoreSearch) {
+                // restarts at record 1 when a new non-empty search is submitted, that is, when it
+                // is false.
+                if (!RestoreSearch) {
                     lStartRec = 1; // Reset start record counter
                     BlacklistFiles.StartRecordNumber = lStartRec;
                 }
