@@ -1264,8 +1264,8 @@ public class CCAdminsadd : XTR7_CallcentermaskeCY, IRequiresSessionState
 
 			// Field AdminsBranches
 			CCAdmins.AdminsBranches.SetDbValue(ref RsNew, CCAdmins.AdminsBranches.CurrentValue, "", false);
-			if (!Security.IsAdmin()) {
-				Security.IsLoggedIn();
+			if (!Security.IsAdmin() && Security.IsLoggedIn()) {
+				RsNew["AdminsParentID"] = XTR7_CallcentermaskeCY.CurrentUserID();
 			}
 			} catch (Exception e) {
 				Message = e.Message; // set up message
@@ -1368,7 +1368,7 @@ public class CCAdminsadd : XTR7_CallcentermaskeCY, IRequiresSessionState
 			ew_WriteAuditTrail(sFilerName, sYear, sScriptName, curUser, sAction, table, "AdminsUser", sKey, OldValue, NewValue);
 
 			// AdminsPass
-			NewValue = RsSrc["AdminsPass"];
+			NewValue = "********";
 			ew_WriteAuditTrail(sFilerName, sYear, sScriptName, curUser, sAction, table, "AdminsPass", sKey, OldValue, NewValue);
 
 			// AdminsEmail
