@@ -236,7 +236,7 @@ public partial class Callcenterslist : XTR7_CallcentermaskeCY
 			Security.UserID_Loaded();
 			if (Security.IsLoggedIn() && ew_Empty(Security.CurrentUserID)) {
 				Message = Language.Phrase("NoPermission");
-				Page_Terminate("");
+				Page_Terminate("login.aspx");
 			}
 
 			// Validate User Profile
