@@ -137,7 +137,7 @@ public partial class Customerslist : XTR7_CallcentermaskeCY
 			// ID.
 			if (Security.IsLoggedIn() && XTR7_CallcentermaskeCY.ew_Empty(Security.CurrentUserID)) {
 				Message = Language.Phrase("NoPermission");
-				Page_Terminate("");
+				Page_Terminate("login.aspx");
 			}
 
 			// Validate user profile
@@ -448,9 +448,9 @@ public partial class Customerslist : XTR7_CallcentermaskeCY
 					ResetAdvancedSearchParms(); // Clear advanced search parameters
 				}
 				Customers.SearchWhere = this.sSrchWhere;
-				// Restoring or applying a search returns to the first record, since the previous
+				// Applying a new search returns to the first record, since the previous
 				// page position may lie beyond the new, smaller result set.
-				if (RestoreSearch) {
+				if (!RestoreSearch) {
 					lStartRec = 1;
 					Customers.StartRecordNumber = lStartRec;
 				}
