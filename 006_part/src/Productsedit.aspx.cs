@@ -760,10 +760,10 @@ public void Page_Terminate(string url)
 			// Field ProductsCallcenters
 			Products.ProductsCallcenters.SetDbValue(ref RsNew, Products.ProductsCallcenters.CurrentValue, "", false);
 		} catch (Exception e) {
-			// If a field fails to convert, the message is set but execution goes on to
-			// Row_Updating with whatever RsNew already holds.
+			// If a field fails to convert, the message is set and the update is abandoned.
 			Message = e.Message;
-			EditRow = false;
+			RsOld.Close();
+			return false;
 		}
 
 		// Update current values
