@@ -1263,6 +1263,8 @@ public partial class QCAgentsedit : XTR7_CallcentermaskeCY {
 				} catch (Exception ex) {
 					Message = ex.Message;
 					EditRow = false;
+					RsEdit.Close(); // Close recordset
+					return EditRow;
 				}
 				RsEdit.Close(); // Close recordset
 
