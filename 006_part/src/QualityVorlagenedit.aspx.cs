@@ -2961,12 +2961,16 @@ public partial class QualityVorlagenedit: XTR7_CallcentermaskeCY, System.Web.Ses
                     }
                     try {
                         this.QualityVorlagen.Update(ref rsnew);
+                        bEditRow = true;
                         // The history entry converts its arguments with Convert.ToInt32, so
                         // callcenter, QC result, campaign, AG agent, user, customer ID and CCAdmin
-                        // must be integer values here. Any exception here makes EditRow return
-                        // false with its message.
-                        this.QualityVorlagen.UpdateQCHistory(Convert.ToInt32(this.QualityVorlagen.CustomersCallcenter.CurrentValue), Convert.ToInt32(this.QualityVorlagen.CustomersQCResult.CurrentValue), sPrimaryProduct, Convert.ToInt32(this.QualityVorlagen.CustomersCampaign.CurrentValue), Convert.ToInt32(this.QualityVorlagen.CustomersAGAgent.CurrentValue), Convert.ToInt32(sAGOn), Convert.ToInt32(CurrentUserID()), Convert.ToInt32(this.QualityVorlagen.CustomersID.CurrentValue), Convert.ToInt32(this.QualityVorlagen.CustomersCCAdmin.CurrentValue), sQCMemo, Convert.ToInt32(sOnBook), sVoiceFile1, sVoiceFile2);
-                        bEditRow = true;
+                        // must be integer values here. An exception in the history entry only sets
+                        // the message, since the row itself has already been updated.
+                        try {
+                            this.QualityVorlagen.UpdateQCHistory(Convert.ToInt32(this.QualityVorlagen.CustomersCallcenter.CurrentValue), Convert.ToInt32(this.QualityVorlagen.CustomersQCResult.CurrentValue), sPrimaryProduct, Convert.ToInt32(this.QualityVorlagen.CustomersCampaign.CurrentValue), Convert.ToInt32(this.QualityVorlagen.CustomersAGAgent.CurrentValue), Convert.ToInt32(sAGOn), Convert.ToInt32(CurrentUserID()), Convert.ToInt32(this.QualityVorlagen.CustomersID.CurrentValue), Convert.ToInt32(this.QualityVorlagen.CustomersCCAdmin.CurrentValue), sQCMemo, Convert.ToInt32(sOnBook), sVoiceFile1, sVoiceFile2);
+                        } catch (Exception exHistory) {
+                            Message = exHistory.Message;
+                        }
                     } catch (Exception e) {
                         Message = e.Message;
                         bEditRow = false;
