@@ -259,6 +259,7 @@ public class UserLevelslist : XTR7_CallcentermaskeCY, System.Web.SessionState.IR
                 }
             } else {
                 HttpContext.Current.Response.Write(base.Language.Phrase("UserProfileCorrupted"));
+                HttpContext.Current.Response.End();
             }
             base.ObjForm = new XTR7_CallcentermaskeCY.cFormObj();
             // A query-string export wins over a posted exporttype. The return URL is only recorded
