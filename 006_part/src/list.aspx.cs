@@ -835,7 +835,7 @@ public partial class AuditTraillist : XTR7_CallcentermaskeCY
 				string sCmd = ew_Get("cmd");
 
 				// Delete logs command
-				if (ew_SameText(sCmd, "deletelogs"))
+				if (ew_SameText(sCmd, "deletelogs") && Security.CanDelete)
 				{
 					AuditTrail.DeleteLogs();
 
