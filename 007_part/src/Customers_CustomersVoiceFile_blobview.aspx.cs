@@ -212,7 +212,10 @@ public partial class Customers_CustomersVoiceFile_bv : XTR7_CallcentermaskeCY {
 			Security.TablePermission_Loaded();
 
 			// Table level security
-			if (!Security.CanList) Page_Terminate("");
+			if (!Security.CanList) {
+				Page_Terminate("");
+				ew_End();
+			}
 			Security.UserID_Loading();
 			if (Security.IsLoggedIn()) Security.LoadUserID();
 			Security.UserID_Loaded();
@@ -310,8 +313,8 @@ public partial class Customers_CustomersVoiceFile_bv : XTR7_CallcentermaskeCY {
 			// Set up filter (SQL WHere Clause) and get return SQL
 			string sBlobSql = Customers.SQL;
 			OdbcDataReader rsblob = Conn.GetDataReader(sBlobSql);
-			// If no row matches, the response body stays empty.
-			if (rsblob.Read()) {
+			// If no row matches, or the value is null, the response body stays empty.
+			if (rsblob.Read() && !Convert.IsDBNull(rsblob["CustomersVoiceFile"])) {
 				HttpContext.Current.Response.ContentType = "image/bmp";
 				if (ew_NotEmpty(rsblob["CustomersVoiceFile"])) {
 					HttpContext.Current.Response.AddHeader("Content-Disposition", "attachment; filename=\"" + Convert.ToString(rsblob["CustomersVoiceFile"]) + "\"");
