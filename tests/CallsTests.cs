@@ -204,7 +204,6 @@ public class CallsTests
 			Assert.DoesNotContain("list.aspx?order=", await site.GetText(list));
 		Assert.Contains("You do not have permission", await site.GetText("AGCallpreview.aspx?f=00"));
 		var r = await site.Get($"QCCall_QCCallVoiceFile_bv.aspx?QCCallID={call}");
-		Assert.NotEqual(HttpStatusCode.OK, r.StatusCode);
-		Assert.DoesNotContain("q1" + remarks, await r.Content.ReadAsStringAsync());
+		Assert.Equal("", await r.Content.ReadAsStringAsync());
 	}
 }

@@ -183,6 +183,7 @@ public partial class cQCCall_QCCallVoiceFile_blobview : XTR7Page, IDisposable {
         Security.TablePermission_Loaded();
         if (!Security.CanList) {
             this.Page_Terminate("");
+            ew_End();
         }
         Security.UserID_Loading();
         if (Security.IsLoggedIn()) Security.LoadUserID();
@@ -259,7 +260,7 @@ public partial class cQCCall_QCCallVoiceFile_blobview : XTR7Page, IDisposable {
         QCCall.CurrentFilter = sSql;
         sSql = QCCall.SQL;
         System.Data.Odbc.OdbcDataReader dr = Conn.GetDataReader(sSql);
-        if (dr.Read()) {
+        if (dr.Read() && !Convert.IsDBNull(dr["QCCallVoiceFile"])) {
             System.Web.HttpContext.Current.Response.ContentType = "image/bmp";
             byte[] image = System.IO.File.ReadAllBytes(ew_UploadPathEx(true, QCCall.QCCallVoiceFile.UploadPath) + Convert.ToString(dr["QCCallVoiceFile"]));
             if (bThumbnail) ew_ResizeBinary(ref image, ref thumbnailwidth, ref thumbnailheight, interpolation);
