@@ -207,7 +207,10 @@ if (QualityCall_CustomersVoiceFile_blobview != null) QualityCall_CustomersVoiceF
 			Security.TablePermission_Loaded();
 
 			// Table level security
-			if (!Security.CanList) Page_Terminate("");
+			if (!Security.CanList) {
+				Page_Terminate("");
+				ew_End();
+			}
 			Security.UserID_Loading();
 			if (Security.IsLoggedIn()) Security.LoadUserID();
 			Security.UserID_Loaded();
@@ -300,7 +303,7 @@ if (QualityCall_CustomersVoiceFile_blobview != null) QualityCall_CustomersVoiceF
 			string sBlobSql = QualityCall.SQL;
 			OdbcDataReader rsblob = Conn.GetDataReader(sBlobSql);
 			// If no row matches, nothing is written and the body stays empty.
-			if (rsblob.Read()) {
+			if (rsblob.Read() && !Convert.IsDBNull(rsblob["CustomersVoiceFile"])) {
 				HttpContext.Current.Response.ContentType = "image/bmp";
 				if (ew_NotEmpty(rsblob["CustomersVoiceFile"])) {
 					HttpContext.Current.Response.AddHeader("Content-Disposition", "attachment; filename=\"" + Convert.ToString(rsblob["CustomersVoiceFile"]) + "\"");
