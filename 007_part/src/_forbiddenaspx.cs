@@ -115,6 +115,7 @@ public partial class cforbidden : XTR7Page, IDisposable {
         Security.TablePermission_Loaded();
         if (!Security.CanAdd) {
             Security.SaveLastUrl();
+            this.Page_Terminate("login.aspx");
         }
         Security.UserID_Loading();
         if (Security.IsLoggedIn()) Security.LoadUserID();
