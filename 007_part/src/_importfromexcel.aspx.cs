@@ -295,12 +295,12 @@ public partial class _importfromexcel : XTR7_CallcentermaskeCY
 										if (XAreaCode != XPhone) {
 											CustomersPhone = XPhone;
 											CustomersAreaCode = XAreaCode;
-											if (XAreaCode.Substring(0, 2) != "00") {
+											if (!XAreaCode.StartsWith("00", StringComparison.Ordinal)) {
 												CustomersAreaCode = "00" + CustomersAreaCode;
 											}
 										} else {
 											XCustomersPhoneNumber = XAreaCode;
-											if (XCustomersPhoneNumber.Substring(0, 2) != "00") {
+											if (!XCustomersPhoneNumber.StartsWith("00", StringComparison.Ordinal)) {
 												XCustomersPhoneNumber = "00" + XCustomersPhoneNumber;
 											}
 											if ((XCustomersPhoneNumber.Length > 7)) {
@@ -402,6 +402,8 @@ public partial class _importfromexcel : XTR7_CallcentermaskeCY
 											CustomersPass = Convert.ToString(row[18]).Trim();
 											if ((Convert.ToString(row[19]).Trim() == "1")) {
 												CustomersIsLocked = 1;
+											} else {
+												CustomersIsLocked = 0;
 											}
 
 											// Customers_Birthday
@@ -443,7 +445,9 @@ public partial class _importfromexcel : XTR7_CallcentermaskeCY
 											}
 											CustomersBirthDate = ExtractToNumber(CustomersBirthDate).Length == 8 ? ExtractToNumber(CustomersBirthDate) : "0";
 											CustomersOrigin = Convert.ToString(row[21]).Trim();
-											if ((Convert.ToString(row[22]).Trim() != "")) {
+											CustomersAGResult = 0;
+											QueryStatus = 0;
+											if ((ExtractToNumber(Convert.ToString(row[22])) != "")) {
 												CustomersAGResult = Convert.ToInt32(ExtractToNumber(Convert.ToString(row[22])));
 											}
 											if ((CustomersAGResult == 1)) {
@@ -524,7 +528,8 @@ public partial class _importfromexcel : XTR7_CallcentermaskeCY
 								}
 							}
 						}
-					} catch {
+					} catch (Exception ex) {
+						ew_Write(ex.Message);
 					} finally {
 						ew_Write("<hr><div align=\"center\" style=\"padding-bottom:10px;\"><b><font color=\"#003366\">" + cntall + " " + Language.Phrase("AddressFound") + "</font><br><br><font color=\"#006060\">" + cntImported + " " + Language.Phrase("AddressImported") + " - Callcenter: " + CCname + "</font><br><br><font color=\"#cc0000\">" + (allRecords - cntImported) + " " + Language.Phrase("AddressPassed") + "</font><br><br><font color=\"#cc00cc\">" + (cntall - allRecords) + " " + Language.Phrase("AddressError") + "</font><br><br><br><a href=\"javascript:top.location.href='AddressPoollist.aspx';\">" + Language.Phrase("AddressPool") + "</a></b></div><script type=\"text/javascript\">parent.document.getElementById(\"progbar\").style.display = \"none\";parent.document.getElementById(\"closeicon\").style.display = \"block\";</script>");
 					}
@@ -567,12 +572,12 @@ public partial class _importfromexcel : XTR7_CallcentermaskeCY
 								if (XAreaCode != XPhone) {
 									CustomersPhone = XPhone;
 									CustomersAreaCode = XAreaCode;
-									if (XAreaCode.Substring(0, 2) != "00") {
+									if (!XAreaCode.StartsWith("00", StringComparison.Ordinal)) {
 										CustomersAreaCode = "00" + CustomersAreaCode;
 									}
 								} else {
 									XCustomersPhoneNumber = XAreaCode;
-									if (XCustomersPhoneNumber.Substring(0, 2) != "00") {
+									if (!XCustomersPhoneNumber.StartsWith("00", StringComparison.Ordinal)) {
 										XCustomersPhoneNumber = "00" + XCustomersPhoneNumber;
 									}
 									if ((XCustomersPhoneNumber.Length > 7)) {
@@ -674,6 +679,8 @@ public partial class _importfromexcel : XTR7_CallcentermaskeCY
 									CustomersPass = Convert.ToString(objDataReader.GetValue(18)).Trim();
 									if ((Convert.ToString(objDataReader.GetValue(19)).Trim() == "1")) {
 										CustomersIsLocked = 1;
+									} else {
+										CustomersIsLocked = 0;
 									}
 
 									// Customers_Birthday
@@ -715,7 +722,9 @@ public partial class _importfromexcel : XTR7_CallcentermaskeCY
 									}
 									CustomersBirthDate = ExtractToNumber(CustomersBirthDate).Length == 8 ? ExtractToNumber(CustomersBirthDate) : "0";
 									CustomersOrigin = Convert.ToString(objDataReader.GetValue(21)).Trim();
-									if ((Convert.ToString(objDataReader.GetValue(22)).Trim() != "")) {
+									CustomersAGResult = 0;
+									QueryStatus = 0;
+									if ((ExtractToNumber(Convert.ToString(objDataReader.GetValue(22))) != "")) {
 										CustomersAGResult = Convert.ToInt32(ExtractToNumber(Convert.ToString(objDataReader.GetValue(22))));
 									}
 									if ((CustomersAGResult == 1)) {
@@ -918,6 +927,8 @@ public partial class _importfromexcel : XTR7_CallcentermaskeCY
 			public bool ReadRow(CsvRow row)
 			{
 				row.LineText = ReadLine();
+				while (row.LineText != null && row.LineText.Length == 0)
+					row.LineText = ReadLine();
 				if (String.IsNullOrEmpty(row.LineText))
 					return false;
 
@@ -974,6 +985,15 @@ public partial class _importfromexcel : XTR7_CallcentermaskeCY
 
 					if (pos < row.LineText.Length) {
 						pos++;
+						// A separator at the end of the line ends an empty last field
+						if (pos == row.LineText.Length) {
+							if (rows < row.Count) {
+								row[rows] = "";
+							} else {
+								row.Add("");
+							}
+							rows++;
+						}
 					}
 				}
 				// Delete any unused items
