@@ -170,7 +170,10 @@ public class BlacklistFiles_BlacklistFilesName_bv : XTR7_CallcentermaskeCY, IReq
 			Security.TablePermission_Loading();
 			Security.LoadCurrentUserLevel("BlacklistFiles");
 			Security.TablePermission_Loaded();
-			if (!Security.CanList) Page_Terminate(""); // Not allowed
+			if (!Security.CanList) { // Not allowed
+				Page_Terminate("");
+				ew_End();
+			}
 			Security.UserID_Loading();
 			if (Security.IsLoggedIn()) Security.LoadUserID();
 			Security.UserID_Loaded();
@@ -250,7 +253,7 @@ public class BlacklistFiles_BlacklistFilesName_bv : XTR7_CallcentermaskeCY, IReq
 			// Load SQL based on filter
 			string sSql = BlacklistFiles.SQL;
 			System.Data.Odbc.OdbcDataReader rs = Conn.GetDataReader(sSql);
-			if (rs.Read()) {
+			if (rs.Read() && !Convert.IsDBNull(rs["BlacklistFilesName"])) {
 				HttpContext.Current.Response.ContentType = "image/bmp";
 				if (ew_NotEmpty(rs["BlacklistFilesName"]))
 					HttpContext.Current.Response.AddHeader("Content-Disposition", "attachment; filename=\"" + Convert.ToString(rs["BlacklistFilesName"]) + "\"");

@@ -291,7 +291,7 @@ public class QualityVorlagen_CustomersVoiceFile2_bv : XTR7_CallcentermaskeCY, Sy
             string sSql = this.QualityVorlagen.SQL;
             System.Data.Odbc.OdbcDataReader rs = (System.Data.Odbc.OdbcDataReader)this.Conn.GetDataReader(sSql);
             // When no row matches, nothing is written and the response body stays empty.
-            if (rs.Read())
+            if (rs.Read() && !Convert.IsDBNull(rs["CustomersVoiceFile2"]))
             {
                 System.Web.HttpContext.Current.Response.ContentType = "image/bmp";
                 // The file name header is set only when the column holds a value; the same column

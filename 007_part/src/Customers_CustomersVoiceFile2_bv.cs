@@ -184,7 +184,10 @@ public class Customers_CustomersVoiceFile2_bv : XTR7_CallcentermaskeCY, IRequire
 			Security.TablePermission_Loading();
 			Security.LoadCurrentUserLevel("Customers");
 			Security.TablePermission_Loaded();
-			if (!Security.CanList) Page_Terminate(""); // Not allowed
+			if (!Security.CanList) { // Not allowed
+				Page_Terminate("");
+				ew_End();
+			}
 			Security.UserID_Loading();
 			if (Security.IsLoggedIn()) Security.LoadUserID();
 			Security.UserID_Loaded();
@@ -266,7 +269,7 @@ public class Customers_CustomersVoiceFile2_bv : XTR7_CallcentermaskeCY, IRequire
 			// Load SQL based on filter
 			string sSql = Customers.SQL;
 			System.Data.Odbc.OdbcDataReader rs = Conn.GetDataReader(sSql);
-			if (rs.Read()) {
+			if (rs.Read() && !Convert.IsDBNull(rs["CustomersVoiceFile2"])) {
 				HttpContext.Current.Response.ContentType = "image/bmp";
 				if (ew_NotEmpty(rs["CustomersVoiceFile2"]))
 					HttpContext.Current.Response.AddHeader("Content-Disposition", "attachment; filename=\"" + Convert.ToString(rs["CustomersVoiceFile2"]) + "\"");

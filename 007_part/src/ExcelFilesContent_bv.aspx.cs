@@ -174,8 +174,10 @@ public partial class ExcelFiles_ExcelFilesContent_bv : XTR7_CallcentermaskeCY
 			Security.TablePermission_Loading();
 			Security.LoadCurrentUserLevel("ExcelFiles");
 			Security.TablePermission_Loaded();
-			if (!Security.CanList)
+			if (!Security.CanList) {
 				Page_Terminate("");
+				ew_End();
+			}
 			Security.UserID_Loading();
 			if (Security.IsLoggedIn()) Security.LoadUserID();
 			Security.UserID_Loaded();
@@ -250,7 +252,7 @@ public partial class ExcelFiles_ExcelFilesContent_bv : XTR7_CallcentermaskeCY
 			ExcelFiles.CurrentFilter = sFilter;
 			string sSql = ExcelFiles.SQL;
 			OdbcDataReader dr = Conn.GetDataReader(sSql);
-			if (dr.Read()) {
+			if (dr.Read() && !Convert.IsDBNull(dr["ExcelFilesContent"])) {
 				if (ew_NotEmpty(dr["ExcelFilesType"]))
 					HttpContext.Current.Response.ContentType = Convert.ToString(dr["ExcelFilesType"]);
 				else

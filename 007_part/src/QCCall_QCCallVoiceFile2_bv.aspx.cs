@@ -207,8 +207,10 @@ public class cQCCall_QCCallVoiceFile2_blobview : XTR7Page, System.IDisposable
     Security.TablePermission_Loading();
     Security.LoadCurrentUserLevel("QCCall");
     Security.TablePermission_Loaded();
-    if (!Security.CanList)
+    if (!Security.CanList) {
       this.Page_Terminate("");
+      ew_End();
+    }
     Security.UserID_Loading();
     if (Security.IsLoggedIn()) Security.LoadUserID();
     Security.UserID_Loaded();
@@ -306,7 +308,7 @@ public class cQCCall_QCCallVoiceFile2_blobview : XTR7Page, System.IDisposable
     string sSql = QCCall.SQL;
 
     OdbcDataReader dr = Conn.GetDataReader(sSql);
-    if (dr.Read()) {
+    if (dr.Read() && !Convert.IsDBNull(dr["QCCallVoiceFile2"])) {
       System.Web.HttpContext.Current.Response.ContentType = "image/bmp";
       byte[] _LocalRawData = System.IO.File.ReadAllBytes(ew_UploadPathEx(true, QCCall.QCCallVoiceFile2.UploadPath) + Convert.ToString(dr["QCCallVoiceFile2"]));
       if (bThumb)

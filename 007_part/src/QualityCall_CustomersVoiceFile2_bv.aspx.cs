@@ -195,8 +195,10 @@ public class QualityCall_CustomersVoiceFile2_bv : XTR7_CallcentermaskeCY, System
 			Security.TablePermission_Loading();
 			Security.LoadCurrentUserLevel("QualityCall");
 			Security.TablePermission_Loaded();
-			if (!Security.CanList) // List permission
+			if (!Security.CanList) { // List permission
 				Page_Terminate(""); // Exit
+				ew_End();
+			}
 			Security.UserID_Loading();
 			if (Security.IsLoggedIn()) // Load user ID
 				Security.LoadUserID();
@@ -274,7 +276,7 @@ public class QualityCall_CustomersVoiceFile2_bv : XTR7_CallcentermaskeCY, System
 			QualityCall.CurrentFilter = ax;
 			string sSql = QualityCall.SQL;
 			OdbcDataReader rsax = Conn.GetDataReader(sSql);
-			if (rsax.Read()) {
+			if (rsax.Read() && !Convert.IsDBNull(rsax["CustomersVoiceFile2"])) {
 				HttpContext.Current.Response.ContentType = "image/bmp";
 				if (ew_NotEmpty(rsax["CustomersVoiceFile2"]))
 					HttpContext.Current.Response.AddHeader("Content-Disposition", "attachment; filename=\"" + Convert.ToString(rsax["CustomersVoiceFile2"]) + "\"" );

@@ -195,8 +195,10 @@ public class QualityVorlagen_CustomersVoiceFile_bv : XTR7_CallcentermaskeCY, Sys
 			Security.TablePermission_Loading();
 			Security.LoadCurrentUserLevel("QualityVorlagen");
 			Security.TablePermission_Loaded();
-			if (!Security.CanList) // List permission
+			if (!Security.CanList) { // List permission
 				Page_Terminate(""); // Exit
+				ew_End();
+			}
 			Security.UserID_Loading();
 			if (Security.IsLoggedIn()) // Load user ID
 				Security.LoadUserID();
@@ -274,7 +276,7 @@ public class QualityVorlagen_CustomersVoiceFile_bv : XTR7_CallcentermaskeCY, Sys
 			QualityVorlagen.CurrentFilter = ax;
 			string sSql = QualityVorlagen.SQL;
 			OdbcDataReader rsax = Conn.GetDataReader(sSql);
-			if (rsax.Read()) {
+			if (rsax.Read() && !Convert.IsDBNull(rsax["CustomersVoiceFile"])) {
 				HttpContext.Current.Response.ContentType = "image/bmp";
 				if (ew_NotEmpty(rsax["CustomersVoiceFile"]))
 					HttpContext.Current.Response.AddHeader("Content-Disposition", "attachment; filename=\"" + Convert.ToString(rsax["CustomersVoiceFile"]) + "\"" );
