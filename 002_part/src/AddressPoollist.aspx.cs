@@ -407,7 +407,7 @@ public partial class AddressPoollist : XTR7_CallcentermaskeCY
                 AddressPool.SearchWhere = sSrchWhere; // Save to Session
 
                 // Reset start position (reset command)
-                if (RestoreSearch)
+                if (!RestoreSearch)
                 {
                     lStartRec = 1;
                     AddressPool.StartRecordNumber = lStartRec;

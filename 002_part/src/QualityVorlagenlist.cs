@@ -405,7 +405,7 @@ public class cQualityVorlagen_list: XTR7Page, IDisposable {
 		if (sSrchWhere != "") {
 			if (sSrchAdvanced == "") ResetAdvancedSearchParms();
 			QualityVorlagen.SearchWhere = sSrchWhere; // Save to Session
-			if (RestoreSearch) {
+			if (!RestoreSearch) {
 				lStartRec = 1; // Reset start record counter
 				QualityVorlagen.StartRecordNumber = lStartRec;
 			}

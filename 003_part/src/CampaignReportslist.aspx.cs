@@ -450,8 +450,8 @@ public partial class CampaignReportslist : XTR7_CallcentermaskeCY, System.Web.Se
 				if (sSrchAdv == "")
 					this.ResetAdvancedSearchParms();
 				CampaignReports.SearchWhere = sSrchWhere;
-				// When the saved search is restored, paging goes back to the first record.
-				if (RestoreSearch) { // Restore from Session
+				// A new search from the query string sends paging back to the first record.
+				if (!RestoreSearch) {
 					lStartRec = 1;
 					CampaignReports.StartRecordNumber = lStartRec;
 				}

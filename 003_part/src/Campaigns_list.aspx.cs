@@ -403,7 +403,7 @@ public partial class Campaignslist : XTR7_CallcentermaskeCY
 				Campaigns.SearchWhere = sSrchWhere; // Save to Session
 				// Reset start position
 
-				if (RestoreSearch)
+				if (!RestoreSearch)
 				{
 					lStartRec = 1;
 					Campaigns.StartRecordNumber = lStartRec;

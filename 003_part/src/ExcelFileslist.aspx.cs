@@ -401,7 +401,7 @@ public partial class ExcelFileslist : XTR7_CallcentermaskeCY, IRequiresSessionSt
 				ExcelFiles.SearchWhere = sSrchWhere; // Save to Session
 
 				// Reset start position (reset command)
-				if (RestoreSearch) {
+				if (!RestoreSearch) {
 					lStartRec = 1;
 					ExcelFiles.StartRecordNumber = lStartRec;
 				}

@@ -388,7 +388,7 @@ public class TransferBacklist : XTR7_CallcentermaskeCY
                 if (sSrchAdvanced == "")
                     ResetAdvancedSearchParms();
                 TransferBack.SearchWhere = sSrchWhere;
-                if (RestoreSearch) {
+                if (!RestoreSearch) {
                     lStartRec = 1; // Reset start record counter
                     TransferBack.StartRecordNumber = lStartRec;
                 }

@@ -472,9 +472,9 @@ public partial class CCAgentsCallslist : XTR7_CallcentermaskeCY {
                          ResetAdvancedSearchParms();
                          }
                     CCAgentsCalls.SearchWhere = sSrchWhere;
-                    // A criteria set restored from session sends the list back to record 1,
+                    // A new criteria set from the query string sends the list back to record 1,
                     // because the old start position may lie beyond the filtered result.
-                    if (RestoreSearch) {
+                    if (!RestoreSearch) {
                          lStartRec = 1;
                          CCAgentsCalls.StartRecordNumber = lStartRec;
                          }

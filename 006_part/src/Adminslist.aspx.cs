@@ -483,9 +483,9 @@ public class Adminslist : XTR7_CallcentermaskeCY, System.Web.SessionState.IRequi
 				if (sSrchAdvanced == "")
 					ResetAdvancedSearchParms();
 				Admins.SearchWhere = sSrchWhere;
-				// The start record goes back to 1 only when the search came from the session
-				// rather than the query string.
-				if (RestoreSearch) {
+				// The start record goes back to 1 only when the search came from the query string
+				// rather than the session.
+				if (!RestoreSearch) {
 					lStartRec = 1; // Reset start record counter
 					Admins.StartRecordNumber = lStartRec;
 				}

@@ -375,7 +375,7 @@ public partial class Callcenterslist : XTR7_CallcentermaskeCY
 				Callcenters.SearchWhere = sSrchWhere;
 
 				// Reset start position
-				if (this.RestoreSearch) {
+				if (!this.RestoreSearch) {
 					lStartRec = 1;
 					Callcenters.StartRecordNumber = lStartRec;
 				}

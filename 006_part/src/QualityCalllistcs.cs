@@ -419,7 +419,7 @@ public partial class QualityCalllist
 			if (sSrchWhere != "") {
 				if (sSrchAdvanced == "") ResetAdvancedSearchParms();
 				QualityCall.SearchWhere = sSrchWhere;
-				if (RestoreSearch) {
+				if (!RestoreSearch) {
 					lStartRec = 1; // Reset start record counter
 					QualityCall.StartRecordNumber = lStartRec;
 				}

@@ -451,10 +451,10 @@ public partial class AuditTraillist : XTR7_CallcentermaskeCY
 				if (sSrchAdvanced == "")
 					ResetAdvancedSearchParms();
 				AuditTrail.SearchWhere = sSrchWhere;
-				if (RestoreSearch)
+				if (!RestoreSearch)
 				{
 
-					// Restore list start position
+					// Reset list start position
 					lStartRec = 1;
 					AuditTrail.StartRecordNumber = lStartRec;
 				}
