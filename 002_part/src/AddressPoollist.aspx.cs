@@ -245,7 +245,7 @@ public partial class AddressPoollist : XTR7_CallcentermaskeCY
             if (Security.IsLoggedIn() && ew.ew_Empty(Security.CurrentUserID))
             {
                 Message = Language.Phrase("NoPermission");
-                Page_Terminate("");
+                Page_Terminate("login.aspx");
             }
             if (UserProfile.IsValidUser(System.Web.HttpContext.Current.Session.SessionID))
             {

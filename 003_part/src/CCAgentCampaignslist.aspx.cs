@@ -289,7 +289,7 @@ public class CCAgentCampaignslist : XTR7_CallcentermaskeCY
             if (Security.IsLoggedIn() && ew_Empty(Security.CurrentUserID))
             {
                 Message = Language.Phrase("NoPermission");
-                Page_Terminate("");
+                Page_Terminate("login.aspx");
             }
 
             // Save user profile

@@ -257,7 +257,7 @@ public class TransferBacklist : XTR7_CallcentermaskeCY
 
             if (Security.IsLoggedIn() && ew_Empty(Security.CurrentUserID)) { 
                 Message = Language.Phrase("NoPermission");
-                Page_Terminate("");
+                Page_Terminate("login.aspx");
             }
 
             if (UserProfile.IsValidUser(HttpContext.Current.Session.SessionID)) {

@@ -334,11 +334,11 @@ public class Adminslist : XTR7_CallcentermaskeCY, System.Web.SessionState.IRequi
 			if (Security.IsLoggedIn())
 				Security.LoadUserID();
 			Security.UserID_Loaded();
-			// A logged-in user without a user ID is stopped with a no-permission message. The
-			// empty URL means Page_Terminate does not redirect.
+			// A logged-in user without a user ID is stopped with a no-permission message and sent
+			// to the login page.
 			if (Security.IsLoggedIn() && XTR7_CallcentermaskeCY.ew_Empty(Security.CurrentUserID)) {
 				Message = Language.Phrase("NoPermission");
-				Page_Terminate("");
+				Page_Terminate("login.aspx");
 			}
 			if (UserProfile.IsValidUser(System.Web.HttpContext.Current.Session.SessionID)) {
 				if (!Security.IsSysAdmin())
