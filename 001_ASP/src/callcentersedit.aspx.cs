@@ -929,7 +929,7 @@ public class cCallcenters_edit : XTR7_CallcentermaskeCY.XTR7Page, IDisposable {
 				rsChk = Conn.GetDataReader(sSqlChk);
 				if (rsChk.Read()) {
 					string sIdxErrMsg = Language.Phrase("DupIndex").Replace("%f", "CallcentersCode");
-					sIdxErrMsg = sIdxErrMsg.Replace("%v", Convert.ToString(Callcenters.CallcentersCode.CurrentValue));
+					sIdxErrMsg = sIdxErrMsg.Replace("%v", ew_HtmlEncode(Convert.ToString(Callcenters.CallcentersCode.CurrentValue)));
 					Message = sIdxErrMsg;
 					return false;
 				}
@@ -949,7 +949,7 @@ public class cCallcenters_edit : XTR7_CallcentermaskeCY.XTR7Page, IDisposable {
 				rsChk = Conn.GetDataReader(sSqlChk);
 				if (rsChk.Read()) {
 					string sIdxErrMsg = Language.Phrase("DupIndex").Replace("%f", "CallcentersName");
-					sIdxErrMsg = sIdxErrMsg.Replace("%v", Convert.ToString(Callcenters.CallcentersName.CurrentValue));
+					sIdxErrMsg = sIdxErrMsg.Replace("%v", ew_HtmlEncode(Convert.ToString(Callcenters.CallcentersName.CurrentValue)));
 					Message = sIdxErrMsg;
 					return false;
 				}

@@ -2759,7 +2759,7 @@ public partial class Customersadd : XTR7_CallcentermaskeCY
 				OdbcDataReader rsChk = Customers.LoadRs(sFilter);
 				if (rsChk != null) {
 					sKeyErrMsg = Language.Phrase("DupKey").Replace("%f", "CustomersPhoneNumber");
-					sKeyErrMsg = sKeyErrMsg.Replace("%v", Convert.ToString(Customers.CustomersPhoneNumber.CurrentValue));
+					sKeyErrMsg = sKeyErrMsg.Replace("%v", ew_HtmlEncode(Convert.ToString(Customers.CustomersPhoneNumber.CurrentValue)));
 					Message = sKeyErrMsg;
 					rsChk.Close();
 					rsChk.Dispose();

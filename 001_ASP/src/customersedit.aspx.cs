@@ -2818,7 +2818,7 @@ public partial class Customersedit : XTR7_CallcentermaskeCY
 				_drRsChk = Conn.GetDataReader(_sSqlChk);
 				if (_drRsChk.Read()) {
 					string _sIdxErrMsg = Language.Phrase("DupIndex").Replace("%f", "CustomersPhoneNumber");
-					_sIdxErrMsg = _sIdxErrMsg.Replace("%v", Convert.ToString(Customers.CustomersPhoneNumber.CurrentValue));
+					_sIdxErrMsg = _sIdxErrMsg.Replace("%v", ew_HtmlEncode(Convert.ToString(Customers.CustomersPhoneNumber.CurrentValue)));
 					Message = _sIdxErrMsg;
 					// On a duplicate, the method returns before the record is read, so no field
 					// and no file is written.

@@ -1024,7 +1024,7 @@ public class Callcentersadd : XTR7_CallcentermaskeCY, IRequiresSessionState
                 if (rs != null)
                 {
                     DupKeyMessage = Language.Phrase("DupKey").Replace("%f", "CallcentersCode");
-                    DupKeyMessage = DupKeyMessage.Replace("%v", Convert.ToString(Callcenters.CallcentersCode.CurrentValue));
+                    DupKeyMessage = DupKeyMessage.Replace("%v", ew_HtmlEncode(Convert.ToString(Callcenters.CallcentersCode.CurrentValue)));
                     Message = DupKeyMessage;
                     rs.Close();
                     rs.Dispose();
@@ -1038,7 +1038,7 @@ public class Callcentersadd : XTR7_CallcentermaskeCY, IRequiresSessionState
                 if (rs != null)
                 {
                     DupKeyMessage = Language.Phrase("DupKey").Replace("%f", "CallcentersName");
-                    DupKeyMessage = DupKeyMessage.Replace("%v", Convert.ToString(Callcenters.CallcentersName.CurrentValue));
+                    DupKeyMessage = DupKeyMessage.Replace("%v", ew_HtmlEncode(Convert.ToString(Callcenters.CallcentersName.CurrentValue)));
                     Message = DupKeyMessage;
                     rs.Close();
                     rs.Dispose();

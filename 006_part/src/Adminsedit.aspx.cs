@@ -1401,7 +1401,7 @@ public partial class Adminsedit : XTR7_CallcentermaskeCY {
                     DupRs = Conn.GetDataReader(sSqlWrk);
                     if (DupRs.Read()) {
                         sTmpMessage = Language.Phrase("DupIndex").Replace("%f", "AdminsUser");
-                        sTmpMessage = sTmpMessage.Replace("%v", Convert.ToString(Admins.AdminsUser.CurrentValue));
+                        sTmpMessage = sTmpMessage.Replace("%v", ew_HtmlEncode(Convert.ToString(Admins.AdminsUser.CurrentValue)));
                         Message = sTmpMessage;
                         return false;
                     }
