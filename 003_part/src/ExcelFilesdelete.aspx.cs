@@ -340,11 +340,6 @@ public partial class ExcelFilesdelete : XTR7_CallcentermaskeCY
 					sKeyWrk = "";
 					if (sKeyWrk != "") sKeyWrk += ",";
 					sKeyWrk += Convert.ToString(row["ExcelFilesID"]);
-
-					// Delete files
-					if (XTR7_CallcentermaskeCY.ew_NotEmpty(row["ExcelFilesName"])) {
-						XTR7_CallcentermaskeCY.ew_DeleteFile(XTR7_CallcentermaskeCY.ew_UploadPathEx(true, ExcelFiles.ExcelFilesName.UploadPath) + row["ExcelFilesName"]);
-					}
 					try {
 						ExcelFiles.Delete(row);
 					} catch (Exception e) {
@@ -367,8 +362,11 @@ public partial class ExcelFilesdelete : XTR7_CallcentermaskeCY
 			if (DeleteRows) {
 				Conn.CommitTrans();
 
-				// Call Audit Trail event
+				// Delete files and call Audit Trail event
 				foreach (System.Collections.Specialized.OrderedDictionary row in rsold) {
+					if (XTR7_CallcentermaskeCY.ew_NotEmpty(row["ExcelFilesName"])) {
+						XTR7_CallcentermaskeCY.ew_DeleteFile(XTR7_CallcentermaskeCY.ew_UploadPathEx(true, ExcelFiles.ExcelFilesName.UploadPath) + row["ExcelFilesName"]);
+					}
 					WriteAuditTrailOnDelete(row);
 				}
 
