@@ -335,7 +335,7 @@ public class cTransferBack_delete : XTR7_CallcentermaskeCY.XTR7Page, IDisposable
 			if (XTR7_CallcentermaskeCY.ew_Post("a_delete") != "") {
 				TransferBack.CurrentAction = XTR7_CallcentermaskeCY.ew_Post("a_delete"); // Delete record directly
 			} else {
-				TransferBack.CurrentAction = "D"; // Delete record
+				TransferBack.CurrentAction = "I"; // Display record
 			}
 			switch (TransferBack.CurrentAction) {
 				case "D": // Delete
