@@ -1220,7 +1220,8 @@ public partial class CampaignReportslist : XTR7_CallcentermaskeCY, System.Web.Se
 				CampaignReports.CampaignsName.ViewCustomAttributes = "";
 
 				// Chart category
-				strCatXML = strCatXML + "<category name='" + CampaignReports.CampaignsName.ViewValue + "' hoverText='" + CampaignReports.CampaignsName.ViewValue + "'/>";
+				string sCatName = System.Security.SecurityElement.Escape(Convert.ToString(CampaignReports.CampaignsName.ViewValue));
+				strCatXML = strCatXML + "<category name='" + sCatName + "' hoverText='" + sCatName + "'/>";
 
 				// OK Count
 				CampaignReports.OKCount.ViewValue = CampaignReports.OKCount.CurrentValue;
