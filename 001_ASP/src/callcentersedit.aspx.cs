@@ -1019,7 +1019,8 @@ public class cCallcenters_edit : XTR7_CallcentermaskeCY.XTR7Page, IDisposable {
 
 			} catch (Exception ex) {
 				Message = ex.Message;
-				EditRow = false;
+				odrEdit.Close(); // Close recordset
+				return false;
 			}
 			odrEdit.Close(); // Close recordset
 

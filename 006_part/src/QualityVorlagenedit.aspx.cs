@@ -2916,7 +2916,10 @@ public partial class QualityVorlagenedit: XTR7_CallcentermaskeCY, System.Web.Ses
                     rsnew["CustomersLastIP"] = ew_CurrentUserIP();
                 } catch (Exception e) {
                     Message = e.Message;
-                    bEditRow = false;
+                    rsold.Close();
+                    this.QualityVorlagen.CustomersVoiceFile.Upload.RemoveFromSession();
+                    this.QualityVorlagen.CustomersVoiceFile2.Upload.RemoveFromSession();
+                    return false;
                 }
                 // The reader is closed before Row_Updating, so the event works only with the
                 // copied dictionaries.
