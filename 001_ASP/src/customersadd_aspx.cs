@@ -3040,9 +3040,10 @@ public partial class Customersadd : XTR7_CallcentermaskeCY
 					if (ew_Get("CallcentersID") != "") {
 						Callcenters.CallcentersID.QueryStringValue = ew_Get("CallcentersID");
 						Customers.CustomersCallcenter.QueryStringValue = Callcenters.CallcentersID.QueryStringValue;
-						Customers.CustomersCallcenter.SessionValue = Customers.CustomersCallcenter.QueryStringValue;
 						if (!Information.IsNumeric(Callcenters.CallcentersID.QueryStringValue))
 							bValidMaster = false;
+						else
+							Customers.CustomersCallcenter.SessionValue = Customers.CustomersCallcenter.QueryStringValue;
 						sDbMasterFilter = sDbMasterFilter.Replace("@CallcentersID@", ew_AdjustSql(Callcenters.CallcentersID.QueryStringValue));
 						sDbDetailFilter = sDbDetailFilter.Replace("@CustomersCallcenter@", ew_AdjustSql(Callcenters.CallcentersID.QueryStringValue));
 					} else {
@@ -3056,9 +3057,10 @@ public partial class Customersadd : XTR7_CallcentermaskeCY
 					if (ew_Get("CallTypesID") != "") {
 						CallTypes.CallTypesID.QueryStringValue = ew_Get("CallTypesID");
 						Customers.CustomersCallType.QueryStringValue = CallTypes.CallTypesID.QueryStringValue;
-						Customers.CustomersCallType.SessionValue = Customers.CustomersCallType.QueryStringValue;
 						if (!Information.IsNumeric(CallTypes.CallTypesID.QueryStringValue))
 							bValidMaster = false;
+						else
+							Customers.CustomersCallType.SessionValue = Customers.CustomersCallType.QueryStringValue;
 						sDbMasterFilter = sDbMasterFilter.Replace("@CallTypesID@", ew_AdjustSql(CallTypes.CallTypesID.QueryStringValue));
 						sDbDetailFilter = sDbDetailFilter.Replace("@CustomersCallType@", ew_AdjustSql(CallTypes.CallTypesID.QueryStringValue));
 					} else {

@@ -3250,11 +3250,12 @@ public class AGCalllist : XTR7_CallcentermaskeCY, System.Web.SessionState.IRequi
 
                         // The customer key goes into the session so later requests without the
                         // query string stay filtered to the same customer.
-                        AGCall.AGCallCustomer.SessionValue = AGCall.AGCallCustomer.QueryStringValue;
 
                         if (!Information.IsNumeric(AGOKKunden.CustomersID.QueryStringValue))
 
                             bValidMaster = false;
+                        else
+                            AGCall.AGCallCustomer.SessionValue = AGCall.AGCallCustomer.QueryStringValue;
 
                         // The "@CustomersID@" and "@AGCallCustomer@" placeholders in the templates
                         // are replaced with the escaped key value.
@@ -3284,11 +3285,11 @@ public class AGCalllist : XTR7_CallcentermaskeCY, System.Web.SessionState.IRequi
 
                         AGCall.AGCallCustomer.QueryStringValue = NeueVorlagen.CustomersID.QueryStringValue;
 
-                        AGCall.AGCallCustomer.SessionValue = AGCall.AGCallCustomer.QueryStringValue;
-
                         if (!Information.IsNumeric(NeueVorlagen.CustomersID.QueryStringValue))
 
                             bValidMaster = false;
+                        else
+                            AGCall.AGCallCustomer.SessionValue = AGCall.AGCallCustomer.QueryStringValue;
 
                         sDbMasterFilter = sDbMasterFilter.Replace("@CustomersID@", XTR7_CallcentermaskeCY.ew_AdjustSql(NeueVorlagen.CustomersID.QueryStringValue));
 
@@ -3316,11 +3317,11 @@ public class AGCalllist : XTR7_CallcentermaskeCY, System.Web.SessionState.IRequi
 
                         AGCall.AGCallCustomer.QueryStringValue = QualityVorlagen.CustomersID.QueryStringValue;
 
-                        AGCall.AGCallCustomer.SessionValue = AGCall.AGCallCustomer.QueryStringValue;
-
                         if (!Information.IsNumeric(QualityVorlagen.CustomersID.QueryStringValue))
 
                             bValidMaster = false;
+                        else
+                            AGCall.AGCallCustomer.SessionValue = AGCall.AGCallCustomer.QueryStringValue;
 
                         sDbMasterFilter = sDbMasterFilter.Replace("@CustomersID@", XTR7_CallcentermaskeCY.ew_AdjustSql(QualityVorlagen.CustomersID.QueryStringValue));
 
@@ -3348,11 +3349,11 @@ public class AGCalllist : XTR7_CallcentermaskeCY, System.Web.SessionState.IRequi
 
                         AGCall.AGCallCustomer.QueryStringValue = QualityCall.CustomersID.QueryStringValue;
 
-                        AGCall.AGCallCustomer.SessionValue = AGCall.AGCallCustomer.QueryStringValue;
-
                         if (!Information.IsNumeric(QualityCall.CustomersID.QueryStringValue))
 
                             bValidMaster = false;
+                        else
+                            AGCall.AGCallCustomer.SessionValue = AGCall.AGCallCustomer.QueryStringValue;
 
                         sDbMasterFilter = sDbMasterFilter.Replace("@CustomersID@", XTR7_CallcentermaskeCY.ew_AdjustSql(QualityCall.CustomersID.QueryStringValue));
 
@@ -3380,11 +3381,11 @@ public class AGCalllist : XTR7_CallcentermaskeCY, System.Web.SessionState.IRequi
 
                         AGCall.AGCallCustomer.QueryStringValue = Customers.CustomersID.QueryStringValue;
 
-                        AGCall.AGCallCustomer.SessionValue = AGCall.AGCallCustomer.QueryStringValue;
-
                         if (!Information.IsNumeric(Customers.CustomersID.QueryStringValue))
 
                             bValidMaster = false;
+                        else
+                            AGCall.AGCallCustomer.SessionValue = AGCall.AGCallCustomer.QueryStringValue;
 
                         sDbMasterFilter = sDbMasterFilter.Replace("@CustomersID@", XTR7_CallcentermaskeCY.ew_AdjustSql(Customers.CustomersID.QueryStringValue));
 

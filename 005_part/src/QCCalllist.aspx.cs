@@ -1827,9 +1827,10 @@ public partial class QCCalllist : XTR7_CallcentermaskeCY {
 					if (ew_Get("CustomersID") != "") {
 						QualityVorlagen.CustomersID.QueryStringValue = ew_Get("CustomersID");
 						QCCall.QCCallCustomer.QueryStringValue = QualityVorlagen.CustomersID.QueryStringValue;
-						QCCall.QCCallCustomer.SessionValue = QCCall.QCCallCustomer.QueryStringValue;
 						if (!Information.IsNumeric(QualityVorlagen.CustomersID.QueryStringValue))
 							bValidMaster = false;
+						else
+							QCCall.QCCallCustomer.SessionValue = QCCall.QCCallCustomer.QueryStringValue;
 						// The @CustomersID@ and @QCCallCustomer@ placeholders in the filter
 						// templates are replaced with the adjusted ID.
 						sDbMasterFilter = sDbMasterFilter.Replace("@CustomersID@", ew_AdjustSql(QualityVorlagen.CustomersID.QueryStringValue));
@@ -1845,9 +1846,10 @@ public partial class QCCalllist : XTR7_CallcentermaskeCY {
 					if (ew_Get("CustomersID") != "") {
 						QualityCall.CustomersID.QueryStringValue = ew_Get("CustomersID");
 						QCCall.QCCallCustomer.QueryStringValue = QualityCall.CustomersID.QueryStringValue;
-						QCCall.QCCallCustomer.SessionValue = QCCall.QCCallCustomer.QueryStringValue;
 						if (!Information.IsNumeric(QualityCall.CustomersID.QueryStringValue))
 							bValidMaster = false;
+						else
+							QCCall.QCCallCustomer.SessionValue = QCCall.QCCallCustomer.QueryStringValue;
 						sDbMasterFilter = sDbMasterFilter.Replace("@CustomersID@", ew_AdjustSql(QualityCall.CustomersID.QueryStringValue));
 						sDbDetailFilter = sDbDetailFilter.Replace("@QCCallCustomer@", ew_AdjustSql(QualityCall.CustomersID.QueryStringValue));
 					} else {
@@ -1861,9 +1863,10 @@ public partial class QCCalllist : XTR7_CallcentermaskeCY {
 					if (ew_Get("CustomersID") != "") {
 						Customers.CustomersID.QueryStringValue = ew_Get("CustomersID");
 						QCCall.QCCallCustomer.QueryStringValue = Customers.CustomersID.QueryStringValue;
-						QCCall.QCCallCustomer.SessionValue = QCCall.QCCallCustomer.QueryStringValue;
 						if (!Information.IsNumeric(Customers.CustomersID.QueryStringValue))
 							bValidMaster = false;
+						else
+							QCCall.QCCallCustomer.SessionValue = QCCall.QCCallCustomer.QueryStringValue;
 						sDbMasterFilter = sDbMasterFilter.Replace("@CustomersID@", ew_AdjustSql(Customers.CustomersID.QueryStringValue));
 						sDbDetailFilter = sDbDetailFilter.Replace("@QCCallCustomer@", ew_AdjustSql(Customers.CustomersID.QueryStringValue));
 					} else {

@@ -1572,9 +1572,10 @@ public partial class Adminsedit : XTR7_CallcentermaskeCY {
                     if (ew_Get("CallcentersID") != "") {
                         Callcenters.CallcentersID.QueryStringValue = ew_Get("CallcentersID");
                         Admins.AdminsCallcenter.QueryStringValue = Callcenters.CallcentersID.QueryStringValue;
-                        Admins.AdminsCallcenter.SessionValue = Admins.AdminsCallcenter.QueryStringValue;
                         if (!Microsoft.VisualBasic.Information.IsNumeric(Callcenters.CallcentersID.QueryStringValue))
                             validMaster = false;
+                        else
+                            Admins.AdminsCallcenter.SessionValue = Admins.AdminsCallcenter.QueryStringValue;
                         sDbMasterFilter = sDbMasterFilter.Replace("@CallcentersID@", ew_AdjustSql(Callcenters.CallcentersID.QueryStringValue));
                         sDbDetailFilter = sDbDetailFilter.Replace("@AdminsCallcenter@", ew_AdjustSql(Callcenters.CallcentersID.QueryStringValue));
                     } else {

@@ -2004,9 +2004,10 @@ public class Adminslist : XTR7_CallcentermaskeCY, System.Web.SessionState.IRequi
 						// The raw query-string key is stored as the session value before it is
 						// checked as numeric. The search row later reads this session value to fix
 						// the call-centre search field.
-						Admins.AdminsCallcenter.SessionValue = Admins.AdminsCallcenter.QueryStringValue;
 						if (!Microsoft.VisualBasic.Information.IsNumeric(Callcenters.CallcentersID.QueryStringValue))
 							bValidMaster = false;
+						else
+							Admins.AdminsCallcenter.SessionValue = Admins.AdminsCallcenter.QueryStringValue;
 						// The placeholders in the master and detail filter templates are replaced
 						// with the integer form of the key. A non-numeric key becomes NULL in the
 						// filters and also clears bValidMaster, so nothing is stored in that case.

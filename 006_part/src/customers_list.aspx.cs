@@ -152,12 +152,11 @@ public partial class Customerslist : XTR7_CallcentermaskeCY, IRequiresSessionSta
                     if (ew_Get("CallcentersID") != "") {
                         Callcenters.CallcentersID.QueryStringValue = ew_Get("CallcentersID");
                         Customers.CustomersCallcenter.QueryStringValue = Callcenters.CallcentersID.QueryStringValue;
-                        // The call centre id is stored in the session before its numeric check, so
-                        // a non-numeric value still reaches SessionValue even though the master is
-                        // then rejected.
-                        Customers.CustomersCallcenter.SessionValue = Customers.CustomersCallcenter.QueryStringValue;
+                        // The call centre id is stored in the session only when it is numeric.
                         if (!Information.IsNumeric(Callcenters.CallcentersID.QueryStringValue))
                             bValidMaster = false;
+                        else
+                            Customers.CustomersCallcenter.SessionValue = Customers.CustomersCallcenter.QueryStringValue;
                         // The id is passed through ew_AdjustSql before it replaces the placeholder
                         // in the SQL filter text. The replace still runs when the id is not
                         // numeric, but the filter is then not applied because bValidMaster is
@@ -177,9 +176,10 @@ public partial class Customerslist : XTR7_CallcentermaskeCY, IRequiresSessionSta
                     if (ew_Get("CallTypesID") != "") {
                         CallTypes.CallTypesID.QueryStringValue = ew_Get("CallTypesID");
                         Customers.CustomersCallType.QueryStringValue = CallTypes.CallTypesID.QueryStringValue;
-                        Customers.CustomersCallType.SessionValue = Customers.CustomersCallType.QueryStringValue;
                         if (!Information.IsNumeric(CallTypes.CallTypesID.QueryStringValue))
                             bValidMaster = false;
+                        else
+                            Customers.CustomersCallType.SessionValue = Customers.CustomersCallType.QueryStringValue;
                         // Same substitution as for Callcenters, with the call type id in both the
                         // master and the detail placeholder.
                         sDbMasterFilter = sDbMasterFilter.Replace("@CallTypesID@", ew_AdjustSql(CallTypes.CallTypesID.QueryStringValue));
