@@ -63,6 +63,9 @@ public class CustomersTests
 		Assert.Contains("start=3", page);
 		page = await site.GetText("Customerslist.aspx?start=3");
 		Assert.Equal(1, CountOf(page, ">" + name.ToUpper()));
+		// a new search starts again on the first page
+		page = await site.GetText($"Customerslist.aspx?x_CustomersFirstname={name}&z_CustomersFirstname=LIKE");
+		Assert.Equal(2, CountOf(page, ">" + name.ToUpper()));
 
 		page = await site.GetText($"Customerslist.aspx?cmd=resetall&x_CustomersFirstname={name}2&z_CustomersFirstname=LIKE");
 		Assert.Contains((name + "2").ToUpper(), page);
@@ -82,11 +85,14 @@ public class CustomersTests
 		Assert.EndsWith("/Customerslist.aspx", Site.FinalUrl(r));
 		Assert.Equal("0049" + name, Db.Scalar($"SELECT CustomersPhoneNumber FROM Customers WHERE CustomersFirstname = '{name}'"));
 
-		r = await site.Post("Customersadd.aspx", ("a_add", "A"), ("x_CustomersFirstname", name + "b"),
-			("x_CustomersPhoneNumber", "0049" + name), ("x_CustomersAreaCode", "0049"), ("x_CustomersPhone", name));
-		Assert.EndsWith("/Customersadd.aspx", Site.FinalUrl(r));
-		Assert.Contains("Duplicate value for CustomersPhoneNumber", await r.Content.ReadAsStringAsync());
-		Assert.Equal("0", Db.Scalar($"SELECT COUNT(*) FROM Customers WHERE CustomersFirstname = '{name}b'"));
+		// refused whether or not the phone number field repeats area code and phone
+		foreach (var number in new[] { "0049" + name, "" }) {
+			r = await site.Post("Customersadd.aspx", ("a_add", "A"), ("x_CustomersFirstname", name + "b"),
+				("x_CustomersPhoneNumber", number), ("x_CustomersAreaCode", "0049"), ("x_CustomersPhone", name));
+			Assert.EndsWith("/Customersadd.aspx", Site.FinalUrl(r));
+			Assert.Contains("Duplicate value for CustomersPhoneNumber", await r.Content.ReadAsStringAsync());
+			Assert.Equal("0", Db.Scalar($"SELECT COUNT(*) FROM Customers WHERE CustomersFirstname = '{name}b'"));
+		}
 	}
 
 	[Fact]

@@ -220,7 +220,8 @@ public class FilesTests
 		Db.Exec($"INSERT INTO Sperrliste (Telefonnummer) VALUES ('0049301{b}')");
 		var lines = new[] { Address("Anna", a), Address("Anna", a), Address("Bert", b) }.Select(l => string.Join(";", l));
 		var desc = Unique("af");
-		var (_, name) = await AddFile(client, "ExcelFiles", desc, desc + ".csv", Encoding.UTF8.GetBytes(string.Join("\r\n", lines) + "\r\n"));
+		// an empty line between the rows does not end the file
+		var (_, name) = await AddFile(client, "ExcelFiles", desc, desc + ".csv", Encoding.UTF8.GetBytes(string.Join("\r\n\r\n", lines) + "\r\n"));
 		var page = await client.GetStringAsync($"importfromexcel.aspx?ExcelFile={name}&CampaignsName={campaign}&ccadmin={admin}&blacklist=1");
 		Assert.Contains("3 Addresses found", page);
 		Assert.Contains("1 Addresses imported - Callcenter: " + callcenter, page);

@@ -29,19 +29,22 @@ public class MasterDataTests
 	[Fact]
 	public async Task CallCentreAddCreatesItsAdministratorAndLinksThem()
 	{
-		var name = NewName("cc");
 		using var site = await Admin();
-		var r = await Send(site.Post("Callcentersadd.aspx", ("t", "Callcenters"), ("a_add", "A"), ("x_CallcentersActive", "1"),
-			("x_CallcentersParentID", "1"), ("x_CallcentersName", name), ("x_CallcentersPhone", "0301234")));
-		Assert.EndsWith("/Callcenterslist.aspx", r.Url);
-		Assert.StartsWith("Call centre and its administrator added", Message(r.Text));
+		// with the parent chosen, and left on "please select"
+		foreach (var parent in new[] { "1", "" }) {
+			var name = NewName("cc");
+			var r = await Send(site.Post("Callcentersadd.aspx", ("t", "Callcenters"), ("a_add", "A"), ("x_CallcentersActive", "1"),
+				("x_CallcentersParentID", parent), ("x_CallcentersName", name), ("x_CallcentersPhone", "0301234")));
+			Assert.EndsWith("/Callcenterslist.aspx", r.Url);
+			Assert.StartsWith("Call centre and its administrator added", Message(r.Text));
 
-		var id = Db.Scalar($"SELECT CallcentersID FROM Callcenters WHERE CallcentersName = '{name.ToUpper()}'");
-		var admin = Db.Scalar($"SELECT AdminsID FROM Admins WHERE AdminsUser = '{name}admin'");
-		Assert.NotEqual("", admin);
-		Assert.Equal(admin, Db.Scalar($"SELECT CallcentersAdmin FROM Callcenters WHERE CallcentersID = {id}"));
-		Assert.Equal(id, Db.Scalar($"SELECT AdminsCallcenter FROM Admins WHERE AdminsID = {admin}"));
-		Assert.Equal($"{name.ToUpper()} ADMIN\t1\t1", Db.Scalar($"SELECT AdminsName, AdminsLevel, AdminsActive FROM Admins WHERE AdminsID = {admin}"));
+			var id = Db.Scalar($"SELECT CallcentersID FROM Callcenters WHERE CallcentersName = '{name.ToUpper()}'");
+			var admin = Db.Scalar($"SELECT AdminsID FROM Admins WHERE AdminsUser = '{name}admin'");
+			Assert.NotEqual("", admin);
+			Assert.Equal(admin, Db.Scalar($"SELECT CallcentersAdmin FROM Callcenters WHERE CallcentersID = {id}"));
+			Assert.Equal(id, Db.Scalar($"SELECT AdminsCallcenter FROM Admins WHERE AdminsID = {admin}"));
+			Assert.Equal($"{name.ToUpper()} ADMIN\t1\t1", Db.Scalar($"SELECT AdminsName, AdminsLevel, AdminsActive FROM Admins WHERE AdminsID = {admin}"));
+		}
 	}
 
 	[Fact]
@@ -153,6 +156,10 @@ public class MasterDataTests
 		var id = Db.Scalar($"SELECT CampaignsID FROM Campaigns WHERE CampaignsName = '{name}'");
 		var list = await site.GetText($"Campaignslist.aspx?z_CampaignsName=LIKE&x_CampaignsName={name}");
 		Assert.Contains($"Campaignsdelete.aspx?CampaignsID={id}\"", list);
+		foreach (var free in new[] { "1", "0" }) {
+			await site.GetText("Campaignslist.aspx?AllowedNe=" + free);
+			Assert.Equal(free, Db.Scalar("SELECT FreeOnly FROM FreePlusNe"));
+		}
 
 		Assert.Contains($"name=\"key_m\" value=\"{id}\"", await site.GetText($"Campaignsdelete.aspx?CampaignsID={id}"));
 		r = await Send(site.Post("Campaignsdelete.aspx", ("t", "Campaigns"), ("a_delete", "D"), ("key_m", id)));
@@ -265,5 +272,9 @@ public class MasterDataTests
 			KeyValuePair.Create("t", "Callcenters"), KeyValuePair.Create("a_add", "A"), KeyValuePair.Create("x_CallcentersName", name) })))
 			Assert.Equal("/Callcenterslist.aspx", add.Headers.Location.OriginalString);
 		Assert.Equal("0", Db.Scalar($"SELECT COUNT(*) FROM Callcenters WHERE CallcentersName = '{name}'"));
+		using (var add = await client.PostAsync("Campaignsadd.aspx", new FormUrlEncodedContent(new[] {
+			KeyValuePair.Create("t", "Campaigns"), KeyValuePair.Create("a_add", "A"), KeyValuePair.Create("x_CampaignsName", name) })))
+			Assert.Equal("/Campaignslist.aspx", add.Headers.Location.OriginalString);
+		Assert.Equal("0", Db.Scalar($"SELECT COUNT(*) FROM Campaigns WHERE CampaignsName = '{name}'"));
 	}
 }
