@@ -14,8 +14,6 @@ using System.Web.SessionState;
 using System.Net.Mail;
 using System.Security.Cryptography;
 // Begin Implements Partial Class
-using _Page_ = Sperrlistedelete;
-using _Control_ = XTR7_CallcentermaskeCY.XTR7Page;
 using System.Web.Profile;
 public partial class Sperrlistedelete : XTR7_CallcentermaskeCY, IRequiresSessionState
 {
