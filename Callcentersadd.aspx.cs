@@ -1154,7 +1154,7 @@ public class Callcentersadd : XTR7_CallcentermaskeCY, IRequiresSessionState
                 ew_Execute("UPDATE Callcenters SET CallcentersAdmin = (SELECT Top 1 AdminsID FROM Admins WHERE AdminsUser = '" + ew_AdjustSql(Convert.ToString(Callcenters.CallcentersName.CurrentValue).ToLower().Replace(" ", "")) + "admin' ORDER BY AdminsID DESC) WHERE CallcentersID = " + myCallCenter);
 
                 int myProductID = 0;
-                string myPropductCallcenters = "";
+                string myProductCallcenters = "";
                 string sProductIds = string.Join(",", (ObjForm.GetValue("x_CallcentersProduct") ?? "").Split(',').Select(id => id.Trim()).Where(id => { int n; return int.TryParse(id, out n); }).ToArray());
                 if (sProductIds != "")
                 {
@@ -1162,8 +1162,8 @@ public class Callcentersadd : XTR7_CallcentermaskeCY, IRequiresSessionState
                     while (drCallcenter.Read())
                     {
                         myProductID = Convert.ToInt32(drCallcenter["ProductsID"]);
-                        myPropductCallcenters = Convert.ToString(drCallcenter["ProductsCallcenters"]);
-                        ew_Execute("UPDATE Products SET ProductsCallcenters = [ProductsCallcenters]+'" + (myPropductCallcenters != "" ? "," : "") + myCallCenter + "' WHERE ProductsID = " + myProductID);
+                        myProductCallcenters = Convert.ToString(drCallcenter["ProductsCallcenters"]);
+                        ew_Execute("UPDATE Products SET ProductsCallcenters = [ProductsCallcenters]+'" + (myProductCallcenters != "" ? "," : "") + myCallCenter + "' WHERE ProductsID = " + myProductID);
                     }
                     drCallcenter.Close();
                     drCallcenter.Dispose();

@@ -2811,7 +2811,7 @@ public partial class QualityVorlagenedit: XTR7_CallcentermaskeCY, System.Web.Ses
             string sVoiceFile1 = ew_SameStr(this.QualityVorlagen.CustomersVoiceFile.CurrentValue, string.Empty) ? "" : Convert.ToString(ew_HtmlEncode(this.QualityVorlagen.CustomersVoiceFile.CurrentValue));
             string sVoiceFile2 = ew_SameStr(this.QualityVorlagen.CustomersVoiceFile2.CurrentValue, string.Empty) ? "" : Convert.ToString(ew_HtmlEncode(this.QualityVorlagen.CustomersVoiceFile2.CurrentValue));
             OrderedDictionary rsnew = new OrderedDictionary();
-            OrderedDictionary rsold_Renamed = null;
+            OrderedDictionary rsoldValues = null;
 
             // The old row is read again here, not taken from LoadRow, so rsold holds the database
             // values at save time. The audit compares against them.
@@ -2836,7 +2836,7 @@ public partial class QualityVorlagenedit: XTR7_CallcentermaskeCY, System.Web.Ses
             } else {
                 try {
                     // Get old values
-                    rsold_Renamed = Conn.GetRow(ref rsold);
+                    rsoldValues = Conn.GetRow(ref rsold);
                     // In SetDbValue the third argument is the value stored when the input is
                     // empty: 0, "", or DBNull depending on the column.
                     this.QualityVorlagen.CustomersProduct.SetDbValue(ref rsnew, this.QualityVorlagen.CustomersProduct.CurrentValue, "0", false);
@@ -2860,7 +2860,7 @@ public partial class QualityVorlagenedit: XTR7_CallcentermaskeCY, System.Web.Ses
                     if ((this.QualityVorlagen.CustomersVoiceFile.Upload.Action == "2" || this.QualityVorlagen.CustomersVoiceFile.Upload.Action == "3")) {
                         // Upload.DbValue is reset to the old stored name. The file-saving and
                         // delete steps after Row_Updating compare against it.
-                        this.QualityVorlagen.CustomersVoiceFile.Upload.DbValue = rsold_Renamed["CustomersVoiceFile"]; // Get original value
+                        this.QualityVorlagen.CustomersVoiceFile.Upload.DbValue = rsoldValues["CustomersVoiceFile"]; // Get original value
                         if (Convert.IsDBNull(this.QualityVorlagen.CustomersVoiceFile.Upload.Value)) {
                             rsnew["CustomersVoiceFile"] = System.DBNull.Value; // Clear file field
                         } else if (ew_SameText(this.QualityVorlagen.CustomersVoiceFile.Upload.FileName, this.QualityVorlagen.CustomersVoiceFile.Upload.DbValue)) { // Replace with another file
@@ -2872,7 +2872,7 @@ public partial class QualityVorlagenedit: XTR7_CallcentermaskeCY, System.Web.Ses
 
                     this.QualityVorlagen.CustomersVoiceFile2.Upload.SaveToSession();
                     if ((this.QualityVorlagen.CustomersVoiceFile2.Upload.Action == "2" || this.QualityVorlagen.CustomersVoiceFile2.Upload.Action == "3")) {
-                        this.QualityVorlagen.CustomersVoiceFile2.Upload.DbValue = rsold_Renamed["CustomersVoiceFile2"]; // Get original value
+                        this.QualityVorlagen.CustomersVoiceFile2.Upload.DbValue = rsoldValues["CustomersVoiceFile2"]; // Get original value
                         if (Convert.IsDBNull(this.QualityVorlagen.CustomersVoiceFile2.Upload.Value)) {
                             rsnew["CustomersVoiceFile2"] = System.DBNull.Value; // Clear file field
                         } else if (ew_SameText(this.QualityVorlagen.CustomersVoiceFile2.Upload.FileName, this.QualityVorlagen.CustomersVoiceFile2.Upload.DbValue)) { // Replace with another file
@@ -2926,7 +2926,7 @@ public partial class QualityVorlagenedit: XTR7_CallcentermaskeCY, System.Web.Ses
                 rsold.Close();
 
                 // Call Row Updating event
-                if (this.QualityVorlagen.Row_Updating(rsold_Renamed, ref rsnew)) {
+                if (this.QualityVorlagen.Row_Updating(rsoldValues, ref rsnew)) {
 
                     // Files are written to disk before the database update runs.
                     if (!Convert.IsDBNull(this.QualityVorlagen.CustomersVoiceFile.Upload.Value)) {
@@ -2992,9 +2992,9 @@ public partial class QualityVorlagenedit: XTR7_CallcentermaskeCY, System.Web.Ses
             // Call Row_Updated event
 
             if (bEditRow)
-                this.QualityVorlagen.Row_Updated(rsold_Renamed, rsnew);
+                this.QualityVorlagen.Row_Updated(rsoldValues, rsnew);
             if (bEditRow)
-                WriteAuditTrailOnEdit(rsold_Renamed, rsnew);
+                WriteAuditTrailOnEdit(rsoldValues, rsnew);
 
             // Clean upload path if any
 
