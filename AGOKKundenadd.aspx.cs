@@ -2002,8 +2002,8 @@ public class AGOKKundenadd : XTR7_CallcentermaskeCY, System.Web.SessionState.IRe
             // The product and remarks are captured HTML-encoded before the insert, for the call
             // history only; the record itself stores the raw CurrentValue. An empty value becomes
             // string.Empty rather than null.
-            string sPignow = (!ew_SameStr(AGOKKunden.CustomersProduct.CurrentValue, string.Empty)) ? Convert.ToString(ew_HtmlEncode(AGOKKunden.CustomersProduct.CurrentValue)) : string.Empty;
-			string sRemarks = (!ew_SameStr(AGOKKunden.CustomersAGRemarks.CurrentValue, string.Empty)) ? Convert.ToString(ew_HtmlEncode(AGOKKunden.CustomersAGRemarks.CurrentValue)) : string.Empty;
+            string sPignow = (!ew_SameStr(AGOKKunden.CustomersProduct.CurrentValue, string.Empty)) ? ew_HtmlEncode(AGOKKunden.CustomersProduct.CurrentValue) : string.Empty;
+			string sRemarks = (!ew_SameStr(AGOKKunden.CustomersAGRemarks.CurrentValue, string.Empty)) ? ew_HtmlEncode(AGOKKunden.CustomersAGRemarks.CurrentValue) : string.Empty;
 			// Each SetDbValue call gives the value to store and a default used in its place; the
 			// defaults differ by column (1 for call type, 0 for numeric and date columns, DBNull
 			// for text).

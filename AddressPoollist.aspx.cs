@@ -1016,7 +1016,7 @@ public partial class AddressPoollist : XTR7_CallcentermaskeCY
                 Conn.CloseTempDataReader();         
 
                 int iAfterRecordCount = AddressPool.LoadRecordCount("");
-                Message = "<hr><b><font color=\"#cc0000\">" + Convert.ToInt32(Convert.ToInt32(iBeforeRecordCount) - Convert.ToInt32(iAfterRecordCount)) + " " + Language.Phrase("TransferSuccess") + ".</font></b><hr>";
+                Message = "<hr><b><font color=\"#cc0000\">" + (iBeforeRecordCount - iAfterRecordCount) + " " + Language.Phrase("TransferSuccess") + ".</font></b><hr>";
                 sSrchFilter = "";
                 ew.ew_Session["newWhere"] = ""; // Clear the same data from Session["newWhere"]
                 ResetSearchParms();

@@ -486,7 +486,7 @@ public void GetUploadFiles(){
 				// because this path returns before insert.
 				if (! (rsChk == null)) {
 					string sIdxErrMsg = Language.Phrase("DupKey").Replace("%f", "CallTypesType");
-					sIdxErrMsg = sIdxErrMsg.Replace("%v", Convert.ToString(XTR7_CallcentermaskeCY.ew_HtmlEncode(CallTypes.CallTypesType.CurrentValue)));
+					sIdxErrMsg = sIdxErrMsg.Replace("%v", XTR7_CallcentermaskeCY.ew_HtmlEncode(CallTypes.CallTypesType.CurrentValue));
 					Message = sIdxErrMsg;
 					rsChk.Close();
 					rsChk.Dispose();

@@ -458,7 +458,7 @@ public partial class CallTypesedit : XTR7_CallcentermaskeCY
 					RsChk = Conn.GetDataReader(sSql);
 					if (RsChk.Read()) {
 						sChkErrMsg = Language.Phrase("DupIndex").Replace("%f", "CallTypesType");
-						sChkErrMsg = sChkErrMsg.Replace("%v", Convert.ToString(XTR7_CallcentermaskeCY.ew_HtmlEncode(CallTypes.CallTypesType.CurrentValue)));
+						sChkErrMsg = sChkErrMsg.Replace("%v", XTR7_CallcentermaskeCY.ew_HtmlEncode(CallTypes.CallTypesType.CurrentValue));
 						Message = sChkErrMsg;
 						return EditRowRet;
 					}

@@ -593,7 +593,7 @@ public partial class Campaignsadd {
         if (! Security.IsValidUserID(Campaigns.CampaignsAdmin.CurrentValue)) {
           string sUserIdMsg;
           sUserIdMsg = Language.Phrase("UnAuthorizedUserID").Replace("%c", Convert.ToString(Security.CurrentUserID));
-          sUserIdMsg = sUserIdMsg.Replace("%u", Convert.ToString(XTR7_CallcentermaskeCY.ew_HtmlEncode(Convert.ToString(Campaigns.CampaignsAdmin.CurrentValue))));
+          sUserIdMsg = sUserIdMsg.Replace("%u", XTR7_CallcentermaskeCY.ew_HtmlEncode(Convert.ToString(Campaigns.CampaignsAdmin.CurrentValue)));
           Message = sUserIdMsg;
           return false;
         }
@@ -608,7 +608,7 @@ public partial class Campaignsadd {
         RsChk = Campaigns.LoadRs(sFilter);
         if (RsChk != null) {
           string sKeyErrMsg = Language.Phrase("DupKey").Replace("%f", "CampaignsName");
-          sKeyErrMsg = sKeyErrMsg.Replace("%v", Convert.ToString(XTR7_CallcentermaskeCY.ew_HtmlEncode(Convert.ToString(Campaigns.CampaignsName.CurrentValue))));
+          sKeyErrMsg = sKeyErrMsg.Replace("%v", XTR7_CallcentermaskeCY.ew_HtmlEncode(Convert.ToString(Campaigns.CampaignsName.CurrentValue)));
           Message = sKeyErrMsg;
           // The reader is closed here because the early return leaves no other place to release
           // it.

@@ -687,7 +687,7 @@ public class cProducts_add : XTR7Page, IDisposable
 				// The "DupKey" phrase carries %f for the field name and %v for the value; the
 				// value is HTML-encoded because Message is written into the page as markup.
 				string sKeyErrMsg = Language.Phrase("DupKey").Replace("%f", "ProductsName");
-				sKeyErrMsg = sKeyErrMsg.Replace("%v", Convert.ToString(ew_HtmlEncode(Products.ProductsName.CurrentValue)));
+				sKeyErrMsg = sKeyErrMsg.Replace("%v", ew_HtmlEncode(Products.ProductsName.CurrentValue));
 				this.Message = sKeyErrMsg;
 				RsChk.Close();
 				RsChk.Dispose();

@@ -705,7 +705,7 @@ public void Page_Terminate(string url)
 				// by the field name and "%v" by the HTML-encoded value.
 				if (RsChk.Read()) {
 					string sIdxErrMsg = Language.Phrase("DupIndex").Replace("%f", "ProductsName");
-					sIdxErrMsg = sIdxErrMsg.Replace("%v", Convert.ToString(ew_HtmlEncode(Products.ProductsName.CurrentValue)));
+					sIdxErrMsg = sIdxErrMsg.Replace("%v", ew_HtmlEncode(Products.ProductsName.CurrentValue));
 					Message = sIdxErrMsg;
 					return false;
 				}

@@ -2652,16 +2652,16 @@ public partial class QualityCalledit : XTR7_CallcentermaskeCY {
             // The old product, remarks and voice file names are read from CurrentValue before
             // rsNew is built, so the QC history gets the values this request started with. They
             // are HTML-encoded the same way as the edit form.
-            string sProductOld = !ew_SameStr(QualityCall.CustomersProduct.CurrentValue, string.Empty) ? Convert.ToString(ew_HtmlEncode(QualityCall.CustomersProduct.CurrentValue)) : string.Empty;
+            string sProductOld = !ew_SameStr(QualityCall.CustomersProduct.CurrentValue, string.Empty) ? ew_HtmlEncode(QualityCall.CustomersProduct.CurrentValue) : string.Empty;
             // An empty call date becomes "0" rather than an empty string, because UpdateQCHistory
             // passes this through Convert.ToInt32 and an empty string would throw there.
             string sAGCallDateOld = !ew_SameStr(QualityCall.CustomersAGCallDate.CurrentValue, string.Empty) ? Convert.ToString(ew_UnFormatDateTime(QualityCall.CustomersAGCallDate.CurrentValue, 7)) : "0";
-            string sQCRemarksOld = !ew_SameStr(QualityCall.CustomersQCRemarks.CurrentValue, string.Empty) ? Convert.ToString(ew_HtmlEncode(QualityCall.CustomersQCRemarks.CurrentValue)) : string.Empty;
+            string sQCRemarksOld = !ew_SameStr(QualityCall.CustomersQCRemarks.CurrentValue, string.Empty) ? ew_HtmlEncode(QualityCall.CustomersQCRemarks.CurrentValue) : string.Empty;
             // Same rule as the call date: an empty book date is stored as "0" so the later
             // Convert.ToInt32 gets a number.
             string sBookDateOld = !ew_SameStr(QualityCall.CustomersBookDate.CurrentValue, string.Empty) ? Convert.ToString(ew_UnFormatDateTime(QualityCall.CustomersBookDate.CurrentValue, 7)) : "0";
-            string sVoiceFileOld = !ew_SameStr(QualityCall.CustomersVoiceFile.CurrentValue, string.Empty) ? Convert.ToString(ew_HtmlEncode(QualityCall.CustomersVoiceFile.CurrentValue)) : string.Empty;
-            string sVoiceFile2Old = !ew_SameStr(QualityCall.CustomersVoiceFile2.CurrentValue, string.Empty) ? Convert.ToString(ew_HtmlEncode(QualityCall.CustomersVoiceFile2.CurrentValue)) : string.Empty;
+            string sVoiceFileOld = !ew_SameStr(QualityCall.CustomersVoiceFile.CurrentValue, string.Empty) ? ew_HtmlEncode(QualityCall.CustomersVoiceFile.CurrentValue) : string.Empty;
+            string sVoiceFile2Old = !ew_SameStr(QualityCall.CustomersVoiceFile2.CurrentValue, string.Empty) ? ew_HtmlEncode(QualityCall.CustomersVoiceFile2.CurrentValue) : string.Empty;
             System.Collections.Specialized.OrderedDictionary rsOld = null;
             System.Collections.Specialized.OrderedDictionary rsNew = new System.Collections.Specialized.OrderedDictionary();
 

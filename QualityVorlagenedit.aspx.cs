@@ -2804,12 +2804,12 @@ public partial class QualityVorlagenedit: XTR7_CallcentermaskeCY, System.Web.Ses
             string sql;
             // These values are captured from CurrentValue before the update and passed to the
             // history entry. An empty date becomes "0"; other dates are unformatted from format 7.
-            string sPrimaryProduct = ew_SameStr(this.QualityVorlagen.CustomersProduct.CurrentValue, string.Empty) ? "" : Convert.ToString(ew_HtmlEncode(this.QualityVorlagen.CustomersProduct.CurrentValue));
+            string sPrimaryProduct = ew_SameStr(this.QualityVorlagen.CustomersProduct.CurrentValue, string.Empty) ? "" : ew_HtmlEncode(this.QualityVorlagen.CustomersProduct.CurrentValue);
             string sAGOn = ew_SameStr(this.QualityVorlagen.CustomersAGCallDate.CurrentValue, string.Empty) ? "0" : Convert.ToString(ew_UnFormatDateTime(this.QualityVorlagen.CustomersAGCallDate.CurrentValue, 7));
-            string sQCMemo = ew_SameStr(this.QualityVorlagen.CustomersQCRemarks.CurrentValue, string.Empty) ? "" : Convert.ToString(ew_HtmlEncode(this.QualityVorlagen.CustomersQCRemarks.CurrentValue));
+            string sQCMemo = ew_SameStr(this.QualityVorlagen.CustomersQCRemarks.CurrentValue, string.Empty) ? "" : ew_HtmlEncode(this.QualityVorlagen.CustomersQCRemarks.CurrentValue);
             string sOnBook = ew_SameStr(this.QualityVorlagen.CustomersBookDate.CurrentValue, string.Empty) ? "0" : Convert.ToString(ew_UnFormatDateTime(this.QualityVorlagen.CustomersBookDate.CurrentValue, 7));
-            string sVoiceFile1 = ew_SameStr(this.QualityVorlagen.CustomersVoiceFile.CurrentValue, string.Empty) ? "" : Convert.ToString(ew_HtmlEncode(this.QualityVorlagen.CustomersVoiceFile.CurrentValue));
-            string sVoiceFile2 = ew_SameStr(this.QualityVorlagen.CustomersVoiceFile2.CurrentValue, string.Empty) ? "" : Convert.ToString(ew_HtmlEncode(this.QualityVorlagen.CustomersVoiceFile2.CurrentValue));
+            string sVoiceFile1 = ew_SameStr(this.QualityVorlagen.CustomersVoiceFile.CurrentValue, string.Empty) ? "" : ew_HtmlEncode(this.QualityVorlagen.CustomersVoiceFile.CurrentValue);
+            string sVoiceFile2 = ew_SameStr(this.QualityVorlagen.CustomersVoiceFile2.CurrentValue, string.Empty) ? "" : ew_HtmlEncode(this.QualityVorlagen.CustomersVoiceFile2.CurrentValue);
             OrderedDictionary rsnew = new OrderedDictionary();
             OrderedDictionary rsoldValues = null;
 
