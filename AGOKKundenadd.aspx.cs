@@ -417,7 +417,7 @@ public class AGOKKundenadd : XTR7_CallcentermaskeCY, System.Web.SessionState.IRe
             }
 
             // Render row based on row type
-			AGOKKunden.RowType = 2; // Render add type
+			AGOKKunden.RowType = EW_ROWTYPE_ADD; // Render add type
 
 			// Render row
 			RenderRow();
@@ -979,7 +979,7 @@ public class AGOKKundenadd : XTR7_CallcentermaskeCY, System.Web.SessionState.IRe
 			// View Row
 			// --
 
-			if (AGOKKunden.RowType == 1) {
+			if (AGOKKunden.RowType == EW_ROWTYPE_VIEW) {
 			// The call type name is looked up by ID; with no match the raw ID is shown, and an
 			// empty value shows as an empty string after ToUpper.
 			if (ew_NotEmpty(AGOKKunden.CustomersCallType.CurrentValue)) {
@@ -1671,7 +1671,7 @@ public class AGOKKundenadd : XTR7_CallcentermaskeCY, System.Web.SessionState.IRe
 			// CustomersAddedDate
 			AGOKKunden.CustomersAddedDate.HrefValue = "";
 			AGOKKunden.CustomersAddedDate.TooltipValue = "";
-			} else if (AGOKKunden.RowType == 2) { // Add row
+			} else if (AGOKKunden.RowType == EW_ROWTYPE_ADD) { // Add row
 
 			// CustomersCallType
 			AGOKKunden.CustomersCallType.EditCustomAttributes = "";
@@ -1974,7 +1974,7 @@ public class AGOKKundenadd : XTR7_CallcentermaskeCY, System.Web.SessionState.IRe
 			AGOKKunden.CustomersDogsName.EditValue = ew_HtmlEncode(AGOKKunden.CustomersDogsName.CurrentValue);
 			}
 			// Row type 6 marks the aggregate init row, for which Row_Rendered is not raised.
-			if (AGOKKunden.RowType != 6) // Skip aggregate init row
+			if (AGOKKunden.RowType != EW_ROWTYPE_AGGREGATEINIT) // Skip aggregate init row
 				AGOKKunden.Row_Rendered();
 		}
 

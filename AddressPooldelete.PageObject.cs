@@ -761,7 +761,7 @@ public class cAddressPool_delete : XTR7Page, IDisposable
 		AddressPool.CustomersCCAdmin.CellCssClass = "";
 		AddressPool.CustomersCCAdmin.CellAttrs.Clear(); AddressPool.CustomersCCAdmin.ViewAttrs.Clear(); AddressPool.CustomersCCAdmin.EditAttrs.Clear();
 		// Display values are filled only for view rows (RowType 1).
-		if (AddressPool.RowType == 1) { // View row
+		if (AddressPool.RowType == EW_ROWTYPE_VIEW) { // View row
 
 			// CustomersID
 			AddressPool.CustomersID.ViewValue = AddressPool.CustomersID.CurrentValue;
@@ -1296,7 +1296,7 @@ public class cAddressPool_delete : XTR7Page, IDisposable
 			AddressPool.CustomersCCAdmin.TooltipValue = "";
 		}
 		// Row_Rendered runs for every row type except 6.
-		if (AddressPool.RowType != 6)
+		if (AddressPool.RowType != EW_ROWTYPE_AGGREGATEINIT)
 		  AddressPool.Row_Rendered();
 	}
 

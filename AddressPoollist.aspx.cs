@@ -582,11 +582,11 @@ public partial class AddressPoollist : XTR7_CallcentermaskeCY
         //   Convert search value
         public string ConvertSearchValue(ref ew.cField Fld, string FldVal)
         {
-            if (Fld.FldDataType == 4) // Boolean
+            if (Fld.FldDataType == EW_DATATYPE_BOOLEAN) // Boolean
             {
                 if (ew.ew_NotEmpty(FldVal))
                     return (FldVal == "1") ? "1" : "0";
-            }else if (Fld.FldDataType == 2) // Date
+            }else if (Fld.FldDataType == EW_DATATYPE_DATE) // Date
             {
                 if (ew.ew_NotEmpty(FldVal))
                     return ew.ew_UnFormatDateTime(FldVal, Fld.FldDateTimeFormat);
@@ -1332,7 +1332,7 @@ public partial class AddressPoollist : XTR7_CallcentermaskeCY
 
             // Render View row
 
-            if (AddressPool.RowType == 1)
+            if (AddressPool.RowType == EW_ROWTYPE_VIEW)
             {
                 // CustomersID
 
@@ -1891,7 +1891,7 @@ AddressPool.CustomersGender.CssStyle = "";
                 AddressPool.CustomersCCAdmin.TooltipValue = "";
 
             // Render Search row
-            }else if (AddressPool.RowType == 4)
+            }else if (AddressPool.RowType == EW_ROWTYPE_SEARCH)
             {
                 // CustomersID
                 AddressPool.CustomersID.EditCustomAttributes = "";
@@ -2199,7 +2199,7 @@ AddressPool.CustomersGender.CssStyle = "";
                     AddressPool.CustomersCCAdmin.EditValue = Conn.GetRows(sSqlWrk);
                 }
         }
-        if (AddressPool.RowType != 6) {// Not an aggregate init row
+        if (AddressPool.RowType != EW_ROWTYPE_AGGREGATEINIT) {// Not an aggregate init row
 
             AddressPool.Row_Rendered();
 

@@ -1625,7 +1625,7 @@ public partial class Adminsedit : XTR7_CallcentermaskeCY {
             RsNew.Keys.CopyTo(rsarr, 0);
             foreach (string fldname in rsarr) {
                 cField fld = Admins.FieldByName(fldname);
-                if (fld != null && fld.FldDataType != 8 && fld.FldDataType != 9) {
+                if (fld != null && fld.FldDataType != EW_DATATYPE_GUID && fld.FldDataType != EW_DATATYPE_OTHER) {
                     OldValue = RsOld[fldname];
                     NewValue = RsNew[fldname];
                     bool bFld = false;

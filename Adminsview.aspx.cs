@@ -363,7 +363,7 @@ public class cAdmins_view : XTR7Page, IDisposable {
 			Page_Terminate(sReturnUrl);
 
 		// Render row
-		Admins.RowType = 1;
+		Admins.RowType = EW_ROWTYPE_VIEW;
 		RenderRow();
 	}
 
@@ -561,7 +561,7 @@ public class cAdmins_view : XTR7Page, IDisposable {
 			fld.EditAttrs.Clear();
 		}
 
-		if (Admins.RowType == 1) { // View row
+		if (Admins.RowType == EW_ROWTYPE_VIEW) { // View row
 			foreach (var fld in fields) {
 				fld.CssStyle = "";
 				fld.CssClass = "";
@@ -730,7 +730,7 @@ public class cAdmins_view : XTR7Page, IDisposable {
 		}
 
 		// Row Rendered event
-		if (Admins.RowType != 6)
+		if (Admins.RowType != EW_ROWTYPE_AGGREGATEINIT)
 			Admins.Row_Rendered();
 	}
 

@@ -650,7 +650,7 @@ public partial class AuditTraillist : XTR7_CallcentermaskeCY
 		// Convert search value
 		public string ConvertSearchValue(ref cField Fld, string FldVal)
 		{
-			if (Fld.FldDataType == 4) { // Boolean
+			if (Fld.FldDataType == EW_DATATYPE_BOOLEAN) { // Boolean
 				if (ew_NotEmpty(FldVal))
 				{
 					if (FldVal == "1")
@@ -662,7 +662,7 @@ public partial class AuditTraillist : XTR7_CallcentermaskeCY
 						return "0";
 					}
 				}
-			} else if (Fld.FldDataType == 2 && ew_NotEmpty(FldVal)) { // Date and Time type
+			} else if (Fld.FldDataType == EW_DATATYPE_DATE && ew_NotEmpty(FldVal)) { // Date and Time type
 				return ew_UnFormatDateTime(FldVal, Fld.FldDateTimeFormat);
 			}
 			return FldVal;
@@ -1152,7 +1152,7 @@ public partial class AuditTraillist : XTR7_CallcentermaskeCY
 			// Render view codes
 			//
 
-			if (AuditTrail.RowType == 1) { // View row
+			if (AuditTrail.RowType == EW_ROWTYPE_VIEW) { // View row
 
 				// xDateTime
 				AuditTrail.xDateTime.ViewValue = AuditTrail.xDateTime.CurrentValue;
@@ -1272,7 +1272,7 @@ public partial class AuditTraillist : XTR7_CallcentermaskeCY
 				// xNewValue
 				AuditTrail.xNewValue.HrefValue = "";
 				AuditTrail.xNewValue.TooltipValue = "";
-			} else if (AuditTrail.RowType == 4) { // Search row
+			} else if (AuditTrail.RowType == EW_ROWTYPE_SEARCH) { // Search row
 
 				// xDateTime
 				AuditTrail.xDateTime.EditCustomAttributes = "";
@@ -1331,7 +1331,7 @@ public partial class AuditTraillist : XTR7_CallcentermaskeCY
 				AuditTrail.xNewValue.EditCustomAttributes = "";
 				AuditTrail.xNewValue.EditValue = ew_HtmlEncode(AuditTrail.xNewValue.AdvancedSearch.SearchValue);
 			}
-			if (AuditTrail.RowType != 6) // Don't render aggregate
+			if (AuditTrail.RowType != EW_ROWTYPE_AGGREGATEINIT) // Don't render aggregate
 				AuditTrail.Row_Rendered();
 		}
 		public bool ValidateSearch()

@@ -284,7 +284,7 @@ public partial class Banksadd : XTR7_CallcentermaskeCY {
 				default:
 					break;
 			}
-			Banks.RowType = 2;
+			Banks.RowType = EW_ROWTYPE_ADD;
 			// Render the record
 			RenderRow();
 		}
@@ -359,7 +359,7 @@ public partial class Banksadd : XTR7_CallcentermaskeCY {
 			Banks.BanksName.CellAttrs.Clear(); // Clear
 			Banks.BanksName.ViewAttrs.Clear(); // Clear
 			Banks.BanksName.EditAttrs.Clear(); // Clear
-			if (Banks.RowType == 1) {
+			if (Banks.RowType == EW_ROWTYPE_VIEW) {
 				// BanksName
 
 				Banks.BanksName.ViewValue = Banks.BanksName.CurrentValue;
@@ -369,13 +369,13 @@ public partial class Banksadd : XTR7_CallcentermaskeCY {
 				Banks.BanksName.ViewCustomAttributes = "";
 				Banks.BanksName.HrefValue = ""; // Not linked
 				Banks.BanksName.TooltipValue = "";
-			} else if (Banks.RowType == 2) {
+			} else if (Banks.RowType == EW_ROWTYPE_ADD) {
 				// BanksName
 				Banks.BanksName.EditCustomAttributes = "";
 				Banks.BanksName.EditValue = ew_HtmlEncode(Banks.BanksName.CurrentValue);
 
 			}
-			if (Banks.RowType != 6)
+			if (Banks.RowType != EW_ROWTYPE_AGGREGATEINIT)
 				// Call Row Rendered event
 				Banks.Row_Rendered();
 		}

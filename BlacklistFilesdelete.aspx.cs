@@ -556,7 +556,7 @@ public class BlacklistFilesdelete :  XTR7_CallcentermaskeCY, IRequiresSessionSta
   	// Render view codes
   	//
 
- 	if (BlacklistFiles.RowType == 1) { // View row
+ 	if (BlacklistFiles.RowType == EW_ROWTYPE_VIEW) { // View row
   		// BlacklistFilesDescription
   		BlacklistFiles.BlacklistFilesDescription.ViewValue = BlacklistFiles.BlacklistFilesDescription.CurrentValue;
  						BlacklistFiles.BlacklistFilesDescription.ViewValue = Convert.ToString(BlacklistFiles.BlacklistFilesDescription.ViewValue).Trim();
@@ -626,7 +626,7 @@ public class BlacklistFilesdelete :  XTR7_CallcentermaskeCY, IRequiresSessionSta
   	}
  
  	// Row Rendered event
-	if (BlacklistFiles.RowType != 6) // Don't call event if row type is 6 (add preview)
+	if (BlacklistFiles.RowType != EW_ROWTYPE_AGGREGATEINIT) // Don't call event if row type is 6 (add preview)
 		BlacklistFiles.Row_Rendered();
  
  }

@@ -592,11 +592,11 @@ public class BlacklistFileslist : XTR7_CallcentermaskeCY {
         public string ConvertSearchValue(ref cField Fld, string FldVal) {
             // Any non-empty boolean search value other than "1" becomes "0". Empty values pass
             // through unchanged for every type.
-            if (Fld.FldDataType == 4) { // Boolean field
+            if (Fld.FldDataType == EW_DATATYPE_BOOLEAN) { // Boolean field
                 if (ew_NotEmpty(FldVal)) {
                     return (FldVal == "1") ? "1" : "0";
                 }
-            } else if (Fld.FldDataType == 2) { // Date field
+            } else if (Fld.FldDataType == EW_DATATYPE_DATE) { // Date field
                 if (ew_NotEmpty(FldVal)) {
                     // Dates are converted from the field's display format so the search SQL
                     // compares stored values.
@@ -920,11 +920,11 @@ public class BlacklistFileslist : XTR7_CallcentermaskeCY {
             BlacklistFiles.BlacklistFilesAdmin.EditAttrs.Clear();
 
             // Accumulate aggregate value
-            if (BlacklistFiles.RowType != 6 && BlacklistFiles.RowType != 7) { // Not aggregate init / aggregate row
+            if (BlacklistFiles.RowType != EW_ROWTYPE_AGGREGATEINIT && BlacklistFiles.RowType != EW_ROWTYPE_AGGREGATE) { // Not aggregate init / aggregate row
                 BlacklistFiles.BlacklistFilesDescription.Count++; // Increment count
             }
 
-            if (BlacklistFiles.RowType == 1) { // View row
+            if (BlacklistFiles.RowType == EW_ROWTYPE_VIEW) { // View row
 
                 // BlacklistFilesDescription
                 BlacklistFiles.BlacklistFilesDescription.ViewValue = BlacklistFiles.BlacklistFilesDescription.CurrentValue;
@@ -1018,7 +1018,7 @@ public class BlacklistFileslist : XTR7_CallcentermaskeCY {
                 // BlacklistFilesAdmin
                 BlacklistFiles.BlacklistFilesAdmin.HrefValue = "";
                 BlacklistFiles.BlacklistFilesAdmin.TooltipValue = "";
-            } else if (BlacklistFiles.RowType == 4) { // Search row
+            } else if (BlacklistFiles.RowType == EW_ROWTYPE_SEARCH) { // Search row
 
                 // BlacklistFilesDescription
                 BlacklistFiles.BlacklistFilesDescription.EditCustomAttributes = "";
@@ -1058,9 +1058,9 @@ public class BlacklistFileslist : XTR7_CallcentermaskeCY {
                     sSqlWrk += " ORDER BY [AdminsName] Asc";
                     BlacklistFiles.BlacklistFilesAdmin.EditValue = Conn.GetRows(sSqlWrk);
                 }
-            } else if (BlacklistFiles.RowType == 6) { // Aggregate init row
+            } else if (BlacklistFiles.RowType == EW_ROWTYPE_AGGREGATEINIT) { // Aggregate init row
                 BlacklistFiles.BlacklistFilesDescription.Count = 0; // Initialize count
-            } else if (BlacklistFiles.RowType == 7) { // Aggregate row
+            } else if (BlacklistFiles.RowType == EW_ROWTYPE_AGGREGATE) { // Aggregate row
                 BlacklistFiles.BlacklistFilesDescription.CurrentValue = BlacklistFiles.BlacklistFilesDescription.Count;
                 BlacklistFiles.BlacklistFilesDescription.ViewValue = BlacklistFiles.BlacklistFilesDescription.CurrentValue;
                 BlacklistFiles.BlacklistFilesDescription.ViewValue = Convert.ToString(BlacklistFiles.BlacklistFilesDescription.ViewValue).Trim();
@@ -1071,7 +1071,7 @@ public class BlacklistFileslist : XTR7_CallcentermaskeCY {
             }
 
             // Row Rendered event
-            if (BlacklistFiles.RowType != 6) {
+            if (BlacklistFiles.RowType != EW_ROWTYPE_AGGREGATEINIT) {
                 BlacklistFiles.Row_Rendered();
             }
         }

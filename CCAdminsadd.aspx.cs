@@ -357,7 +357,7 @@ public class CCAdminsadd : XTR7_CallcentermaskeCY, IRequiresSessionState
 			}
 
 			// Render row
-			CCAdmins.RowType = 2; // Render add type
+			CCAdmins.RowType = EW_ROWTYPE_ADD; // Render add type
 			RenderRow();
 
 		}
@@ -709,7 +709,7 @@ public class CCAdminsadd : XTR7_CallcentermaskeCY, IRequiresSessionState
 			// Render view codes
 			//
 
-			if (CCAdmins.RowType == 1) { // View row
+			if (CCAdmins.RowType == EW_ROWTYPE_VIEW) { // View row
 
 			// AdminsActive
 			if (Convert.ToString(CCAdmins.AdminsActive.CurrentValue) == "1") {
@@ -1026,7 +1026,7 @@ public class CCAdminsadd : XTR7_CallcentermaskeCY, IRequiresSessionState
 			// Render edit codes
 			//
 
-			} else if (CCAdmins.RowType == 2) { // Add row
+			} else if (CCAdmins.RowType == EW_ROWTYPE_ADD) { // Add row
 
 			// AdminsActive
 			CCAdmins.AdminsActive.EditCustomAttributes = "";
@@ -1169,7 +1169,7 @@ public class CCAdminsadd : XTR7_CallcentermaskeCY, IRequiresSessionState
 			CCAdmins.AdminsBranches.EditCustomAttributes = "";
 			CCAdmins.AdminsBranches.CurrentValue = "0";
 			}
-			if (CCAdmins.RowType != 6) 
+			if (CCAdmins.RowType != EW_ROWTYPE_AGGREGATEINIT) 
 				CCAdmins.Row_Rendered();
 		}
 		#endregion

@@ -753,10 +753,10 @@ public class CCAgentCampaignslist : XTR7_CallcentermaskeCY
         // Convert search value
         public string ConvertSearchValue(ref cField Fld, string FldVal)
         {
-            if (Fld.FldDataType == 4) {
+            if (Fld.FldDataType == EW_DATATYPE_BOOLEAN) {
                 if (ew_NotEmpty(FldVal))
                     FldVal = (FldVal == "1") ? "1" : "0";
-            } else if (Fld.FldDataType == 2) {
+            } else if (Fld.FldDataType == EW_DATATYPE_DATE) {
                 if (ew_NotEmpty(FldVal))
                     FldVal = ew_UnFormatDateTime(FldVal, Fld.FldDateTimeFormat);
             }
@@ -1074,7 +1074,7 @@ public class CCAgentCampaignslist : XTR7_CallcentermaskeCY
             CCAgentCampaigns.AdminsCampaign.CellAttrs.Clear();
             CCAgentCampaigns.AdminsCampaign.ViewAttrs.Clear();
             CCAgentCampaigns.AdminsCampaign.EditAttrs.Clear();
-            if(CCAgentCampaigns.RowType == 1) { // View row
+            if(CCAgentCampaigns.RowType == EW_ROWTYPE_VIEW) { // View row
 
                 // AdminsCallcenter
                 if (ew_NotEmpty(CCAgentCampaigns.AdminsCallcenter.CurrentValue)) {
@@ -1145,7 +1145,7 @@ public class CCAgentCampaignslist : XTR7_CallcentermaskeCY
                 // AdminsCampaign
                 CCAgentCampaigns.AdminsCampaign.HrefValue = "";
                 CCAgentCampaigns.AdminsCampaign.TooltipValue = "";
-            } else if(CCAgentCampaigns.RowType == 3) { // Edit row
+            } else if(CCAgentCampaigns.RowType == EW_ROWTYPE_EDIT) { // Edit row
 
                 // AdminsCallcenter
                 CCAgentCampaigns.AdminsCallcenter.EditCustomAttributes = "";
@@ -1210,7 +1210,7 @@ public class CCAgentCampaignslist : XTR7_CallcentermaskeCY
 
                 // AdminsCampaign
                 CCAgentCampaigns.AdminsCampaign.HrefValue = "";
-            } else if(CCAgentCampaigns.RowType == 4) { // Search row
+            } else if(CCAgentCampaigns.RowType == EW_ROWTYPE_SEARCH) { // Search row
 
                 // AdminsCallcenter
                 CCAgentCampaigns.AdminsCallcenter.EditCustomAttributes = "";
@@ -1252,7 +1252,7 @@ public class CCAgentCampaignslist : XTR7_CallcentermaskeCY
                 ((OrderedDictionary)alwrk[0]).Add("1", Language.Phrase("PleaseSelect"));
                 CCAgentCampaigns.AdminsCampaign.EditValue = alwrk;
             }
-            if (CCAgentCampaigns.RowType != 6)
+            if (CCAgentCampaigns.RowType != EW_ROWTYPE_AGGREGATEINIT)
                 CCAgentCampaigns.Row_Rendered();
         }
 
@@ -1381,11 +1381,11 @@ public class CCAgentCampaignslist : XTR7_CallcentermaskeCY
             foreach (string key in keys)
             {
             fld = CCAgentCampaigns.FieldByName(key);
-            if (fld != null && fld.FldDataType != 8 && fld.FldDataType != 9) {
+            if (fld != null && fld.FldDataType != EW_DATATYPE_GUID && fld.FldDataType != EW_DATATYPE_OTHER) {
                 object oldvalue = RsOld[key];
                 object newvalue = RsNew[key];
                 bool compareValue;
-                if (fld.FldDataType == 2)
+                if (fld.FldDataType == EW_DATATYPE_DATE)
                     compareValue = ! ew_SameStr(ew_FormatDateTime(oldvalue, 8), ew_FormatDateTime(newvalue, 8));
                 else
                     compareValue = !ew_CompareValue(oldvalue, newvalue);

@@ -355,7 +355,7 @@ public int x_ewPriv;
 			}
 
 			// Render row
-			CallTypes.RowType = 2; // Render add
+			CallTypes.RowType = EW_ROWTYPE_ADD; // Render add
 			RenderRow();
 		}
 
@@ -435,7 +435,7 @@ public void GetUploadFiles(){
 			CallTypes.CallTypesType.CellAttrs.Clear();
 			CallTypes.CallTypesType.ViewAttrs.Clear();
 			CallTypes.CallTypesType.EditAttrs.Clear();
-			if (CallTypes.RowType == 1) { // View row
+			if (CallTypes.RowType == EW_ROWTYPE_VIEW) { // View row
 
 				// CallTypesType
 				CallTypes.CallTypesType.ViewValue = CallTypes.CallTypesType.CurrentValue;
@@ -449,13 +449,13 @@ public void GetUploadFiles(){
 				// CallTypesType
 				CallTypes.CallTypesType.HrefValue = "";
 				CallTypes.CallTypesType.TooltipValue = "";
-			} else if (CallTypes.RowType == 2) { // Edit row
+			} else if (CallTypes.RowType == EW_ROWTYPE_ADD) { // Edit row
 
 				// CallTypesType
 				CallTypes.CallTypesType.EditCustomAttributes = "";
 				CallTypes.CallTypesType.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(CallTypes.CallTypesType.CurrentValue);
 			}
-			if (CallTypes.RowType != 6) { // Not aggregate init
+			if (CallTypes.RowType != EW_ROWTYPE_AGGREGATEINIT) { // Not aggregate init
 				CallTypes.Row_Rendered();
 			}
 		}

@@ -308,7 +308,7 @@ public partial class CallTypesedit : XTR7_CallcentermaskeCY
 			}
 
 			// Render the record
-			CallTypes.RowType = 3; // Render Edit type
+			CallTypes.RowType = EW_ROWTYPE_EDIT; // Render Edit type
 			this.RenderRow();
 		}
 
@@ -414,7 +414,7 @@ public partial class CallTypesedit : XTR7_CallcentermaskeCY
 					break;
 			}
 			// Row type 6 is skipped so the Row_Rendered event does not fire for it.
-			if (CallTypes.RowType != 6) // Don't render after upload
+			if (CallTypes.RowType != EW_ROWTYPE_AGGREGATEINIT) // Don't render after upload
 				CallTypes.Row_Rendered();
 		}
 
@@ -575,13 +575,13 @@ public partial class CallTypesedit : XTR7_CallcentermaskeCY
 			foreach (string fldname in keys) {
 				XTR7_CallcentermaskeCY.cField fld = CallTypes.FieldByName(fldname);
 				// Fields of data types 8 and 9 are never written to the audit trail.
-				if (fld != null && fld.FldDataType != 8 && fld.FldDataType != 9) {
+				if (fld != null && fld.FldDataType != EW_DATATYPE_GUID && fld.FldDataType != EW_DATATYPE_OTHER) {
 					oldvalue = RsOld[fldname];
 					newvalue = RsNew[fldname];
 					bool modified;
 					// DateTime values are compared after formatting both with format 8, so only
 					// differences that show in that format count as a change.
-					if (fld.FldDataType == 2) { // DateTime
+					if (fld.FldDataType == EW_DATATYPE_DATE) { // DateTime
 						modified = !XTR7_CallcentermaskeCY.ew_SameStr(XTR7_CallcentermaskeCY.ew_FormatDateTime(oldvalue, 8), XTR7_CallcentermaskeCY.ew_FormatDateTime(newvalue, 8)); // Compare YMD
 					} else {
 						modified = !XTR7_CallcentermaskeCY.ew_CompareValue(oldvalue, newvalue);

@@ -706,7 +706,7 @@ public partial class CallTypeslist : XTR7_CallcentermaskeCY, IRequiresSessionSta
             CallTypes.CallTypesType.EditAttrs.Clear();
 
             // View row
-            if (CallTypes.RowType == 1) {
+            if (CallTypes.RowType == EW_ROWTYPE_VIEW) {
 
                 // CallTypesID
                 CallTypes.CallTypesID.ViewValue = CallTypes.CallTypesID.CurrentValue;
@@ -732,7 +732,7 @@ public partial class CallTypeslist : XTR7_CallcentermaskeCY, IRequiresSessionSta
             }
 
             // Call Row Rendered event
-            if (CallTypes.RowType != 6)
+            if (CallTypes.RowType != EW_ROWTYPE_AGGREGATEINIT)
                 CallTypes.Row_Rendered();
         }
         public void WriteAuditTrailDummy(string typ) {

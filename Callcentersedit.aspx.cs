@@ -293,7 +293,7 @@ public class cCallcenters_edit : XTR7_CallcentermaskeCY.XTR7Page, IDisposable {
 		}
 
 		// Render the record
-		Callcenters.RowType = 3; // Render as Edit
+		Callcenters.RowType = EW_ROWTYPE_EDIT; // Render as Edit
 		RenderRow();
 	}
 
@@ -513,7 +513,7 @@ public class cCallcenters_edit : XTR7_CallcentermaskeCY.XTR7Page, IDisposable {
 		// Render view codes
 		//
 
-		if (Callcenters.RowType == 1) { // View row
+		if (Callcenters.RowType == EW_ROWTYPE_VIEW) { // View row
 
 			// CallcentersID
 			Callcenters.CallcentersID.ViewValue = Callcenters.CallcentersID.CurrentValue;
@@ -721,7 +721,7 @@ public class cCallcenters_edit : XTR7_CallcentermaskeCY.XTR7Page, IDisposable {
 			// CallcentersAdmin
 			Callcenters.CallcentersAdmin.HrefValue = "";
 			Callcenters.CallcentersAdmin.TooltipValue = "";
-		} else if (Callcenters.RowType == 3) { // Edit row
+		} else if (Callcenters.RowType == EW_ROWTYPE_EDIT) { // Edit row
 
 			// CallcentersID
 			Callcenters.CallcentersID.EditCustomAttributes = "";
@@ -894,7 +894,7 @@ public class cCallcenters_edit : XTR7_CallcentermaskeCY.XTR7Page, IDisposable {
 			// CallcentersAdmin
 			Callcenters.CallcentersAdmin.HrefValue = "";
 		}
-		if (Callcenters.RowType != 6)
+		if (Callcenters.RowType != EW_ROWTYPE_AGGREGATEINIT)
 			Callcenters.Row_Rendered();
 	}
 
@@ -1083,13 +1083,13 @@ public class cCallcenters_edit : XTR7_CallcentermaskeCY.XTR7Page, IDisposable {
 		RsNew.Keys.CopyTo(keyarr, 0);
 		foreach (string fldname in keyarr) {
 			cField fld = Callcenters.FieldByName(fldname);
-			if (fld != null && fld.FldDataType != 8 && fld.FldDataType != 9) {
+			if (fld != null && fld.FldDataType != EW_DATATYPE_GUID && fld.FldDataType != EW_DATATYPE_OTHER) {
 
 				// Get old/new value
 				object oldvalue = RsOld[fldname];
 				object newvalue = RsNew[fldname];
 				bool bValueChanged;   // Check if value changed
-				if (fld.FldDataType == 2) { // Date field
+				if (fld.FldDataType == EW_DATATYPE_DATE) { // Date field
 					bValueChanged = !ew_SameStr(ew_FormatDateTime(oldvalue, 8), ew_FormatDateTime(newvalue, 8));
 				} else {
 					bValueChanged = !ew_CompareValue(oldvalue, newvalue);

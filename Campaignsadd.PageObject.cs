@@ -294,7 +294,7 @@ public partial class Campaignsadd {
       }
 
       // 2 selects the add branch in RenderRow; 1 is the view branch and 6 skips Row_Rendered.
-      Campaigns.RowType = 2; // Render add type
+      Campaigns.RowType = EW_ROWTYPE_ADD; // Render add type
 
       // Render row
       RenderRow();
@@ -416,7 +416,7 @@ public partial class Campaignsadd {
       //  Render view codes
       // 
 
-      if (Campaigns.RowType == 1) { // View row
+      if (Campaigns.RowType == EW_ROWTYPE_VIEW) { // View row
 
         //
         // Render view data
@@ -490,7 +490,7 @@ public partial class Campaignsadd {
         Campaigns.CampaignsAdmin.TooltipValue = "";
 
       // Add row
-      } else if (Campaigns.RowType == 2) {
+      } else if (Campaigns.RowType == EW_ROWTYPE_ADD) {
 
         // CampaignsActive
         Campaigns.CampaignsActive.EditCustomAttributes = "";
@@ -560,7 +560,7 @@ public partial class Campaignsadd {
       //  Render row
       //
 
-      if (Campaigns.RowType != 6) // Not aggregate init
+      if (Campaigns.RowType != EW_ROWTYPE_AGGREGATEINIT) // Not aggregate init
         Campaigns.Row_Rendered();
     }
 

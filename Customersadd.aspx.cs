@@ -378,7 +378,7 @@ public partial class Customersadd : XTR7_CallcentermaskeCY
 			}
 
 			// Render row based on row type
-			Customers.RowType = 2; // Render add type
+			Customers.RowType = EW_ROWTYPE_ADD; // Render add type
 
 			// Render row
 			RenderRow();
@@ -1081,7 +1081,7 @@ public partial class Customersadd : XTR7_CallcentermaskeCY
 			Customers.CustomersCCAdmin.CellAttrs.Clear();
 			Customers.CustomersCCAdmin.ViewAttrs.Clear();
 			Customers.CustomersCCAdmin.EditAttrs.Clear();
-			if (Customers.RowType == 1) { // View row
+			if (Customers.RowType == EW_ROWTYPE_VIEW) { // View row
 
 				//
 				// Render view codes
@@ -2068,7 +2068,7 @@ public partial class Customersadd : XTR7_CallcentermaskeCY
 				// CustomersCCAdmin
 				Customers.CustomersCCAdmin.HrefValue = "";
 				Customers.CustomersCCAdmin.TooltipValue = "";
-			} else if (Customers.RowType == 2) { // Add row
+			} else if (Customers.RowType == EW_ROWTYPE_ADD) { // Add row
 
 				//
 				// Render add codes
@@ -2671,7 +2671,7 @@ public partial class Customersadd : XTR7_CallcentermaskeCY
 				}
 
 			}
-			if (Customers.RowType != 6) // Not aggregate init
+			if (Customers.RowType != EW_ROWTYPE_AGGREGATEINIT) // Not aggregate init
 				Customers.Row_Rendered();
 		}
 

@@ -363,7 +363,7 @@ public partial class Customersedit : XTR7_CallcentermaskeCY
 				break;
 		}
 		// Row type 3 makes RenderRow build the edit controls and dropdown lists.
-		Customers.RowType = 3; // Render as Edit
+		Customers.RowType = EW_ROWTYPE_EDIT; // Render as Edit
 		RenderRow();
 		// Render row
 	}
@@ -953,7 +953,7 @@ public partial class Customersedit : XTR7_CallcentermaskeCY
 		Customers.CustomersCCAdmin.CellAttrs.Clear(); Customers.CustomersCCAdmin.ViewAttrs.Clear(); Customers.CustomersCCAdmin.EditAttrs.Clear();
 
 		// View row
-		if (Customers.RowType == 1) {
+		if (Customers.RowType == EW_ROWTYPE_VIEW) {
 
 			// CustomersID
 			Customers.CustomersID.ViewValue = Customers.CustomersID.CurrentValue;
@@ -1947,7 +1947,7 @@ public partial class Customersedit : XTR7_CallcentermaskeCY
 			Customers.CustomersCCAdmin.TooltipValue = "";
 
 		// Edit row
-		} else if (Customers.RowType == 3) {
+		} else if (Customers.RowType == EW_ROWTYPE_EDIT) {
 
 			// CustomersID
 			Customers.CustomersID.EditCustomAttributes = "";
@@ -2751,7 +2751,7 @@ public partial class Customersedit : XTR7_CallcentermaskeCY
 			Customers.CustomersCCAdmin.HrefValue = "";
 		}
 		// Row type 6 skips the Row_Rendered event.
-		if (Customers.RowType != 6)
+		if (Customers.RowType != EW_ROWTYPE_AGGREGATEINIT)
 			Customers.Row_Rendered(); 
 	}
 
@@ -3282,14 +3282,14 @@ public partial class Customersedit : XTR7_CallcentermaskeCY
 		// Skip unknown fields and fields not to be logged
 		if (_wrkfld == null) continue;
 		// Fields whose data type is 8 or 9 are never logged.
-		if (_wrkfld.FldDataType == 8) continue;
-		if (_wrkfld.FldDataType == 9) continue;
+		if (_wrkfld.FldDataType == EW_DATATYPE_GUID) continue;
+		if (_wrkfld.FldDataType == EW_DATATYPE_OTHER) continue;
 			_sOldValue = RsOld[_sFldname];
 			_sNewValue = RsNew[_sFldname];
 			bool _bChanged;
 			// Date fields are compared through format 8, so old and new values count as equal when
 			// both format to the same string.
-			if (_wrkfld.FldDataType == 2) { // DateTime field
+			if (_wrkfld.FldDataType == EW_DATATYPE_DATE) { // DateTime field
 				_bChanged = !ew_SameStr(ew_FormatDateTime(_sOldValue, 8), ew_FormatDateTime(_sNewValue, 8));
 			} else {
 				_bChanged = !ew_CompareValue(_sOldValue, _sNewValue);

@@ -213,7 +213,7 @@ public partial class Customerslist : XTR7_CallcentermaskeCY, System.Web.SessionS
 
             // Render view codes
 
-            if (this.Customers.RowType == 1) { // View row
+            if (this.Customers.RowType == EW_ROWTYPE_VIEW) { // View row
                 // CustomersID
 
                 this.Customers.CustomersID.ViewValue = this.Customers.CustomersID.CurrentValue;
@@ -1368,7 +1368,7 @@ public partial class Customerslist : XTR7_CallcentermaskeCY, System.Web.SessionS
                 // CustomersCCAdmin
                 this.Customers.CustomersCCAdmin.HrefValue = "";
                 this.Customers.CustomersCCAdmin.TooltipValue = "";
-            } else if (Customers.RowType == 4) { // Search row
+            } else if (Customers.RowType == EW_ROWTYPE_SEARCH) { // Search row
                 // CustomersID
 
                 Customers.CustomersID.EditCustomAttributes = "";
@@ -1915,7 +1915,7 @@ public partial class Customerslist : XTR7_CallcentermaskeCY, System.Web.SessionS
             }
             // Row_Rendered is skipped for RowType 6. Every other row type, including ones not
             // handled above, still triggers it.
-            if (Customers.RowType != 6) 
+            if (Customers.RowType != EW_ROWTYPE_AGGREGATEINIT) 
                 Customers.Row_Rendered();
         }
     }

@@ -510,7 +510,7 @@ public partial class Customerslist : XTR7_CallcentermaskeCY
 					Callcenters.LoadListRowValues(ref rsmaster);
 					// Row type 5 marks the parent row so it renders as the master header above the
 					// list.
-					Callcenters.RowType = 5; // Master row
+					Callcenters.RowType = EW_ROWTYPE_MASTER; // Master row
 					Callcenters.RenderListRow();
 					rsmaster.Close(); rsmaster.Dispose();
 				}
@@ -526,7 +526,7 @@ public partial class Customerslist : XTR7_CallcentermaskeCY
 				} else {
 					rsmaster.Read();
 					CallTypes.LoadListRowValues(ref rsmaster);
-					CallTypes.RowType = 5; // Master row
+					CallTypes.RowType = EW_ROWTYPE_MASTER; // Master row
 					CallTypes.RenderListRow();
 					rsmaster.Close(); rsmaster.Dispose();
 				}
@@ -745,10 +745,10 @@ public partial class Customerslist : XTR7_CallcentermaskeCY
 		{
 			// Boolean search values are normalised so "1" stays "1" and any other non-empty value
 			// becomes "0"; an empty value passes through and adds no clause.
-			if (Fld.FldDataType == 4) { // Boolean
+			if (Fld.FldDataType == EW_DATATYPE_BOOLEAN) { // Boolean
 				if (XTR7_CallcentermaskeCY.ew_NotEmpty(FldVal))
 					return (FldVal == "1") ? "1" : "0";
-			} else if (Fld.FldDataType == 2) { // Date
+			} else if (Fld.FldDataType == EW_DATATYPE_DATE) { // Date
 				// Dates are converted from the field's display format back to the storage form
 				// before comparison, so the user's entered format must match FldDateTimeFormat.
 				if (XTR7_CallcentermaskeCY.ew_NotEmpty(FldVal)) return XTR7_CallcentermaskeCY.ew_UnFormatDateTime(FldVal, Fld.FldDateTimeFormat);

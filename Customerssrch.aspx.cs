@@ -380,7 +380,7 @@ public partial class Customerssrch : XTR7_CallcentermaskeCY
 				LoadAdvancedSearch();
 
 			// Render row for search
-			Customers.RowType = 4;
+			Customers.RowType = EW_ROWTYPE_SEARCH;
 			RenderRow();
 		}
 
@@ -523,8 +523,8 @@ public partial class Customerssrch : XTR7_CallcentermaskeCY
 			if (XTR7_CallcentermaskeCY.ew_SameText(FldOpr, "BETWEEN")) {
 				// Only data type 1 requires numeric input; every other type passes this check, so
 				// date and text values reach the URL without format validation here.
-				IsValidValue = (FldDataType != 1) ||
-					(FldDataType == 1 && (Microsoft.VisualBasic.Information.IsNumeric(FldVal) && Microsoft.VisualBasic.Information.IsNumeric(FldVal2)));
+				IsValidValue = (FldDataType != EW_DATATYPE_NUMBER) ||
+					(FldDataType == EW_DATATYPE_NUMBER && (Microsoft.VisualBasic.Information.IsNumeric(FldVal) && Microsoft.VisualBasic.Information.IsNumeric(FldVal2)));
 				// A BETWEEN range is emitted only when both ends are present; with one end empty
 				// the field drops out of the search entirely instead of becoming an open-ended
 				// range.
@@ -539,16 +539,16 @@ public partial class Customerssrch : XTR7_CallcentermaskeCY
 				sWrk = "x_" + FldParm + "=" + System.Web.HttpContext.Current.Server.UrlEncode(FldVal) +
 					"&z_" + FldParm + "=" + System.Web.HttpContext.Current.Server.UrlEncode(FldOpr);
 			} else {
-				IsValidValue = (FldDataType != 1) ||
-					(FldDataType == 1 && Microsoft.VisualBasic.Information.IsNumeric(FldVal));
+				IsValidValue = (FldDataType != EW_DATATYPE_NUMBER) ||
+					(FldDataType == EW_DATATYPE_NUMBER && Microsoft.VisualBasic.Information.IsNumeric(FldVal));
 				// The first condition is emitted only when it has a value, passes the numeric rule
 				// and carries an operator that ew_IsValidOpr accepts for this data type.
 				if (XTR7_CallcentermaskeCY.ew_NotEmpty(FldVal) && IsValidValue && XTR7_CallcentermaskeCY.ew_IsValidOpr(FldOpr, FldDataType)) {
 					sWrk = "x_" + FldParm + "=" + System.Web.HttpContext.Current.Server.UrlEncode(FldVal) +
 						"&z_" + FldParm + "=" + System.Web.HttpContext.Current.Server.UrlEncode(FldOpr);
 				}
-				IsValidValue = (FldDataType != 1) ||
-					(FldDataType == 1 && Microsoft.VisualBasic.Information.IsNumeric(FldVal2));
+				IsValidValue = (FldDataType != EW_DATATYPE_NUMBER) ||
+					(FldDataType == EW_DATATYPE_NUMBER && Microsoft.VisualBasic.Information.IsNumeric(FldVal2));
 				// The second condition is checked on its own, so it can be emitted even when the
 				// first one was dropped.
 				if (XTR7_CallcentermaskeCY.ew_NotEmpty(FldVal2) && IsValidValue && XTR7_CallcentermaskeCY.ew_IsValidOpr(FldOpr2, FldDataType)) {
@@ -1024,7 +1024,7 @@ public partial class Customerssrch : XTR7_CallcentermaskeCY
 			Customers.CustomersArchive.EditAttrs.Clear();
 			// RowType 1 shows stored values: lookups turn IDs into names, and codes become icons
 			// or labels.
-			if (Customers.RowType == 1) { // View row
+			if (Customers.RowType == EW_ROWTYPE_VIEW) { // View row
 
 				// CustomersID
 				Customers.CustomersID.ViewValue = Customers.CustomersID.CurrentValue;
@@ -1771,7 +1771,7 @@ public partial class Customerssrch : XTR7_CallcentermaskeCY
 			// CustomersArchive
 			Customers.CustomersArchive.HrefValue = "";
 			Customers.CustomersArchive.TooltipValue = "";
-			} else if (Customers.RowType == 4) { // Search row
+			} else if (Customers.RowType == EW_ROWTYPE_SEARCH) { // Search row
 
 			// CustomersID
 			Customers.CustomersID.EditCustomAttributes = "";
@@ -2225,7 +2225,7 @@ public partial class Customerssrch : XTR7_CallcentermaskeCY
 			Customers.CustomersArchive.EditValue = alwrk;
 			}
 			// Row_Rendered is skipped only for RowType 6; this page always uses 4.
-			if (Customers.RowType != 6)
+			if (Customers.RowType != EW_ROWTYPE_AGGREGATEINIT)
 				Customers.Row_Rendered();
 		}
 

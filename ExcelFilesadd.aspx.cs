@@ -351,7 +351,7 @@ public partial class ExcelFilesadd : XTR7_CallcentermaskeCY {
       }
 
       // Render row
-      ExcelFiles.RowType = 2; // Render add type
+      ExcelFiles.RowType = EW_ROWTYPE_ADD; // Render add type
 
       // Render row
       RenderRow();

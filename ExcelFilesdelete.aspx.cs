@@ -484,7 +484,7 @@ public partial class ExcelFilesdelete : XTR7_CallcentermaskeCY
 			ExcelFiles.ExcelFilesAdmin.CellAttrs.Clear();
 			ExcelFiles.ExcelFilesAdmin.ViewAttrs.Clear();
 			ExcelFiles.ExcelFilesAdmin.EditAttrs.Clear();
-			if (ExcelFiles.RowType == 1) { // View row
+			if (ExcelFiles.RowType == EW_ROWTYPE_VIEW) { // View row
 
 				// ExcelFilesDescription
 				ExcelFiles.ExcelFilesDescription.ViewValue = ExcelFiles.ExcelFilesDescription.CurrentValue;

@@ -353,7 +353,7 @@ public partial class ExcelFilesedit : XTR7_CallcentermaskeCY {
 			}
 
 			// Render the record
-			ExcelFiles.RowType = 3;
+			ExcelFiles.RowType = EW_ROWTYPE_EDIT;
 			RenderRow();
 		}
 
@@ -476,7 +476,7 @@ public partial class ExcelFilesedit : XTR7_CallcentermaskeCY {
 			ExcelFiles.ExcelFilesAdmin.ViewAttrs.Clear();
 			ExcelFiles.ExcelFilesAdmin.EditAttrs.Clear();
 
-			if (ExcelFiles.RowType == 1) { // View row
+			if (ExcelFiles.RowType == EW_ROWTYPE_VIEW) { // View row
 
 				// ExcelFilesDescription
 				ExcelFiles.ExcelFilesDescription.ViewValue = ExcelFiles.ExcelFilesDescription.CurrentValue;
@@ -558,7 +558,7 @@ public partial class ExcelFilesedit : XTR7_CallcentermaskeCY {
 				ExcelFiles.ExcelFilesAdmin.HrefValue = "";
 				ExcelFiles.ExcelFilesAdmin.TooltipValue = "";
 
-			} else if (ExcelFiles.RowType == 3) { // Edit row
+			} else if (ExcelFiles.RowType == EW_ROWTYPE_EDIT) { // Edit row
 
 				// ExcelFilesDescription
 				ExcelFiles.ExcelFilesDescription.EditCustomAttributes = "";
@@ -638,7 +638,7 @@ public partial class ExcelFilesedit : XTR7_CallcentermaskeCY {
 			}
 
 			// Row Rendered event
-			if (ExcelFiles.RowType != 6)
+			if (ExcelFiles.RowType != EW_ROWTYPE_AGGREGATEINIT)
 				ExcelFiles.Row_Rendered();
 		}
 
@@ -825,13 +825,13 @@ public partial class ExcelFilesedit : XTR7_CallcentermaskeCY {
 				// Keys in RsNew that FieldByName does not resolve are skipped. Only columns placed
 				// in Rs are compared, so a file name left untouched by the upload action is never
 				// logged.
-				if (fld != null && fld.FldDataType != 8 && fld.FldDataType != 9) { // Ignore BLOB fields
+				if (fld != null && fld.FldDataType != EW_DATATYPE_GUID && fld.FldDataType != EW_DATATYPE_OTHER) { // Ignore BLOB fields
 					oldvalue = RsOld[fldname];
 					newvalue = RsNew[fldname];
 					// DateTime values are compared in format 8, so two values that format to the
 					// same string count as unchanged. Each changed field writes its own audit
 					// line, keyed by ExcelFilesID from RsOld.
-					if (fld.FldDataType == 2) // DateTime field
+					if (fld.FldDataType == EW_DATATYPE_DATE) // DateTime field
 						modified = !ew_SameStr(ew_FormatDateTime(oldvalue, 8), ew_FormatDateTime(newvalue, 8));
 					else
 						modified = !ew_CompareValue(oldvalue, newvalue);

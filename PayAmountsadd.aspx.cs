@@ -336,7 +336,7 @@ public partial class PayAmountsadd : XTR7_CallcentermaskeCY {
 			}
 
 			// Render row
-			PayAmounts.RowType = 2; // Render add
+			PayAmounts.RowType = EW_ROWTYPE_ADD; // Render add
 			RenderRow();
 		}
 
@@ -449,7 +449,7 @@ public partial class PayAmountsadd : XTR7_CallcentermaskeCY {
 			//  Render view codes
 			//
 
-			if (PayAmounts.RowType == 1) { // View row
+			if (PayAmounts.RowType == EW_ROWTYPE_VIEW) { // View row
 
 			// PayActive
 
@@ -529,7 +529,7 @@ public partial class PayAmountsadd : XTR7_CallcentermaskeCY {
 			//  Render edit codes
 			//
 
-			if (PayAmounts.RowType == 2) { // Edit row
+			if (PayAmounts.RowType == EW_ROWTYPE_ADD) { // Edit row
 
 			// PayActive
 			PayAmounts.PayActive.EditCustomAttributes = "";
@@ -567,7 +567,7 @@ public partial class PayAmountsadd : XTR7_CallcentermaskeCY {
 				PayAmounts.PayCallTypes.EditValue = alwrk;
 			}
 			// RowType 6 means an event asked to skip rendering, so Row_Rendered is not raised.
-			if (PayAmounts.RowType != 6) // Don't render if Page_Selecting set to True
+			if (PayAmounts.RowType != EW_ROWTYPE_AGGREGATEINIT) // Don't render if Page_Selecting set to True
 				PayAmounts.Row_Rendered();
 		}
 

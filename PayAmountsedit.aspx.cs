@@ -274,7 +274,7 @@ public class PayAmountsedit : XTR7_CallcentermaskeCY, System.Web.SessionState.IR
                 break;
             }
             // Row type 3 selects the edit rendering branch in RenderRow.
-            PayAmounts.RowType = 3;
+            PayAmounts.RowType = EW_ROWTYPE_EDIT;
             RenderRow();
         }
         public void GetUploadFiles() {
@@ -343,7 +343,7 @@ public class PayAmountsedit : XTR7_CallcentermaskeCY, System.Web.SessionState.IR
             PayAmounts.PayCallTypes.CellAttrs.Clear();
             PayAmounts.PayCallTypes.ViewAttrs.Clear();
             PayAmounts.PayCallTypes.EditAttrs.Clear();
-            if (PayAmounts.RowType == 1) {
+            if (PayAmounts.RowType == EW_ROWTYPE_VIEW) {
                 if (System.Convert.ToString(PayAmounts.PayActive.CurrentValue) == "1") {
                     PayAmounts.PayActive.ViewValue = "+";
                 } else {
@@ -411,7 +411,7 @@ public class PayAmountsedit : XTR7_CallcentermaskeCY, System.Web.SessionState.IR
                 PayAmounts.PayPrice.TooltipValue = "";
                 PayAmounts.PayCallTypes.HrefValue = "";
                 PayAmounts.PayCallTypes.TooltipValue = "";
-            } else if (PayAmounts.RowType == 3) {
+            } else if (PayAmounts.RowType == EW_ROWTYPE_EDIT) {
                 PayAmounts.PayActive.EditCustomAttributes = "";
                 alwrk = new System.Collections.ArrayList();
                 odwrk = new System.Collections.Specialized.OrderedDictionary();
@@ -454,7 +454,7 @@ public class PayAmountsedit : XTR7_CallcentermaskeCY, System.Web.SessionState.IR
                 PayAmounts.PayPrice.HrefValue = "";
                 PayAmounts.PayCallTypes.HrefValue = "";
             }
-            if (PayAmounts.RowType != 6) {
+            if (PayAmounts.RowType != EW_ROWTYPE_AGGREGATEINIT) {
                 PayAmounts.Row_Rendered();
             }
         }
@@ -604,12 +604,12 @@ public class PayAmountsedit : XTR7_CallcentermaskeCY, System.Web.SessionState.IR
             foreach (string fieldName in fieldNames) {
                 field = PayAmounts.FieldByName(fieldName);
                 // Fields of data type 8 or 9 are left out of the audit trail entirely.
-                if (field != null && field.FldDataType != 8 && field.FldDataType != 9) {
+                if (field != null && field.FldDataType != EW_DATATYPE_GUID && field.FldDataType != EW_DATATYPE_OTHER) {
                     oldValue = RsOld[fieldName];
                     newValue = RsNew[fieldName];
                     // Type 2 fields are compared through a fixed date format so that values
                     // differing only in representation do not count as a change.
-                    if (field.FldDataType == 2) {
+                    if (field.FldDataType == EW_DATATYPE_DATE) {
                         modified = !XTR7_CallcentermaskeCY.ew_SameStr(XTR7_CallcentermaskeCY.ew_FormatDateTime(oldValue, 8), XTR7_CallcentermaskeCY.ew_FormatDateTime(newValue, 8));
                     } else {
                         modified = !XTR7_CallcentermaskeCY.ew_CompareValue(oldValue, newValue);

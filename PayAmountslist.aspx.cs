@@ -555,7 +555,7 @@ public class PayAmountslist : XTR7_CallcentermaskeCY, System.Web.SessionState.IR
             PayAmounts.PayCallTypes.EditAttrs.Clear();
             // View formatting is applied only for row type 1. Row_Rendered is skipped for row type
             // 6.
-            if (PayAmounts.RowType == 1) {
+            if (PayAmounts.RowType == EW_ROWTYPE_VIEW) {
                 if (System.Convert.ToString(PayAmounts.PayActive.CurrentValue) == "1") {
                     PayAmounts.PayActive.ViewValue = "+";
                 } else {
@@ -625,7 +625,7 @@ public class PayAmountslist : XTR7_CallcentermaskeCY, System.Web.SessionState.IR
                 PayAmounts.PayCallTypes.HrefValue = "";
                 PayAmounts.PayCallTypes.TooltipValue = "";
             }
-            if (PayAmounts.RowType != 6) {
+            if (PayAmounts.RowType != EW_ROWTYPE_AGGREGATEINIT) {
                 PayAmounts.Row_Rendered();
             }
         }

@@ -569,10 +569,10 @@ public partial class ProductHistorylist : XTR7_CallcentermaskeCY
       // Data type 4 is treated as boolean, where only "1" counts as true. Type 2 is treated as a
       // date and is converted from display format before building SQL. Empty values pass through
       // unchanged.
-      if (Fld.FldDataType == 4) { // Boolean
+      if (Fld.FldDataType == EW_DATATYPE_BOOLEAN) { // Boolean
         if (ew_NotEmpty(FldVal))
           return (FldVal == "1") ? "1" : "0";
-      } else if (Fld.FldDataType == 2) { // Date
+      } else if (Fld.FldDataType == EW_DATATYPE_DATE) { // Date
         if (ew_NotEmpty(FldVal))
           return ew_UnFormatDateTime(FldVal, Fld.FldDateTimeFormat);
       }

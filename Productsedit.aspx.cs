@@ -322,7 +322,7 @@ public void Page_Terminate(string url)
 		}
 		// Row type 3 is the edit rendering. It is set after every path, including a failed save,
 		// so the form always shows in edit mode.
-		Products.RowType = 3; // Render edit
+		Products.RowType = EW_ROWTYPE_EDIT; // Render edit
 		RenderRow();
 	}
 
@@ -474,7 +474,7 @@ public void Page_Terminate(string url)
 		//  View  Row
 		//
 
-		if (Products.RowType == 1) { // View row
+		if (Products.RowType == EW_ROWTYPE_VIEW) { // View row
 
 			// ProductsID
 			Products.ProductsID.ViewValue = Products.ProductsID.CurrentValue;
@@ -586,7 +586,7 @@ public void Page_Terminate(string url)
 			// ProductsCallcenters
 			Products.ProductsCallcenters.HrefValue = "";
 			Products.ProductsCallcenters.TooltipValue = "";
-		} else if (Products.RowType == 3) { // Edit row
+		} else if (Products.RowType == EW_ROWTYPE_EDIT) { // Edit row
 
 			// ProductsID
 			Products.ProductsID.EditCustomAttributes = "";
@@ -668,7 +668,7 @@ public void Page_Terminate(string url)
 		}
 
 		// Call Row Rendered event
-		if (Products.RowType != 6) Products.Row_Rendered();
+		if (Products.RowType != EW_ROWTYPE_AGGREGATEINIT) Products.Row_Rendered();
 	}
 
 	// Validate form
@@ -833,15 +833,15 @@ public void Page_Terminate(string url)
 			if (fld == null)
 				continue; // Unknown field
 			// Data types 8 and 9 are skipped and never written to the log.
-			if (fld.FldDataType == 8)
+			if (fld.FldDataType == EW_DATATYPE_GUID)
 				continue;
-			if (fld.FldDataType == 9)
+			if (fld.FldDataType == EW_DATATYPE_OTHER)
 				continue;
 			oldvalue = RsOld[fldname];
 			newvalue = RsNew[fldname];
 			// For data type 2 the values are compared in format 8 rather than raw, so values that
 			// format the same are not logged as a change.
-			if (fld.FldDataType == 2) {
+			if (fld.FldDataType == EW_DATATYPE_DATE) {
 				bUpdate = !ew_SameStr(ew_FormatDateTime(oldvalue, 8), ew_FormatDateTime(newvalue, 8));
 			} else {
 				bUpdate = !ew_CompareValue(oldvalue, newvalue);

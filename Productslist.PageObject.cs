@@ -687,7 +687,7 @@ public partial class Productslist {
 			this.Products.ProductsCallcenters.CellCssStyle = "width: 200px; white-space: nowrap;";
 			this.Products.ProductsCallcenters.CellCssClass = "";
 			this.Products.ProductsCallcenters.CellAttrs.Clear(); this.Products.ProductsCallcenters.ViewAttrs.Clear(); this.Products.ProductsCallcenters.EditAttrs.Clear();
-			if (this.Products.RowType == 1) { // View row
+			if (this.Products.RowType == EW_ROWTYPE_VIEW) { // View row
 
 				// ProductsID
 				this.Products.ProductsID.ViewValue = this.Products.ProductsID.CurrentValue;
@@ -811,7 +811,7 @@ public partial class Productslist {
 			}
 
 			// Call Row Rendered event
-			if (this.Products.RowType != 6) {
+			if (this.Products.RowType != EW_ROWTYPE_AGGREGATEINIT) {
 				this.Products.Row_Rendered();
 			}
 		}

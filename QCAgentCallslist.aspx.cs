@@ -668,11 +668,11 @@ public partial class QCAgentCallslist : XTR7_CallcentermaskeCY
 		{
 			// Boolean search values are reduced to "1" or "0". Any non-empty value other than "1"
 			// counts as false. Empty values are left as they are, so no condition is added.
-			if (Fld.FldDataType == 4) { // Boolean
+			if (Fld.FldDataType == EW_DATATYPE_BOOLEAN) { // Boolean
 				if (ew_NotEmpty(FldVal)) {
 					FldVal = (FldVal == "1") ? "1" : "0";
 				}
-			} else if (Fld.FldDataType == 2) { // Date
+			} else if (Fld.FldDataType == EW_DATATYPE_DATE) { // Date
 				if (ew_NotEmpty(FldVal)) {
 					FldVal = ew_UnFormatDateTime(FldVal, Fld.FldDateTimeFormat);
 				}
@@ -1170,7 +1170,7 @@ public partial class QCAgentCallslist : XTR7_CallcentermaskeCY
 			QCAgentCalls.AdminsParentID.EditAttrs.Clear();
 			// Calculate summary values
 
-			if (QCAgentCalls.RowType != 6 && QCAgentCalls.RowType != 7) {
+			if (QCAgentCalls.RowType != EW_ROWTYPE_AGGREGATEINIT && QCAgentCalls.RowType != EW_ROWTYPE_AGGREGATE) {
 	
 				// TotalCalls
 				if (Information.IsNumeric(QCAgentCalls.TotalCalls.CurrentValue)) {
@@ -1206,7 +1206,7 @@ public partial class QCAgentCallslist : XTR7_CallcentermaskeCY
 			// Row render codes for all row types 
 
 			// Normal row
-			if (QCAgentCalls.RowType == 1) { // View row
+			if (QCAgentCalls.RowType == EW_ROWTYPE_VIEW) { // View row
 
 				// AdminsCallcenter
 				if (ew_NotEmpty(QCAgentCalls.AdminsCallcenter.CurrentValue)) {
@@ -1406,7 +1406,7 @@ public partial class QCAgentCallslist : XTR7_CallcentermaskeCY
 				// AdminsParentID
 				QCAgentCalls.AdminsParentID.HrefValue = "";
 				QCAgentCalls.AdminsParentID.TooltipValue = "";
-			} else if (QCAgentCalls.RowType == 4) { // Search row
+			} else if (QCAgentCalls.RowType == EW_ROWTYPE_SEARCH) { // Search row
 
 				// AdminsCallcenter
 				QCAgentCalls.AdminsCallcenter.EditCustomAttributes = "";
@@ -1474,7 +1474,7 @@ public partial class QCAgentCallslist : XTR7_CallcentermaskeCY
 
 				// AdminsParentID
 				QCAgentCalls.AdminsParentID.EditCustomAttributes = "";
-			} else if (QCAgentCalls.RowType == 6) { // Summary row
+			} else if (QCAgentCalls.RowType == EW_ROWTYPE_AGGREGATEINIT) { // Summary row
 
 				// Set up summary values
 				QCAgentCalls.TotalCalls.Total = 0;
@@ -1483,7 +1483,7 @@ public partial class QCAgentCallslist : XTR7_CallcentermaskeCY
 				QCAgentCalls.STCalls.Total = 0;
 				QCAgentCalls.WVCalls.Total = 0;
 				QCAgentCalls.EVCalls.Total = 0;
-			} else if (QCAgentCalls.RowType == 7) { // Summary footer row
+			} else if (QCAgentCalls.RowType == EW_ROWTYPE_AGGREGATE) { // Summary footer row
 
 				// TotalCalls
 				QCAgentCalls.TotalCalls.CurrentValue = QCAgentCalls.TotalCalls.Total;
@@ -1535,7 +1535,7 @@ public partial class QCAgentCallslist : XTR7_CallcentermaskeCY
 			} // Summary
 
 			// Call Row Rendered event
-			if (QCAgentCalls.RowType != 6) {
+			if (QCAgentCalls.RowType != EW_ROWTYPE_AGGREGATEINIT) {
 				QCAgentCalls.Row_Rendered();
 			}
 		}

@@ -1329,7 +1329,7 @@ public partial class QCAgentsedit : XTR7_CallcentermaskeCY {
 			RsNew.Keys.CopyTo(arKeys, 0);
 			foreach (string dfkey in arKeys) {
 				fld = QCAgents.FieldByName(dfkey);
-				hidewrkfld = (fld == null || fld.FldDataType == 8 || fld.FldDataType == 9);
+				hidewrkfld = (fld == null || fld.FldDataType == EW_DATATYPE_GUID || fld.FldDataType == EW_DATATYPE_OTHER);
 				if (!hidewrkfld) {
 					fldorgvalue = RsOld[dfkey];
 					fldvalue = RsNew[dfkey];

@@ -428,7 +428,7 @@ public partial class QualityCalledit : XTR7_CallcentermaskeCY {
             }
 
             // Render the record
-            QualityCall.RowType = 3; // Render as Edit
+            QualityCall.RowType = EW_ROWTYPE_EDIT; // Render as Edit
             RenderRow();
         }
 
@@ -958,7 +958,7 @@ public partial class QualityCalledit : XTR7_CallcentermaskeCY {
             QualityCall.CustomersCCAdmin.CellAttrs.Clear(); QualityCall.CustomersCCAdmin.ViewAttrs.Clear(); QualityCall.CustomersCCAdmin.EditAttrs.Clear();
             // Row type 1 is the read-only view layout and 3 is the edit layout. Field styles and
             // attributes are reset for both before either branch runs.
-            if (QualityCall.RowType == 1) // View Row
+            if (QualityCall.RowType == EW_ROWTYPE_VIEW) // View Row
             {
 
                 // CustomersID
@@ -1903,7 +1903,7 @@ public partial class QualityCalledit : XTR7_CallcentermaskeCY {
                 QualityCall.CustomersCCAdmin.HrefValue = "";
                 QualityCall.CustomersCCAdmin.TooltipValue = "";
             }
-            else if (QualityCall.RowType == 3)
+            else if (QualityCall.RowType == EW_ROWTYPE_EDIT)
             { // Edit Row
 
                 // CustomersID
@@ -2595,7 +2595,7 @@ public partial class QualityCalledit : XTR7_CallcentermaskeCY {
                 QualityCall.CustomersCCAdmin.HrefValue = "";
             }
             // Row_Rendered is skipped only for aggregate rows, type 6.
-            if (QualityCall.RowType != 6) { // Not an aggregate row
+            if (QualityCall.RowType != EW_ROWTYPE_AGGREGATEINIT) { // Not an aggregate row
                 // Call Row Rendered event
                 QualityCall.Row_Rendered();
             }
@@ -2943,12 +2943,12 @@ public partial class QualityCalledit : XTR7_CallcentermaskeCY {
                 fld = QualityCall.FieldByName(keyname);
                 // Field types 8 and 9 are skipped, and so are names that FieldByName does not
                 // resolve.
-                if (fld != null && fld.FldDataType != 8 && fld.FldDataType != 9) { // Ignore BLOB/Guid field
+                if (fld != null && fld.FldDataType != EW_DATATYPE_GUID && fld.FldDataType != EW_DATATYPE_OTHER) { // Ignore BLOB/Guid field
                     fldorg = RsOld[keyname];
                     fldnew = RsNew[keyname];
                     // Date/time fields are compared in format 8 text rather than as raw objects,
                     // so two values that render the same are not logged as a change.
-                    if (fld.FldDataType == 2) { // DateTime field
+                    if (fld.FldDataType == EW_DATATYPE_DATE) { // DateTime field
                         bCompare = !ew_SameStr(ew_FormatDateTime(fldorg, 8), ew_FormatDateTime(fldnew, 8));
                     } else {
                         bCompare = !ew_CompareValue(fldorg, fldnew);

@@ -503,7 +503,7 @@ public partial class QualityVorlagenedit: XTR7_CallcentermaskeCY, System.Web.Ses
 
             // Render row
 
-            this.QualityVorlagen.RowType = 3;
+            this.QualityVorlagen.RowType = EW_ROWTYPE_EDIT;
             // Render edit type
 
             this.RenderRow();
@@ -1155,7 +1155,7 @@ public partial class QualityVorlagenedit: XTR7_CallcentermaskeCY, System.Web.Ses
             //  View  Row
             // 
 
-            if (this.QualityVorlagen.RowType == 1) {
+            if (this.QualityVorlagen.RowType == EW_ROWTYPE_VIEW) {
                 // CustomersID
 
                 this.QualityVorlagen.CustomersID.ViewValue = this.QualityVorlagen.CustomersID.CurrentValue;
@@ -2070,7 +2070,7 @@ public partial class QualityVorlagenedit: XTR7_CallcentermaskeCY, System.Web.Ses
                 this.QualityVorlagen.CustomersCCAdmin.HrefValue = "";
                 this.QualityVorlagen.CustomersCCAdmin.TooltipValue = "";
 
-            } else if (this.QualityVorlagen.RowType == 3) {
+            } else if (this.QualityVorlagen.RowType == EW_ROWTYPE_EDIT) {
                 // CustomersID
                 this.QualityVorlagen.CustomersID.EditCustomAttributes = "";
                 // In the edit branch the call details (ID, call type, callcenter, campaign, AG
@@ -2750,7 +2750,7 @@ public partial class QualityVorlagenedit: XTR7_CallcentermaskeCY, System.Web.Ses
                 this.QualityVorlagen.CustomersCCAdmin.HrefValue = "";
             }
             // Row_Rendered runs for every row type except 6.
-            if (this.QualityVorlagen.RowType != 6)
+            if (this.QualityVorlagen.RowType != EW_ROWTYPE_AGGREGATEINIT)
                 this.QualityVorlagen.Row_Rendered();
             // Call Row_Rendered event
 
@@ -3053,11 +3053,11 @@ public partial class QualityVorlagenedit: XTR7_CallcentermaskeCY, System.Web.Ses
                 // Fields with data types 8 and 9 are never logged. Type 2 (date) values are
                 // compared in format 8, so a difference that disappears when both dates are
                 // formatted that way is not logged.
-                if (fld != null && (fld.FldDataType != 8 && fld.FldDataType != 9)) {
+                if (fld != null && (fld.FldDataType != EW_DATATYPE_GUID && fld.FldDataType != EW_DATATYPE_OTHER)) {
                     bool bValueChanged;
                     oldvalue = RsOld[sFldKey];
                     newvalue = RsNew[sFldKey];
-                    if (fld.FldDataType == 2) { // Date field
+                    if (fld.FldDataType == EW_DATATYPE_DATE) { // Date field
                         bValueChanged = !ew_SameStr(ew_FormatDateTime(oldvalue, 8), ew_FormatDateTime(newvalue, 8));
                     } else {
                         bValueChanged = !ew_CompareValue(oldvalue, newvalue);

@@ -541,10 +541,10 @@ public class cQualityVorlagen_list: XTR7Page, IDisposable {
 
 	// Convert search value
 	public string ConvertSearchValue(ref cField Fld, string FldVal) {
-		if (Fld.FldDataType == 4) { // Boolean
+		if (Fld.FldDataType == EW_DATATYPE_BOOLEAN) { // Boolean
 			if (!String.IsNullOrEmpty(FldVal))
 				FldVal = (FldVal == "1") ? "1" : "0";
-		} else if (Fld.FldDataType == 2) { // Date
+		} else if (Fld.FldDataType == EW_DATATYPE_DATE) { // Date
 			if (!String.IsNullOrEmpty(FldVal)) FldVal = ew_UnFormatDateTime(FldVal, Fld.FldDateTimeFormat);
 		}
 		return FldVal;
@@ -1069,7 +1069,7 @@ public class cQualityVorlagen_list: XTR7Page, IDisposable {
 		QualityVorlagen.CustomersLastname.CellCssStyle = "width: 100px; white-space: nowrap;";
 		QualityVorlagen.CustomersLastname.CellCssClass = "";
 		QualityVorlagen.CustomersLastname.CellAttrs.Clear(); QualityVorlagen.CustomersLastname.ViewAttrs.Clear(); QualityVorlagen.CustomersLastname.EditAttrs.Clear();
-		if (QualityVorlagen.RowType == 1) { // View row
+		if (QualityVorlagen.RowType == EW_ROWTYPE_VIEW) { // View row
 
 			// CustomersCallType
 			if (!String.IsNullOrEmpty(Convert.ToString(QualityVorlagen.CustomersCallType.CurrentValue))) {
@@ -1493,7 +1493,7 @@ public class cQualityVorlagen_list: XTR7Page, IDisposable {
 				if (QualityVorlagen.Export != "") QualityVorlagen.CustomersLastname.HrefValue = ew_ConvertFullUrl(Convert.ToString(QualityVorlagen.CustomersLastname.HrefValue));
 			}
 			QualityVorlagen.CustomersLastname.TooltipValue = "";
-		} else if (QualityVorlagen.RowType == 4) { // Search row
+		} else if (QualityVorlagen.RowType == EW_ROWTYPE_SEARCH) { // Search row
 
 			// CustomersCallType
 			QualityVorlagen.CustomersCallType.EditCustomAttributes = "";
@@ -1686,7 +1686,7 @@ public class cQualityVorlagen_list: XTR7Page, IDisposable {
 			QualityVorlagen.CustomersLastname.EditCustomAttributes = "";
 			QualityVorlagen.CustomersLastname.EditValue = ew_HtmlEncode(QualityVorlagen.CustomersLastname.AdvancedSearch.SearchValue);
 		}
-		if (QualityVorlagen.RowType != 6) // Not aggregate init row
+		if (QualityVorlagen.RowType != EW_ROWTYPE_AGGREGATEINIT) // Not aggregate init row
 			QualityVorlagen.Row_Rendered();
 	}
 

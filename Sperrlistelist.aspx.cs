@@ -485,7 +485,7 @@ public class cSperrliste_list : XTR7_CallcentermaskeCY.XTR7Page, System.IDisposa
 	public string ConvertSearchValue(ref XTR7_CallcentermaskeCY.cField Fld, string FldVal) {
 		// Boolean fields map "1" to "1" and every other non-empty value to "0". Date fields (type
 		// 2) are converted from their display format.
-		if (Fld.FldDataType == 4) { // Boolean
+		if (Fld.FldDataType == EW_DATATYPE_BOOLEAN) { // Boolean
 			if (XTR7_CallcentermaskeCY.ew_NotEmpty(FldVal)) {
 				if (FldVal == "1") {
 					return "1";
@@ -494,7 +494,7 @@ public class cSperrliste_list : XTR7_CallcentermaskeCY.XTR7Page, System.IDisposa
 				}
 			}
 		} else { 
-			if (Fld.FldDataType == 2 && XTR7_CallcentermaskeCY.ew_NotEmpty(FldVal)) {
+			if (Fld.FldDataType == EW_DATATYPE_DATE && XTR7_CallcentermaskeCY.ew_NotEmpty(FldVal)) {
 				return XTR7_CallcentermaskeCY.ew_UnFormatDateTime(FldVal, Fld.FldDateTimeFormat);
 			}
 		}

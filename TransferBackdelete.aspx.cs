@@ -638,7 +638,7 @@ public class cTransferBack_delete : XTR7_CallcentermaskeCY.XTR7Page, IDisposable
             TransferBack.CustomersCCAdmin.CellCssStyle = "width: 100px; white-space: nowrap;";
             TransferBack.CustomersCCAdmin.CellCssClass = "";
             TransferBack.CustomersCCAdmin.CellAttrs.Clear();  TransferBack.CustomersCCAdmin.ViewAttrs.Clear();  TransferBack.CustomersCCAdmin.EditAttrs.Clear();
-            if (TransferBack.RowType == 1) { // View row
+            if (TransferBack.RowType == EW_ROWTYPE_VIEW) { // View row
 
                 // CustomersID
                 TransferBack.CustomersID.ViewValue = TransferBack.CustomersID.CurrentValue;
@@ -1085,7 +1085,7 @@ public class cTransferBack_delete : XTR7_CallcentermaskeCY.XTR7Page, IDisposable
                 TransferBack.CustomersCCAdmin.HrefValue = "";
                 TransferBack.CustomersCCAdmin.TooltipValue = "";
             }
-            if (TransferBack.RowType != 6) // Aggregate row not initial
+            if (TransferBack.RowType != EW_ROWTYPE_AGGREGATEINIT) // Aggregate row not initial
                 TransferBack.Row_Rendered();
         } // End of RenderRow
 

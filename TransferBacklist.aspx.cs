@@ -562,10 +562,10 @@ public class TransferBacklist : XTR7_CallcentermaskeCY
         //  
         public string ConvertSearchValue(ref cField Fld, string FldVal)
         {
-            if (Fld.FldDataType == 4) { // Yes/No field
+            if (Fld.FldDataType == EW_DATATYPE_BOOLEAN) { // Yes/No field
                 if (ew_NotEmpty(FldVal))
                     return (FldVal == "1") ? "1" : "0";
-            } else if (Fld.FldDataType == 2) { // Date field
+            } else if (Fld.FldDataType == EW_DATATYPE_DATE) { // Date field
                 if (ew_NotEmpty(FldVal))
                     return ew_UnFormatDateTime(FldVal, Fld.FldDateTimeFormat);
             }
@@ -1305,7 +1305,7 @@ public class TransferBacklist : XTR7_CallcentermaskeCY
             TransferBack.CustomersCCAdmin.EditAttrs.Clear();
 
             // View Row
-            if (TransferBack.RowType == 1) { // View row
+            if (TransferBack.RowType == EW_ROWTYPE_VIEW) { // View row
 
                 // CustomersId
                 TransferBack.CustomersID.ViewValue = TransferBack.CustomersID.CurrentValue;
@@ -1768,7 +1768,7 @@ public class TransferBacklist : XTR7_CallcentermaskeCY
                 TransferBack.CustomersCCAdmin.HrefValue = "";
                 TransferBack.CustomersCCAdmin.TooltipValue = "";
 
-            } else if (TransferBack.RowType == 4) { // Search row
+            } else if (TransferBack.RowType == EW_ROWTYPE_SEARCH) { // Search row
 
                 // Customers Id
                 TransferBack.CustomersID.EditCustomAttributes = "";
@@ -2069,7 +2069,7 @@ public class TransferBacklist : XTR7_CallcentermaskeCY
                    TransferBack.CustomersCCAdmin.EditValue = Conn.GetRows(sSqlWrk);
                }
             }
-            if (TransferBack.RowType != 6) // Aggregate row not handled
+            if (TransferBack.RowType != EW_ROWTYPE_AGGREGATEINIT) // Aggregate row not handled
                 TransferBack.Row_Rendered();
         }
 

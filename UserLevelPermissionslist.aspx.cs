@@ -476,7 +476,7 @@ public partial class UserLevelPermissionslist : XTR7_CallcentermaskeCY {
 
 			// The display values and link/tooltip resets apply only when RowType is 1.
 			// Row_Rendered is skipped when RowType is 6.
-			if (UserLevelPermissions.RowType == 1) {
+			if (UserLevelPermissions.RowType == EW_ROWTYPE_VIEW) {
 				UserLevelPermissions.UserLevelID.ViewValue = UserLevelPermissions.UserLevelID.CurrentValue;
 				UserLevelPermissions.UserLevelID.CssStyle = "";
 				UserLevelPermissions.UserLevelID.CssClass = "";
@@ -499,7 +499,7 @@ public partial class UserLevelPermissionslist : XTR7_CallcentermaskeCY {
 				UserLevelPermissions.UserLevelPermission.HrefValue = "";
 				UserLevelPermissions.UserLevelPermission.TooltipValue = "";
 			}
-			if (UserLevelPermissions.RowType != 6)
+			if (UserLevelPermissions.RowType != EW_ROWTYPE_AGGREGATEINIT)
 				UserLevelPermissions.Row_Rendered();
 		}
 

@@ -647,14 +647,14 @@ public class UserLevelsedit : XTR7_CallcentermaskeCY, System.Web.SessionState.IR
              
                     // Field types 8 and 9 are skipped entirely, so changes to them never reach the
                     // audit log.
-                    if (fld.FldDataType != 8 && fld.FldDataType != 9) // Blob or Reference
+                    if (fld.FldDataType != EW_DATATYPE_GUID && fld.FldDataType != EW_DATATYPE_OTHER) // Blob or Reference
                     {
                         // Only fields present in RsNew are compared, so a field the update did not
                         // set is never logged; RsOld comes from the row read before the update.
                         oldvalue = RsOld[fldname];
                         newvalue = RsNew[fldname];
                         bool DataValueChanged;
-                        if (fld.FldDataType == 2) // DateTime
+                        if (fld.FldDataType == EW_DATATYPE_DATE) // DateTime
                         {
                             // Date values are compared by their formatted text, so two values that
                             // format to the same string count as unchanged and are not logged.

@@ -543,7 +543,7 @@ public class UserLevelslist : XTR7_CallcentermaskeCY, System.Web.SessionState.IR
             XTR7_CallcentermaskeCY.cListOption item;
             // RowType 2 is the add row and 3 the edit row. Each gets submit and cancel links plus
             // a hidden a_list field, and that field is what Page_Main reads on postback.
-            if ((UserLevels.CurrentAction == "add" || UserLevels.CurrentAction == "copy") && UserLevels.RowType == 2) {
+            if ((UserLevels.CurrentAction == "add" || UserLevels.CurrentAction == "copy") && UserLevels.RowType == EW_ROWTYPE_ADD) {
                 ListOptions.CustomItem = "copy";
                 item = ListOptions.GetItem("copy");
                 item.Body = "<div" + (ListOptions.GetItem("copy").OnLeft ? " style=\"text-align: right\"" : "") +
@@ -557,7 +557,7 @@ public class UserLevelslist : XTR7_CallcentermaskeCY, System.Web.SessionState.IR
                     "\" width=\"16\" height=\"16\" border=\"0\" /></a><input type=\"hidden\" name=\"a_list\" id=\"a_list\" value=\"insert\" /></div>";
                 return;
             }
-            if (UserLevels.CurrentAction == "edit" && UserLevels.RowType == 3) {
+            if (UserLevels.CurrentAction == "edit" && UserLevels.RowType == EW_ROWTYPE_EDIT) {
                 ListOptions.CustomItem = "edit";
                 item = ListOptions.GetItem("edit");
                 // The named anchor lets the inline edit link, which ends with #PageObjName_row_n,
@@ -740,7 +740,7 @@ public class UserLevelslist : XTR7_CallcentermaskeCY, System.Web.SessionState.IR
             UserLevels.UserLevelName.CellAttrs.Clear();
             UserLevels.UserLevelName.ViewAttrs.Clear();
             UserLevels.UserLevelName.EditAttrs.Clear();
-            if (UserLevels.RowType == 1) {
+            if (UserLevels.RowType == EW_ROWTYPE_VIEW) {
                 UserLevels.UserLevelID.ViewValue = UserLevels.UserLevelID.CurrentValue;
                 UserLevels.UserLevelID.CssStyle = "";
                 UserLevels.UserLevelID.CssClass = "";
@@ -753,14 +753,14 @@ public class UserLevelslist : XTR7_CallcentermaskeCY, System.Web.SessionState.IR
                 UserLevels.UserLevelID.TooltipValue = "";
                 UserLevels.UserLevelName.HrefValue = "";
                 UserLevels.UserLevelName.TooltipValue = "";
-            } else if (UserLevels.RowType == 2) {
+            } else if (UserLevels.RowType == EW_ROWTYPE_ADD) {
                 UserLevels.UserLevelID.EditCustomAttributes = "";
                 // In add mode both fields are HTML-encoded for the inputs. In edit mode the ID is
                 // shown as it is, because it is not editable.
                 UserLevels.UserLevelID.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(UserLevels.UserLevelID.CurrentValue);
                 UserLevels.UserLevelName.EditCustomAttributes = "";
                 UserLevels.UserLevelName.EditValue = XTR7_CallcentermaskeCY.ew_HtmlEncode(UserLevels.UserLevelName.CurrentValue);
-            } else if (UserLevels.RowType == 3) {
+            } else if (UserLevels.RowType == EW_ROWTYPE_EDIT) {
                 UserLevels.UserLevelID.EditCustomAttributes = "";
                 UserLevels.UserLevelID.EditValue = UserLevels.UserLevelID.CurrentValue;
                 UserLevels.UserLevelID.CssStyle = "";
@@ -772,7 +772,7 @@ public class UserLevelslist : XTR7_CallcentermaskeCY, System.Web.SessionState.IR
                 UserLevels.UserLevelName.HrefValue = "";
             }
             // RowType 6 rows skip the Row_Rendered event.
-            if (UserLevels.RowType != 6) {
+            if (UserLevels.RowType != EW_ROWTYPE_AGGREGATEINIT) {
                 UserLevels.Row_Rendered();
             }
         }
@@ -1010,11 +1010,11 @@ public class UserLevelslist : XTR7_CallcentermaskeCY, System.Web.SessionState.IR
                 // Data types 8 and 9 are skipped in the audit. Type 2 values are compared in one
                 // date format so that representations of the same value are not logged as a
                 // change.
-                if (fld != null && fld.FldDataType != 8 && fld.FldDataType != 9) {
+                if (fld != null && fld.FldDataType != EW_DATATYPE_GUID && fld.FldDataType != EW_DATATYPE_OTHER) {
                     object oldValue = RsOld[sFldName];
                     object newValue = RsNew[sFldName];
                     bool bModified;
-                    if (fld.FldDataType == 2) {
+                    if (fld.FldDataType == EW_DATATYPE_DATE) {
                         bModified = !XTR7_CallcentermaskeCY.ew_SameStr(XTR7_CallcentermaskeCY.ew_FormatDateTime(oldValue, 8), XTR7_CallcentermaskeCY.ew_FormatDateTime(newValue, 8));
                     } else {
                         bModified = !XTR7_CallcentermaskeCY.ew_CompareValue(oldValue, newValue);
