@@ -2002,7 +2002,7 @@ public class AGOKKundenadd : XTR7_CallcentermaskeCY, System.Web.SessionState.IRe
             // The product and remarks are captured HTML-encoded before the insert, for the call
             // history only; the record itself stores the raw CurrentValue. An empty value becomes
             // string.Empty rather than null.
-            string sPignow = (!ew_SameStr(AGOKKunden.CustomersProduct.CurrentValue, string.Empty)) ? ew_HtmlEncode(AGOKKunden.CustomersProduct.CurrentValue) : string.Empty;
+            string sPrimaryProduct = (!ew_SameStr(AGOKKunden.CustomersProduct.CurrentValue, string.Empty)) ? ew_HtmlEncode(AGOKKunden.CustomersProduct.CurrentValue) : string.Empty;
 			string sRemarks = (!ew_SameStr(AGOKKunden.CustomersAGRemarks.CurrentValue, string.Empty)) ? ew_HtmlEncode(AGOKKunden.CustomersAGRemarks.CurrentValue) : string.Empty;
 			// Each SetDbValue call gives the value to store and a default used in its place; the
 			// defaults differ by column (1 for call type, 0 for numeric and date columns, DBNull
@@ -2157,7 +2157,7 @@ public class AGOKKundenadd : XTR7_CallcentermaskeCY, System.Web.SessionState.IRe
                     // as integers. Convert.ToInt32 throws on a non-numeric value, the catch below
                     // then turns the add into a failure and shows the exception text. An empty or
                     // DBNull callcenter or AG result counts as 0, the same default the record uses.
-                    AGOKKunden.UpdateAGHistory(1, ToIntOrZero(AGOKKunden.CustomersCallcenter.CurrentValue), ToIntOrZero(AGOKKunden.CustomersAGResult.CurrentValue), sPignow, -1, Convert.ToInt32(XTR7_CallcentermaskeCY.CurrentUserID()), lCustId, Convert.ToInt32(XTR7_CallcentermaskeCY.CurrentParentUserID()), sRemarks);
+                    AGOKKunden.UpdateAGHistory(1, ToIntOrZero(AGOKKunden.CustomersCallcenter.CurrentValue), ToIntOrZero(AGOKKunden.CustomersAGResult.CurrentValue), sPrimaryProduct, -1, Convert.ToInt32(XTR7_CallcentermaskeCY.CurrentUserID()), lCustId, Convert.ToInt32(XTR7_CallcentermaskeCY.CurrentParentUserID()), sRemarks);
 
                     functionReturnValue = true;
 				}
