@@ -5,8 +5,8 @@
 <% var p = CampaignReports_list; var t = p.CampaignReports; string x = t.Export;
 var cols = new[] { t.AGCallCallcenter, t.CampaignsName, t.OKCount, t.NECount, t.KICount, t.FNCount, t.WVCount, t.QCCount, t.UnbeCount, t.FreiCount, t.PoolCount, t.VertCount, t.TotalCount, t.AGCallAgent, t.AGCallDate, t.CampaignsAdmin };
 var sums = new[] { t.OKCount, t.NECount, t.KICount, t.FNCount, t.WVCount, t.QCCount };
-// a row as the page renders it, with the columns that its LoadRowValues leaves out
-Action<OdbcDataReader> row = r => { p.LoadRowValues(ref r); t.AGCallAgent.DbValue = r["AGCallAgent"]; t.AGCallDate.DbValue = r["AGCallDate"]; t.RowType = XTR7_CallcentermaskeCY.EW_ROWTYPE_VIEW; p.RenderRow(); };
+// a row as the page renders it
+Action<OdbcDataReader> row = r => { p.LoadRowValues(ref r); t.RowType = XTR7_CallcentermaskeCY.EW_ROWTYPE_VIEW; p.RenderRow(); };
 if (x == "csv" || x == "excel" || x == "word" || x == "html" || x == "xml")
 	XTR7_CallcentermaskeCY.ew_ExportList(t, cols, p.LoadRecordset(), row); %>
 <h2><%= p.Language.TablePhrase("CampaignReports", "TblCaption") %></h2>
