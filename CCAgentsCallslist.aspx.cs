@@ -1193,7 +1193,7 @@ public partial class CCAgentsCallslist : XTR7_CallcentermaskeCY {
                     CCAgentsCalls.AdminsName.ViewCustomAttributes = "";
 
                     // Set up catagory for chart
-                    string sCatName = System.Security.SecurityElement.Escape(Convert.ToString(CCAgentsCalls.AdminsName.ViewValue));
+                    string sCatName = ew_HtmlEncode(CCAgentsCalls.AdminsName.ViewValue);
                     strCatXML = strCatXML + "<category name='"  +  sCatName  +  "' hoverText='"  +  sCatName  +  "'/>";
 
                     // TotalCalls

@@ -1220,7 +1220,7 @@ public partial class CampaignReportslist : XTR7_CallcentermaskeCY, System.Web.Se
 				CampaignReports.CampaignsName.ViewCustomAttributes = "";
 
 				// Chart category
-				string sCatName = System.Security.SecurityElement.Escape(Convert.ToString(CampaignReports.CampaignsName.ViewValue));
+				string sCatName = ew_HtmlEncode(CampaignReports.CampaignsName.ViewValue);
 				strCatXML = strCatXML + "<category name='" + sCatName + "' hoverText='" + sCatName + "'/>";
 
 				// OK Count

@@ -1275,7 +1275,7 @@ public partial class QCAgentCallslist : XTR7_CallcentermaskeCY
 				// One chart category is added for each view row. strQCOKXML and strQCSTXML gain
 				// one <set> in the same pass, so all three strings stay in the same row order and
 				// have the same number of entries. Rendering a row twice adds duplicate entries.
-				string sCatName = System.Security.SecurityElement.Escape(Convert.ToString(QCAgentCalls.AdminsName.ViewValue));
+				string sCatName = ew_HtmlEncode(QCAgentCalls.AdminsName.ViewValue);
 				strCatXML = strCatXML + "<category name='" + sCatName + "' hoverText='" + sCatName + "'/>";
 
 				// WaitingQC
