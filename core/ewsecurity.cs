@@ -4,6 +4,8 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Configuration;
 using System.Data.Odbc;
+using System.IO;
+using System.Security.Cryptography;
 using System.Text;
 using System.Web;
 
@@ -168,12 +170,20 @@ public partial class XTR7_CallcentermaskeCY
 	}
 
 	// TEA block cipher for the remembered password cookie and the preview filters; the text is
-	// hex-encoded. The pages name the key each in their own words: one project key serves them all
+	// hex-encoded. The pages name the key each in their own words: one project key serves them all,
+	// made at random on the first use and kept in App_Data, outside the code
 	public static class cTEA
 	{
 		private static readonly uint[] ProjectKey = Key();
 		private static uint[] Key() {
-			byte[] b = Encoding.UTF8.GetBytes(EW_PROJECT_NAME.PadRight(16));
+			string path = Path.Combine(HttpRuntime.AppDomainAppPath, "App_Data", "tea.key");
+			if (!File.Exists(path)) {
+				byte[] r = new byte[16];
+				using (RandomNumberGenerator rng = RandomNumberGenerator.Create()) rng.GetBytes(r);
+				Directory.CreateDirectory(Path.GetDirectoryName(path));
+				File.WriteAllBytes(path, r);
+			}
+			byte[] b = File.ReadAllBytes(path);
 			uint[] k = new uint[4];
 			for (int i = 0; i < 4; i++) k[i] = BitConverter.ToUInt32(b, i * 4);
 			return k;
