@@ -324,7 +324,7 @@ public class BlacklistFilesdelete :  XTR7_CallcentermaskeCY, IRequiresSessionSta
  		if (ew_Post("a_delete") != "")
  			BlacklistFiles.CurrentAction = ew_Post("a_delete");
  		else
- 			BlacklistFiles.CurrentAction = "D";
+ 			BlacklistFiles.CurrentAction = "I"; // Display record
  
  		// Delete rows
 		switch (BlacklistFiles.CurrentAction) {

@@ -287,7 +287,7 @@ public partial class ExcelFilesdelete : XTR7_CallcentermaskeCY
 			if (XTR7_CallcentermaskeCY.ew_Post("a_delete") != "") {
 				ExcelFiles.CurrentAction = XTR7_CallcentermaskeCY.ew_Post("a_delete");
 			} else {
-				ExcelFiles.CurrentAction = "D"; // Delete record directly
+				ExcelFiles.CurrentAction = "I"; // Display record
 			}
 			switch (ExcelFiles.CurrentAction) {
 				case "D":

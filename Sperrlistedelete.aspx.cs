@@ -349,7 +349,7 @@ public partial class Sperrlistedelete : XTR7_CallcentermaskeCY, IRequiresSession
             if (!ew_Empty(ew_Post("a_delete")))
                 Sperrliste.CurrentAction = ew_Post("a_delete");
             else
-                Sperrliste.CurrentAction = "D"; // Delete record directly
+                Sperrliste.CurrentAction = "I"; // Display record
             switch (Sperrliste.CurrentAction)
             {
                 case "D": // Delete

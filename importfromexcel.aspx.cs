@@ -188,13 +188,13 @@ public partial class _importfromexcel : XTR7_CallcentermaskeCY
 			}
 		}
 
-		private static string ResolveUploadPath(string baseFolder, string fileName)
+		internal static string ResolveUploadPath(string baseFolder, string fileName)
 		{
-			string root = Path.GetFullPath(baseFolder);
+			string root = Path.GetFullPath(baseFolder.Replace('\\', Path.DirectorySeparatorChar));
 			if (!root.EndsWith(Path.DirectorySeparatorChar.ToString())) {
 				root += Path.DirectorySeparatorChar;
 			}
-			string full = Path.GetFullPath(Path.Combine(root, fileName));
+			string full = Path.GetFullPath(Path.Combine(root, fileName.Replace('\\', Path.DirectorySeparatorChar)));
 			if (!full.StartsWith(root, StringComparison.OrdinalIgnoreCase)) {
 				throw new FileNotFoundException("File not found in upload folder.", fileName);
 			}

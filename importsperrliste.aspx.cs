@@ -200,14 +200,19 @@ public class cindex : XTR7Page, System.IDisposable {
   int cntm  = 0;
   string sValues  = "";
   System.Data.OleDb.OleDbConnection conn  = new System.Data.OleDb.OleDbConnection();
+  System.Data.OleDb.OleDbConnectionStringBuilder csb = new System.Data.OleDb.OleDbConnectionStringBuilder();
+  csb.DataSource = _importfromexcel.cindex.ResolveUploadPath(System.Web.HttpContext.Current.Request.PhysicalApplicationPath + "App_Upload\\BlacklistFiles", ew_Get("ExcelFile"));
   if (Convert.ToString(ew_Get("ExcelFile")).IndexOf(".xlsx") != -1)
   {
-  conn.ConnectionString = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + System.Web.HttpContext.Current.Request.PhysicalApplicationPath + "App_Upload\\BlacklistFiles\\" + ew_Get("ExcelFile") + ";Extended Properties=Excel 12.0;";
+  csb.Provider = "Microsoft.ACE.OLEDB.12.0";
+  csb["Extended Properties"] = "Excel 12.0";
   }
   else
   {
-  conn.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + System.Web.HttpContext.Current.Request.PhysicalApplicationPath + "App_Upload\\BlacklistFiles\\" + ew_Get("ExcelFile") + ";Extended Properties=Excel 8.0;";
+  csb.Provider = "Microsoft.Jet.OLEDB.4.0";
+  csb["Extended Properties"] = "Excel 8.0";
   }
+  conn.ConnectionString = csb.ConnectionString;
   ew_Write("<font style=\"font-size:8pt;\">");
   string query  = "SELECT * FROM [Tabelle1$]";
   System.Data.OleDb.OleDbCommand cmd  = new System.Data.OleDb.OleDbCommand(query, conn);

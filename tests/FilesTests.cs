@@ -176,7 +176,10 @@ public class FilesTests
 		using var client = await Admin();
 		var desc = Unique("af");
 		var (id, _) = await AddFile(client, "ExcelFiles", desc, desc + ".csv", new byte[] { 65 });
-		var r = await client.GetAsync("ExcelFilesdelete.aspx?ExcelFilesID=" + id);
+		// a link only shows the row for confirmation; the confirmation's post deletes it
+		Assert.Contains($"name=\"key_m\" value=\"{id}\"", await client.GetStringAsync("ExcelFilesdelete.aspx?ExcelFilesID=" + id));
+		Assert.Equal("1", Count("ExcelFiles WHERE ExcelFilesID = " + id));
+		var r = await client.PostAsync("ExcelFilesdelete.aspx", new FormUrlEncodedContent(new[] { KeyValuePair.Create("a_delete", "D"), KeyValuePair.Create("key_m", id) }));
 		Assert.EndsWith("/ExcelFileslist.aspx", Site.FinalUrl(r));
 		Assert.Contains("Delete succeeded", await r.Content.ReadAsStringAsync());
 		Assert.Equal("0", Count("ExcelFiles WHERE ExcelFilesID = " + id));
@@ -264,6 +267,11 @@ public class FilesTests
 		// a second import adds no number twice
 		await client.GetStringAsync("importsperrliste.aspx?ExcelFile=" + name);
 		Assert.Equal("1", Count($"Sperrliste WHERE Telefonnummer = '{a}'"));
+		// a file whose name holds a semicolon is read as well
+		var c = "0049301" + Phone();
+		(_, name) = await AddFile(client, "BlacklistFiles", desc + "s", desc + ";s.xlsx", Xlsx(new[] { "Telefonnummer" }, new[] { c }));
+		Assert.Contains("1 Addresses imported", await client.GetStringAsync("importsperrliste.aspx?ExcelFile=" + Uri.EscapeDataString(name)));
+		Assert.Equal("1", Count($"Sperrliste WHERE Telefonnummer = '{c}'"));
 	}
 
 	[Fact]
@@ -272,7 +280,9 @@ public class FilesTests
 		using var client = await Admin();
 		var desc = Unique("bf");
 		var (id, _) = await AddFile(client, "BlacklistFiles", desc, desc + ".xlsx", Xlsx(new[] { "x" }));
-		var r = await client.GetAsync("BlacklistFilesdelete.aspx?BlacklistFilesID=" + id);
+		Assert.Contains($"name=\"key_m\" value=\"{id}\"", await client.GetStringAsync("BlacklistFilesdelete.aspx?BlacklistFilesID=" + id));
+		Assert.Equal("1", Count("BlacklistFiles WHERE BlacklistFilesID = " + id));
+		var r = await client.PostAsync("BlacklistFilesdelete.aspx", new FormUrlEncodedContent(new[] { KeyValuePair.Create("a_delete", "D"), KeyValuePair.Create("key_m", id) }));
 		Assert.EndsWith("/BlacklistFileslist.aspx", Site.FinalUrl(r));
 		Assert.Equal("0", Count("BlacklistFiles WHERE BlacklistFilesID = " + id));
 	}
@@ -289,7 +299,12 @@ public class FilesTests
 		Assert.Contains($"{tag}2", page);
 		var csv = await client.GetStringAsync("Sperrlistelist.aspx?export=csv");
 		Assert.Equal($"\"Telefonnummer\"\r\n\"{tag}1\"\r\n\"{tag}2\"\r\n", csv);
-		var r = await client.PostAsync("Sperrlistedelete.aspx", new FormUrlEncodedContent(new[] { KeyValuePair.Create("key_m", id1), KeyValuePair.Create("key_m", id2) }));
+		// the list's checked keys are shown for confirmation, which posts them with the action
+		var keys = new[] { KeyValuePair.Create("key_m", id1), KeyValuePair.Create("key_m", id2) };
+		page = await (await client.PostAsync("Sperrlistedelete.aspx", new FormUrlEncodedContent(keys))).Content.ReadAsStringAsync();
+		Assert.Contains($"name=\"key_m\" value=\"{id2}\"", page);
+		Assert.Equal("2", Count($"Sperrliste WHERE Telefonnummer LIKE '{tag}%'"));
+		var r = await client.PostAsync("Sperrlistedelete.aspx", new FormUrlEncodedContent(keys.Append(KeyValuePair.Create("a_delete", "D"))));
 		Assert.EndsWith("/Sperrlistelist.aspx", Site.FinalUrl(r));
 		Assert.Equal("0", Count($"Sperrliste WHERE Telefonnummer LIKE '{tag}%'"));
 	}
