@@ -270,7 +270,7 @@ public class Customers_CustomersVoiceFile2_bv : XTR7_CallcentermaskeCY, IRequire
 			string sSql = Customers.SQL;
 			System.Data.Odbc.OdbcDataReader rs = Conn.GetDataReader(sSql);
 			if (rs.Read() && !Convert.IsDBNull(rs["CustomersVoiceFile2"])) {
-				HttpContext.Current.Response.ContentType = "image/bmp";
+				HttpContext.Current.Response.ContentType = System.Web.MimeMapping.GetMimeMapping(Convert.ToString(rs["CustomersVoiceFile2"]));
 				if (ew_NotEmpty(rs["CustomersVoiceFile2"]))
 					HttpContext.Current.Response.AddHeader("Content-Disposition", "attachment; filename=\"" + Convert.ToString(rs["CustomersVoiceFile2"]) + "\"");
 				byte[] filebytes = System.IO.File.ReadAllBytes(ew_UploadPathEx(true, Customers.CustomersVoiceFile2.UploadPath) + Convert.ToString(rs["CustomersVoiceFile2"]));

@@ -315,7 +315,7 @@ public partial class Customers_CustomersVoiceFile_bv : XTR7_CallcentermaskeCY {
 			OdbcDataReader rsblob = Conn.GetDataReader(sBlobSql);
 			// If no row matches, or the value is null, the response body stays empty.
 			if (rsblob.Read() && !Convert.IsDBNull(rsblob["CustomersVoiceFile"])) {
-				HttpContext.Current.Response.ContentType = "image/bmp";
+				HttpContext.Current.Response.ContentType = System.Web.MimeMapping.GetMimeMapping(Convert.ToString(rsblob["CustomersVoiceFile"]));
 				if (ew_NotEmpty(rsblob["CustomersVoiceFile"])) {
 					HttpContext.Current.Response.AddHeader("Content-Disposition", "attachment; filename=\"" + Convert.ToString(rsblob["CustomersVoiceFile"]) + "\"");
 				}

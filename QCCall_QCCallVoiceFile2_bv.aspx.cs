@@ -309,7 +309,7 @@ public class cQCCall_QCCallVoiceFile2_blobview : XTR7Page, System.IDisposable
 
     OdbcDataReader dr = Conn.GetDataReader(sSql);
     if (dr.Read() && !Convert.IsDBNull(dr["QCCallVoiceFile2"])) {
-      System.Web.HttpContext.Current.Response.ContentType = "image/bmp";
+      System.Web.HttpContext.Current.Response.ContentType = System.Web.MimeMapping.GetMimeMapping(Convert.ToString(dr["QCCallVoiceFile2"]));
       byte[] _LocalRawData = System.IO.File.ReadAllBytes(ew_UploadPathEx(true, QCCall.QCCallVoiceFile2.UploadPath) + Convert.ToString(dr["QCCallVoiceFile2"]));
       if (bThumb)
         ew_ResizeBinary(ref _LocalRawData, ref iWidth, ref iHeight, iInterpolation);

@@ -261,7 +261,7 @@ public partial class cQCCall_QCCallVoiceFile_blobview : XTR7Page, IDisposable {
         sSql = QCCall.SQL;
         System.Data.Odbc.OdbcDataReader dr = Conn.GetDataReader(sSql);
         if (dr.Read() && !Convert.IsDBNull(dr["QCCallVoiceFile"])) {
-            System.Web.HttpContext.Current.Response.ContentType = "image/bmp";
+            System.Web.HttpContext.Current.Response.ContentType = System.Web.MimeMapping.GetMimeMapping(Convert.ToString(dr["QCCallVoiceFile"]));
             byte[] image = System.IO.File.ReadAllBytes(ew_UploadPathEx(true, QCCall.QCCallVoiceFile.UploadPath) + Convert.ToString(dr["QCCallVoiceFile"]));
             if (bThumbnail) ew_ResizeBinary(ref image, ref thumbnailwidth, ref thumbnailheight, interpolation);
             System.Web.HttpContext.Current.Response.BinaryWrite(image);

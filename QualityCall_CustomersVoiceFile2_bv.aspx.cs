@@ -277,7 +277,7 @@ public class QualityCall_CustomersVoiceFile2_bv : XTR7_CallcentermaskeCY, System
 			string sSql = QualityCall.SQL;
 			OdbcDataReader rsax = Conn.GetDataReader(sSql);
 			if (rsax.Read() && !Convert.IsDBNull(rsax["CustomersVoiceFile2"])) {
-				HttpContext.Current.Response.ContentType = "image/bmp";
+				HttpContext.Current.Response.ContentType = System.Web.MimeMapping.GetMimeMapping(Convert.ToString(rsax["CustomersVoiceFile2"]));
 				if (ew_NotEmpty(rsax["CustomersVoiceFile2"]))
 					HttpContext.Current.Response.AddHeader("Content-Disposition", "attachment; filename=\"" + Convert.ToString(rsax["CustomersVoiceFile2"]) + "\"" );
 				if (bShowThumbnail) {

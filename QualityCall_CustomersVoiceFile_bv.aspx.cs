@@ -304,7 +304,7 @@ if (QualityCall_CustomersVoiceFile_blobview != null) QualityCall_CustomersVoiceF
 			OdbcDataReader rsblob = Conn.GetDataReader(sBlobSql);
 			// If no row matches, nothing is written and the body stays empty.
 			if (rsblob.Read() && !Convert.IsDBNull(rsblob["CustomersVoiceFile"])) {
-				HttpContext.Current.Response.ContentType = "image/bmp";
+				HttpContext.Current.Response.ContentType = System.Web.MimeMapping.GetMimeMapping(Convert.ToString(rsblob["CustomersVoiceFile"]));
 				if (ew_NotEmpty(rsblob["CustomersVoiceFile"])) {
 					HttpContext.Current.Response.AddHeader("Content-Disposition", "attachment; filename=\"" + Convert.ToString(rsblob["CustomersVoiceFile"]) + "\"");
 				}

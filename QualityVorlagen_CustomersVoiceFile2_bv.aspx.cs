@@ -293,9 +293,9 @@ public class QualityVorlagen_CustomersVoiceFile2_bv : XTR7_CallcentermaskeCY, Sy
             // When no row matches, nothing is written and the response body stays empty.
             if (rs.Read() && !Convert.IsDBNull(rs["CustomersVoiceFile2"]))
             {
-                System.Web.HttpContext.Current.Response.ContentType = "image/bmp";
+                System.Web.HttpContext.Current.Response.ContentType = System.Web.MimeMapping.GetMimeMapping(Convert.ToString(rs["CustomersVoiceFile2"]));
                 // The file name header is set only when the column holds a value; the same column
-                // is then read as the byte content.
+                // names the stored file whose bytes are sent.
                 if (ew_NotEmpty(rs["CustomersVoiceFile2"]))
                     System.Web.HttpContext.Current.Response.AddHeader("Content-Disposition", "attachment; filename=\"" + Convert.ToString(rs["CustomersVoiceFile2"]) + "\"");
                 byte[] content = System.IO.File.ReadAllBytes(ew_UploadPathEx(true, this.QualityVorlagen.CustomersVoiceFile2.UploadPath) + Convert.ToString(rs["CustomersVoiceFile2"]));

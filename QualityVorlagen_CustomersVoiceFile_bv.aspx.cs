@@ -277,7 +277,7 @@ public class QualityVorlagen_CustomersVoiceFile_bv : XTR7_CallcentermaskeCY, Sys
 			string sSql = QualityVorlagen.SQL;
 			OdbcDataReader rsax = Conn.GetDataReader(sSql);
 			if (rsax.Read() && !Convert.IsDBNull(rsax["CustomersVoiceFile"])) {
-				HttpContext.Current.Response.ContentType = "image/bmp";
+				HttpContext.Current.Response.ContentType = System.Web.MimeMapping.GetMimeMapping(Convert.ToString(rsax["CustomersVoiceFile"]));
 				if (ew_NotEmpty(rsax["CustomersVoiceFile"]))
 					HttpContext.Current.Response.AddHeader("Content-Disposition", "attachment; filename=\"" + Convert.ToString(rsax["CustomersVoiceFile"]) + "\"" );
 				if (bShowThumbnail) {

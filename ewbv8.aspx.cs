@@ -69,6 +69,10 @@ public partial class ewbv8 : XTR7_CallcentermaskeCY
     if (resize)
       upload.Resize(width, height, interpolation);
 
+    if (ew_NotEmpty(ct))
+      Response.ContentType = ct;
+    if (ew_NotEmpty(finfo))
+      Response.AddHeader("Content-Disposition", "attachment; filename=\"" + finfo + "\"");
     Response.BinaryWrite((byte[]) upload.Value);
     Response.End();
   }

@@ -136,11 +136,17 @@ public class CallsTests
 		form.Add(new StringContent("v2" + name), "x_CustomersVoiceFile2", name + "2.wav");
 		Assert.EndsWith("/Customerslist.aspx", Site.FinalUrl(await site.Post("Customersedit.aspx", form)));
 		var call = Db.Scalar($"INSERT INTO QCCall (QCCallCustomer, QCCallVoiceFile, QCCallVoiceFile2) SELECT CustomersID, CustomersVoiceFile, CustomersVoiceFile2 FROM Customers WHERE CustomersID = {customer}; SELECT LAST_INSERT_ID()");
-		Assert.Equal("v1" + name, await site.GetText($"QCCall_QCCallVoiceFile_bv.aspx?QCCallID={call}"));
-		Assert.Equal("v2" + name, await site.GetText($"QCCall_QCCallVoiceFile2_bv.aspx?QCCallID={call}"));
+		// each file is sent as the sound it is, not as an image
+		async Task Sound(string url, string content) {
+			var r = await site.Get(url);
+			Assert.Equal(content, await r.Content.ReadAsStringAsync());
+			Assert.Equal("audio/wav", r.Content.Headers.ContentType.MediaType);
+		}
+		await Sound($"QCCall_QCCallVoiceFile_bv.aspx?QCCallID={call}", "v1" + name);
+		await Sound($"QCCall_QCCallVoiceFile2_bv.aspx?QCCallID={call}", "v2" + name);
 		foreach (var table in new[] { "Customers", "QualityCall", "QualityVorlagen" }) {
-			Assert.Equal("v1" + name, await site.GetText($"{table}_CustomersVoiceFile_bv.aspx?CustomersID={customer}"));
-			Assert.Equal("v2" + name, await site.GetText($"{table}_CustomersVoiceFile2_bv.aspx?CustomersID={customer}"));
+			await Sound($"{table}_CustomersVoiceFile_bv.aspx?CustomersID={customer}", "v1" + name);
+			await Sound($"{table}_CustomersVoiceFile2_bv.aspx?CustomersID={customer}", "v2" + name);
 		}
 	}
 
